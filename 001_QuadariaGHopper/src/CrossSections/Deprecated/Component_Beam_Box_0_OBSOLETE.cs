@@ -1,0 +1,97 @@
+using System;
+using System.Windows.Forms;
+using System.Linq;
+using Grasshopper.Kernel;
+using Rhino.Geometry;
+using Grasshopper.Kernel.Types;
+using Quadaria.CrossSections;
+using Quadaria.GHopper.CrossSections;
+using Quadaria.GHopper.Utilities;
+using Quadaria.GHopper.Elements;
+using Quadaria.Utilities;
+using Quadaria.Models;
+
+namespace Quadaria.GHopper.CrossSections.Deprecated
+{
+  /// <summary>
+  /// Retired box-profile component. It keeps its inputs and outputs so that old definitions still
+  /// load, but it only reports an error.
+  /// </summary>
+  public class Component_Beam_Box_0_OBSOLETE : GH_Component
+  {
+    public Component_Beam_Box_0_OBSOLETE()
+      : base("Box-Beam deprecated! (Quadaria3D)", "[]-Beam",
+        "Modifies the profile of beams.",
+        CategoryName.name(),
+        SubCategoryName.crosec())
+    {
+    }
+
+    /// <summary>
+    /// Defaults are given in cm, in input order: height, upper and lower flange width, upper and
+    /// lower flange thickness, and side-wall thickness.
+    /// </summary>
+    private static double[] default_values = {10, 5, 5, 0.4, 0.4, 0.4};
+
+    protected override void RegisterInputParams(GH_InputParamManager pManager)
+    {
+      // The registration order and the parameter types must stay unchanged, so that existing wires
+      // reconnect to the same slots when an old file is opened.
+      pManager.AddParameter(new Param_Element(), 
+        "Beam", "Beam", "beam to modify.", GH_ParamAccess.list);
+      pManager.AddNumberParameter("Height[cm]", "Height", "Height [cm] of cross-section.", GH_ParamAccess.list, default_values[0]);
+      Params.Input[1].Optional = true;
+      pManager.AddNumberParameter("Upper Flange Width[cm]", "Upper Width", "Width [cm] of upper flange if >0.", GH_ParamAccess.list, default_values[1]);
+      Params.Input[2].Optional = true;
+      pManager.AddNumberParameter("Lower Flange Width[cm]", "Lower Width", "Width [cm] of lower flange if >0.", GH_ParamAccess.list, default_values[2]);
+      Params.Input[3].Optional = true;
+      pManager.AddNumberParameter("Upper Flange Thickness[cm]", "Upper Thick", "Thickness [cm] of upper flange if >0.", GH_ParamAccess.list, default_values[3]);
+      Params.Input[4].Optional = true;
+      pManager.AddNumberParameter("Lower Flange Thickness[cm]", "Lower Thick", "Thickness [cm] of lower flange if >0.", GH_ParamAccess.list, default_values[4]);
+      Params.Input[5].Optional = true;
+      pManager.AddNumberParameter("Sidewalls Thickness[cm]", "SWall Thick", "Thickness [cm] of side-walls if >0.", GH_ParamAccess.list, default_values[5]);
+      Params.Input[6].Optional = true;
+      pManager.AddTextParameter("Family name of cross section", "Family",
+        "Family name of cross section: defines a group of cross sections for cross section optimization.",
+        GH_ParamAccess.list, "");
+      Params.Input[7].Optional = true;
+      pManager.AddTextParameter("Name of cross section", "Name",
+        "The name serves to identify a cross section uniquely upon selection from a cross section table.",
+        GH_ParamAccess.list, "");
+      Params.Input[8].Optional = true;
+    }
+
+    protected override void RegisterOutputParams(GH_OutputParamManager pManager)
+    {
+      pManager.RegisterParam(new Param_Element(), "Beam", "Beam", "Modified beam");
+    }
+
+    protected override void SolveInstance(IGH_DataAccess DA)
+    {
+      // No output is set here, so the Beam output stays empty.
+      this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This component does not exist any more. What you see is a dummy-component that does not produce any output.");
+    }
+
+    public override Guid ComponentGuid
+    {
+      // This GUID must stay the same; otherwise old definitions that use this component could no
+      // longer be matched to it.
+      get { return new Guid("{1EF0DA5B-FF2D-40B6-80BF-DBE9D3BC92C4}"); }
+    }
+
+    public override GH_Exposure Exposure
+    {
+      // Hidden exposure keeps the component out of the toolbar, but it still loads from existing
+      // files.
+      get { return GH_Exposure.hidden; }
+    }
+
+    protected override System.Drawing.Bitmap Internal_Icon_24x24
+    {
+      get
+      {
+        return Properties.Resources.BoxProfileBeam;
+      }
+    }
+  }
+}

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Grasshopper.Kernel;
+using Quadaria.GHopper.Utilities;
+using Quadaria.GHopper.Utilities.UIWidgets;
+using GH_IO.Serialization;
+using Quadaria.Utilities;
+using Quadaria.CrossSections;
+using Quadaria.GHopper.Geometry;
+
+using Attributes = Quadaria.GHopper.Utilities.UIWidgets.GH_ExtendableComponentAttributes;
+
+namespace Quadaria.GHopper.CrossSections.Deprecated
+{
+	/// <summary>
+	/// Older obsolete range selector. It filters cross sections by country, shape and family
+	/// drop-downs and by maximum height and width.
+	/// </summary>
+	public class Component_CroSec_SelectRange_0_OBSOLETE : GH_ExtendableComponent
+	{
+		private MenuDropDown _countryDrop, _shapeDrop, _familyDrop;
+
+		/// <summary>
+		/// A negative default disables the limit. Only values &gt; 0 filter, so 0 also means no
+		/// limit.
+		/// </summary>
+		private static double default_max_h = -1.0; // in length unit, cm in kN
+		private static double default_max_b = -1.0; // in length unit, cm in kN
+
+		public Quadaria.Models.BasicDisplay displayProperties = new Quadaria.Models.BasicDisplay();
+
+		public Component_CroSec_SelectRange_0_OBSOLETE()
+		  : base("Cross Section Range Selector (Quadaria3D)", "CroSecRSelect",
+				 "Lets you select cross sections by country, shape, family or maximum "
+				 + "depth or width.",
+				 CategoryName.name(), SubCategoryName.crosec())
+			{
+			Hidden = true;
+		}
+
+		// Registers all the input parameters for this component.
+		protected override void RegisterInputParams(GH_Component.GH_InputParamManager pManager)
+		{
+			UnitConversion conv = UnitsConversionFactories.Conv().cm();
+			pManager.AddNumberParameter("Maximum height" + conv.unitB, "maxH",
+				$"maximum height {conv.unitB} of cross sections in selected cross"
+				+ " section range. If < 0 no limit is assumed.",
+				GH_ParamAccess.item, default_max_h);
+			Params.Input[0].Optional = true;
+
+			pManager.AddNumberParameter("Maximum width" + conv.unitB, "maxW",
+				$"maximum width {conv.unitB} of cross sections in selected cross section"
+				+ " range. If < 0 no limit is assumed.",
+				GH_ParamAccess.item, default_max_b);
+			Params.Input[1].Optional = true;
+
+			pManager.AddParameter(new Param_CrossSection(), "Cross sections", "CroSec",
+								  "Input cross sections for the selection. If nothing is given"
+								  + " the default cross section table is used.",
+								  GH_ParamAccess.list);
+			Params.Input[2].Optional = true;
+		}
+
+		// Registers all the output parameters for this component.
+		protected override void RegisterOutputParams(GH_Component.GH_OutputParamManager pManager)
+		{
+			pManager.RegisterParam(new Param_CrossSection(), "Cross section", "CroSec",
+								   "Cross section");
+		}
+
+		protected override void Setup(Attributes attr)
+			{
+			var panel_select = new MenuPanel(0, "panel_select")
+				{
+				Name = "Controls the range of selected cross sections.",
+				Header="Controls the range of selected cross sections."
+				};
+
+			var menu_select = new GH_ExtendableMenu(0, "menu_select")
+				{
+				Name = "Select",
+				Header="Widgets to control the range of selected cross sections."
+				};
+
+			var control_country = new MenuStaticText()
+				{
+				Text = "Country",
+				Header="Select the country of origin of the envisaged beams."
+				};
+
+			// The drop-down keys here ("dropdown_country", etc.) differ from the later version's
+			// keys.
+			_countryDrop = new MenuDropDown(2, "dropdown_country", "countries");
+			_countryDrop.VisibleItemCount = 5;
+			_countryDrop.ValueChanged += _countryDrop__valueChanged;
+			_countryDrop.Header = "Set here the country of origin.\n";
+
+			var control_shape = new MenuStaticText()
+				{
+				Text = "Shape",
+				Header="Select the shape of the cross section."
+				};
+
+			_shapeDrop = new MenuDropDown(4, "dropdown_shape", "shapes");
+			_shapeDrop.VisibleItemCount = 5;
+			_shapeDrop.ValueChanged += _shapeDrop__valueChanged;
+			_shapeDrop.Header = "Set here the shape of the cross section.\n";
+
+			var control_family = new MenuStaticText()
+				{
+				Text = "Family",
+				Header="Select the family of the cross section."
+				};
+
+			_familyDrop = new MenuDropDown(6, "dropdown_family", "families");
+			_familyDrop.VisibleItemCount = 5;
+			_familyDrop.ValueChanged += _familyDrop__valueChanged;
+			_familyDrop.Header = "Set here the family of the cross section.\n";
+
+			panel_select.AddControl(control_country);
+			panel_select.AddControl(_countryDrop);
+
+			panel_select.AddControl(control_shape);
+			panel_select.AddControl(_shapeDrop);
+
+			panel_select.AddControl(control_family);
+			panel_select.AddControl(_familyDrop);
+
+			menu_select.AddControl(panel_select);
+			attr.AddMenu(menu_select);
+		}
+
+		private void _countryDrop__valueChanged(object sender, EventArgs e)
+			{
+			// Any drop-down change forces a full recompute, so the lists and filters are rebuilt
+			// together.
+			ExpireSolution(true);
+			}
+
+		private void _shapeDrop__valueChanged(object sender, EventArgs e)
+			{
+			ExpireSolution(true);
+			}
+
+		private void _familyDrop__valueChanged(object sender, EventArgs e)
+			{
+			ExpireSolution(true);
+			}
+
+		protected override void OnComponentLoaded()
+		{
+			base.OnComponentLoaded();
+		}
+
+		/// <summary>
+		/// Index 0 is "---all---", and trait i is at index i+1. The old index is kept only if it is
+		/// still in range after the rebuild.
+		/// </summary>
+		private void updateDropDownMenu(MenuDropDown _DDList, List<string> _lcs)
+		{
+			// store current selection
+			int oldSelection = _DDList.Value;
+
+			// clear for updating
+			_DDList.Clear();
+
+			// An empty trait list leaves the drop-down with no items.
+			if (_lcs.Count > 0)
+			{
+				_DDList.AddItem("---all---", "---all---");
+				for (int i = 0; i < _lcs.Count; i++)
+					_DDList.AddItem(_lcs[i], _lcs[i]);
+
+				// restore old selection if possible
+				if (_DDList.Items.Count > oldSelection)
+					_DDList.Value = oldSelection;
+			}
+		}
+
+		// This is the method that actually does the work.
+		protected override void SolveInstance(IGH_DataAccess DA)
+		{
+			UnitConversion conv = UnitsConversionFactories.Conv().cm();
+
+			List<GH_CrossSection> selected_crosecs = new List<GH_CrossSection>();
+			// If nothing is connected the default table is used. A failure to read it ends the
+			// solve with no output.
+			if (!DA.GetDataList(2, selected_crosecs))
+			{
+				try
+				{
+					selected_crosecs = GHUtils.readDefaultCrosecTable();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+			}
+
+			// apply preselection
+			selected_crosecs = preselectCrosecs(selected_crosecs, 0, _countryDrop);
+			selected_crosecs = preselectCrosecs(selected_crosecs, 1, _shapeDrop);
+			selected_crosecs = preselectCrosecs(selected_crosecs, 2, _familyDrop);
+
+			// apply maximum height and width constraints
+			double max_h = default_max_h;
+			DA.GetData(0, ref max_h);
+			// The input is in cm and is converted to base units before the comparison. The limit
+			// applies only when it is > 0.
+			if (max_h > 0.0)
+			{
+				max_h = conv.toBase(max_h);
+				List<GH_CrossSection> reduced_crosecs = new List<GH_CrossSection>(selected_crosecs.Count);
+				foreach (var gh_crosec in selected_crosecs)
+					if (gh_crosec.Value.getHeight() <= max_h)
+						reduced_crosecs.Add(gh_crosec);
+				selected_crosecs = reduced_crosecs;
+			}
+
+			double max_b = default_max_b;
+			DA.GetData(1, ref max_b);
+			if (max_b > 0.0)
+			{
+				max_b = conv.toBase(max_b);
+				List<GH_CrossSection> reduced_crosecs = new List<GH_CrossSection>(selected_crosecs.Count);
+				foreach (var gh_crosec in selected_crosecs)
+				{
+					// With a width limit active, sections that are not beams are excluded, because
+					// maxWidth() exists only on beams.
+					CroSec_Beam beam_crosec = gh_crosec.Value as CroSec_Beam;
+					if (beam_crosec != null && beam_crosec.maxWidth() <= max_b)
+						reduced_crosecs.Add(gh_crosec);
+				}
+				selected_crosecs = reduced_crosecs;
+			}
+
+			DA.SetDataList(0, selected_crosecs);
+		}
+
+		private List<GH_CrossSection> preselectCrosecs(
+			List<GH_CrossSection> gh_crosecs, 
+			int trait_ind, 
+			MenuDropDown _DDList)
+		{
+			// find all possible traits
+			Dictionary<string, bool> dict = new Dictionary<string, bool>();
+			// The dictionary is used only to detect duplicates. The list keeps first-seen order
+			// for the menu.
+			bool dumb;
+			List<string> list = new List<string>();
+			foreach (var gh_crosec in gh_crosecs)
+			{
+				string trait = gh_crosec.Value.trait(trait_ind);
+				if (!dict.TryGetValue(trait, out dumb))
+				{
+					dict[trait] = true;
+					list.Add(trait);
+				}
+			}
+
+			// update dropdown menu
+			updateDropDownMenu(_DDList, list);
+
+			// apply filter
+			if (_DDList.Value != 0)
+			{
+				List<GH_CrossSection> selected_crosecs = 
+					new List<GH_CrossSection>(gh_crosecs.Count);
+				// Subtracting 1 skips the "---all---" entry. For example, Value 1 maps to list[0].
+				string selected_list = list[_DDList.Value - 1];
+				foreach (var gh_crosec in gh_crosecs)
+					if (selected_list == gh_crosec.Value.trait(trait_ind))
+						selected_crosecs.Add(gh_crosec);
+				return selected_crosecs;
+			}
+			else
+				return gh_crosecs;
+		}
+
+		/// <summary>
+		/// This GUID ties old saved files to this class, so it must stay fixed.
+		/// </summary>
+		public override Guid ComponentGuid => new Guid("{39FAC0C4-0E5E-4765-8F10-08EE0B5F9DDF}");
+
+		public override GH_Exposure Exposure => GH_Exposure.hidden;
+
+
+		protected override System.Drawing.Bitmap Icon => Properties.Resources.CrossSectionRange;
+		}
+	}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
+using Quadaria.CrossSections;
+using Quadaria.Materials;
+using Quadaria.GHopper.Utilities.UIWidgets;
+using Quadaria.Utilities;
+
+namespace Quadaria.GHopper.CrossSections.Deprecated
+{
+  /// <summary>
+  /// Static legacy shell unit with a single list input. It is registered directly, with no
+  /// SubComponent instance or solve step here.
+  /// </summary>
+  public class SubComponent_CroSec_Shell_0_Depr
+  {
+    /// <summary>
+    /// This default is passed to GH_Number without unit conversion, so it is shown as 1 in whatever
+    /// length unit is active.
+    /// </summary>
+    private static double default_height = 1;
+
+    public static void registerEvaluationUnits(EvaluationUnitManager mngr)
+    {
+      UnitsConversionFactory fact = UnitsConversionFactories.Conv();
+      UnitConversion cm = fact.cm();
+
+      UnitConversion baseCm = UnitsConversionFactories.CrossConvToBase().cm();
+
+      EvaluationUnit eu = new EvaluationUnit("Shell", "Shell Section",
+        "Creates cross sections for shells.", null);
+      eu.Icon = Quadaria.Properties.Resources.ShellCrossSection;
+      mngr.RegisterUnit(eu);
+
+      eu.RegisterInputParam
+        (new Param_Number(),
+        "Heights " + cm.unitB,
+        "Heights",
+        "List of heights" + cm.unitB +
+        " of the cross section. The list of heights will be mapped on the list of faces according to the longest list principle.",
+        GH_ParamAccess.list,
+        new GH_Number(default_height));
+      eu.Inputs[0].Parameter.Optional = true;
+    }
+  } // end of class SubComponent_CroSec_Shell_0_Depr
+} // end of namespace

@@ -1,0 +1,9 @@
+namespace Quadaria.GHopper.CrossSections
+{
+    /// <summary>
+    /// The cross sections assembly...
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

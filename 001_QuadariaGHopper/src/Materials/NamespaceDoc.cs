@@ -1,0 +1,9 @@
+namespace Quadaria.GHopper.Materials
+{
+  internal class NamespaceDoc
+  {
+    public NamespaceDoc()
+    {
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace Quadaria.GHopper.Models
+{
+    /// <summary>
+    /// Empty class that only stands for this namespace.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

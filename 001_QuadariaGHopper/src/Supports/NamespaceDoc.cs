@@ -1,0 +1,5 @@
+namespace Quadaria.GHopper.Supports
+{
+    class NamespaceDoc
+    {}
+}

@@ -1,0 +1,5 @@
+namespace Quadaria.GHopper.Utilities.Mappings
+{
+  [System.Runtime.CompilerServices.CompilerGenerated]
+    class NamespaceDoc { }
+}

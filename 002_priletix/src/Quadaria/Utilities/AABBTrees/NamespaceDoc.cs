@@ -1,0 +1,9 @@
+namespace Quadaria.Utilities.AABBTrees
+{
+  /// <summary>
+  /// Holds the namespace documentation only; it has no members.
+  /// </summary>
+  class NamespaceDoc //just for the Doc
+  {
+  }
+}

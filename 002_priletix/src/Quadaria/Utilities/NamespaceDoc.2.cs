@@ -1,0 +1,9 @@
+namespace Quadaria.Utilities
+{
+  /// <summary>
+  /// Holds only the namespace documentation.
+  /// </summary>
+  class NamespaceDoc
+  {
+  }
+}

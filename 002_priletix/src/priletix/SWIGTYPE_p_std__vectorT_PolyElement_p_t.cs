@@ -1,0 +1,28 @@
+namespace priletix {
+
+using System;
+using System.Runtime.InteropServices;
+
+#pragma warning disable 1591
+
+/// <summary>
+/// Opaque handle to a native vector of element pointers; this class never frees the memory it
+/// points to.
+/// </summary>
+public class SWIGTYPE_p_std__vectorT_PolyElement_p_t {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_std__vectorT_PolyElement_p_t(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_std__vectorT_PolyElement_p_t() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_PolyElement_p_t obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}
