@@ -1,0 +1,8 @@
+namespace priletix {
+
+public enum LicenseMechanism {
+  NodeLocked,
+  Floating
+}
+
+}

@@ -1,0 +1,10 @@
+namespace priletix {
+
+public enum LicenseType {
+  Trial,
+  Free,
+  Educational,
+  Commercial
+}
+
+}

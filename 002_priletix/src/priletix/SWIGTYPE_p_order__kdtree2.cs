@@ -1,0 +1,22 @@
+namespace priletix {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_order__kdtree2 {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_order__kdtree2(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_order__kdtree2() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_order__kdtree2 obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

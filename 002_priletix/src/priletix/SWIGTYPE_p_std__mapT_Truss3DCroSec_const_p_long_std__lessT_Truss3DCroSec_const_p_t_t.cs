@@ -1,0 +1,22 @@
+namespace priletix {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

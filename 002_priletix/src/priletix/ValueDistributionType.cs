@@ -1,0 +1,13 @@
+namespace priletix {
+
+/// <summary>
+/// How element values are distributed to the nodes they share.
+/// </summary>
+public enum ValueDistributionType {
+  average,
+  max,
+  min,
+  maxabs
+}
+
+}
