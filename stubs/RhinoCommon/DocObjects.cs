@@ -1,0 +1,41 @@
+// Stand-in for RhinoCommon (the CAD host's SDK): document-object types (attributes, objects, object table); inert, not the real library.
+using System;
+using Rhino.Geometry;
+
+namespace Rhino.DocObjects
+{
+  public enum CoordinateSystem
+  {
+    World = 0,
+    Camera = 1,
+    Clip = 2,
+    Screen = 3,
+  }
+
+  public class ObjectAttributes : Rhino.Runtime.CommonObject
+  {
+    public ObjectAttributes() { }
+  }
+
+  public class RhinoObject
+  {
+    protected RhinoObject() { }
+    public GeometryBase Geometry { get { return null; } }
+  }
+}
+
+namespace Rhino.DocObjects.Tables
+{
+  /// <summary>Inert object table: nothing is added, so every id is Guid.Empty and Find returns null.</summary>
+  public sealed class ObjectTable
+  {
+    private readonly RhinoDoc doc;
+    internal ObjectTable(RhinoDoc doc) { this.doc = doc; }
+
+    public RhinoDoc Document { get { return doc; } }
+
+    public Guid AddLine(Point3d from, Point3d to, ObjectAttributes attributes) { return Guid.Empty; }
+    public Guid AddMesh(Mesh mesh, ObjectAttributes attributes) { return Guid.Empty; }
+    public RhinoObject Find(Guid objectId) { return null; }
+  }
+}

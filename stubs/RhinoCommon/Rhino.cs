@@ -1,0 +1,64 @@
+// Stand-in for RhinoCommon (the CAD host's SDK): application, document and math helpers the plug-in names.
+// RhinoApp writes to the console; the document is inert (nothing is stored). Not the real library.
+using System;
+using Rhino.DocObjects;
+using Rhino.DocObjects.Tables;
+
+namespace Rhino
+{
+  public static class RhinoMath
+  {
+    public const double UnsetValue = -1.23432101234321e+308;
+    public const double ZeroTolerance = 2.3283064365386963e-10;
+    public const double SqrtEpsilon = 1.490116119385000000e-8;
+
+    public static bool IsValidDouble(double x)
+    {
+      return x != UnsetValue && !double.IsNaN(x) && !double.IsInfinity(x);
+    }
+
+    public static double ToRadians(double degrees) { return degrees * Math.PI / 180.0; }
+    public static double ToDegrees(double radians) { return radians * 180.0 / Math.PI; }
+  }
+
+  /// <summary>The host application: only the command-line output, sent to the console.</summary>
+  public static class RhinoApp
+  {
+    public static void WriteLine(string message) { Console.WriteLine(message); }
+  }
+
+  /// <summary>An inert document: adding objects stores nothing.</summary>
+  public sealed class RhinoDoc
+  {
+    private readonly ObjectTable objects;
+
+    private RhinoDoc() { objects = new ObjectTable(this); }
+
+    /// <summary>Makes an empty inert document (the template name is ignored).</summary>
+    public static RhinoDoc Create(string modelTemplateFileName) { return new RhinoDoc(); }
+
+    public ObjectTable Objects { get { return objects; } }
+
+    public ObjectAttributes CreateDefaultAttributes() { return new ObjectAttributes(); }
+  }
+}
+
+namespace Rhino.Runtime
+{
+  public abstract class CommonObject
+  {
+    public virtual bool IsValid { get { return true; } }
+  }
+}
+
+namespace Rhino.Commands
+{
+  /// <summary>Placeholder so that `using Rhino.Commands;` resolves; the plug-in uses no command type.</summary>
+  public enum Result
+  {
+    Success = 0,
+    Cancel = 1,
+    Nothing = 2,
+    Failure = 3,
+  }
+}
