@@ -285,7 +285,7 @@ namespace Quadaria.GHopper.Elements
                               arg.Props.Load_number_fmt, load.Q.Length, c,
                               arg.Props.Annotation_offset);
                         }
-                    } else if (load.q_orient == LoadOrientation.gcs) { // load applied to global coords
+                    } else if (load.q_orient == LoadOrientation.global) { // load applied to global coords
                         Vector3d v = (load.Q * arg.Props.Load_scale).Convert();
                         Point3d p0 = nodepos0 - v;
                         Point3d p1 = nodepos1 - v;

@@ -171,7 +171,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             if (_load_ori[1])
                 load_orient = LoadOrientation.global;
             else if (_load_ori[2])
-                load_orient = LoadOrientation.globalProjectedLoad;
+                load_orient = LoadOrientation.proj;
             else
                 load_orient = LoadOrientation.local;
 

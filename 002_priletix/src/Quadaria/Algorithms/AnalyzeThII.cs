@@ -9,7 +9,6 @@ using Quadaria.Loads;
 using Quadaria.Elements;
 using Quadaria.CrossSections;
 using Quadaria.Geometry;
-using Quadaria.Exceptions;
 
 namespace Quadaria.Algorithms
 {
@@ -45,7 +44,7 @@ namespace Quadaria.Algorithms
       model.deepCloneFEModel();
 
       priletix.DeformThII deform = new priletix.DeformThII(model.febmodel, lc_nii, rtol, max_iter, nii_lt0);
-      priletix.Response response = new Quadaria.Algorithms.priletix.Response(deform);
+      priletix.Response response = new priletix.Response(deform);
 
       // Handle Errors of LSA
       Utilities.Utils.handleError(response.updateMemberForces(), deform);
@@ -106,7 +105,7 @@ namespace Quadaria.Algorithms
         double gravity_force = deform.deadWeight(lc_i);
         lc_gravity_force.Add(gravity_force);
         //get the elasticEnergy
-        priletix.EnergyVisitor ev = new Quadaria.Algorithms.priletix.EnergyVisitor(model.febmodel, model.febmodel.state(lc_i), lc_i);
+        priletix.EnergyVisitor ev = new priletix.EnergyVisitor(model.febmodel, model.febmodel.state(lc_i), lc_i);
         ev.visit(model.febmodel);
 
         double eE = ev.elasticEnergy();

@@ -32,7 +32,7 @@ namespace Quadaria.Algorithms
       // has the axial forces to work with.
       DeformThII pDef1 = new DeformThII(model.febmodel);
       Response response = new Response((Deform) pDef1);
-      Utils.handleError(response.updateMemberForces(), (priletix.Component) pDef1);
+      Utils.handleError(response.updateMemberForces(), (priletix.Deform) pDef1);
       double q = 1.0;
       priletix.Buckling buckling = (priletix.Buckling) null;
       VectReal vectReal = new VectReal();
@@ -42,7 +42,7 @@ namespace Quadaria.Algorithms
         buckling = new priletix.Buckling(model.febmodel, from_shape_ind, from_shape_ind + shapes_num - 1, max_iter, eps, sign, q);
         model.febmodel.touch();
         response = new Response((Deform) buckling);
-        Utils.handleError(response.updateMemberForces(), (priletix.Component) buckling);
+        Utils.handleError(response.updateMemberForces(), (priletix.Deform) buckling);
         vectReal = buckling.loadFactors();
       }
       model.syncNumberOfLoadcases();

@@ -1,4 +1,5 @@
 using priletix;
+using CroSecVisitor = Quadaria.CrossSections.CroSecVisitor;
 using Quadaria.CrossSections;
 using System.Collections.Generic;
 using System;

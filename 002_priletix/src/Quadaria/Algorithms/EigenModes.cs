@@ -41,7 +41,7 @@ namespace Quadaria.Algorithms
         eigenform = new Eigenform(model.febmodel, from_shape_ind, from_shape_ind + shapes_num - 1, max_iter, eps, sign, q);
         model.febmodel.touch();
         response = new Response((priletix.Deform) eigenform);
-        Utils.handleError(response.updateMemberForces(), (priletix.Component) eigenform);
+        Utils.handleError(response.updateMemberForces(), (priletix.Deform) eigenform);
         vectReal = eigenform.eigenvalues();
       }
       model.syncNumberOfLoadcases();

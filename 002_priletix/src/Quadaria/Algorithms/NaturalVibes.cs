@@ -44,7 +44,7 @@ namespace Quadaria.Algorithms
         if (disp.Count != 0)
           naturalVibe.set_R(new VectReal((IEnumerable<double>) disp));
         response = new Response((priletix.Deform) naturalVibe);
-        Utils.handleError(response.updateMemberForces(), (priletix.Component) naturalVibe);
+        Utils.handleError(response.updateMemberForces(), (priletix.Deform) naturalVibe);
         vectReal1 = naturalVibe.naturalFrequencies();
         vectReal2 = naturalVibe.partCoeff_R();
       }

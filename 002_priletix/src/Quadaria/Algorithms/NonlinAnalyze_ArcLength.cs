@@ -1,4 +1,5 @@
 using priletix;
+using System;
 using System.Collections.Generic;
 using Quadaria.Utilities;
 using Model = Quadaria.Models.Model;
@@ -31,7 +32,7 @@ namespace Quadaria.Algorithms
         init_loadfac = 0.2;
       ArcLength arcLength = new ArcLength(out_model.febmodel, n_load_steps, equi_tol, max_equi_iter, target_equi_iter, max_load_inc, init_loadfac, adapt_load_step);
       Response response = new Response((Deform) arcLength);
-      Utils.handleError(response.updateMemberForces(), (priletix.Component) arcLength);
+      Utils.handleError(response.updateMemberForces(), (priletix.Deform) arcLength);
       lambdas = new List<double>();
       info = "    Factor |      Step |      Iter | Disp.Err. | Force Err. \n";
       info = info + "------------------------------------------------------------\n";

@@ -8,6 +8,7 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.Serialization;

@@ -6,6 +6,7 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 using Quadaria.Models;
 using Quadaria.Materials;
 using System.Drawing;

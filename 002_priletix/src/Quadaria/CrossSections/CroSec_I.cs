@@ -5,7 +5,6 @@ using System.Linq;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
 using Quadaria.Models;
-using priletix = Quadaria.FEBindings;
 using static Quadaria.Utilities.UnitsConversionFactories;
 using Quadaria.Materials;
 using System.Runtime.Serialization;
@@ -339,9 +338,9 @@ namespace Quadaria.CrossSections {
     /// Re-Calculates cross-section properties
     /// </summary>
     public override void calculateProperties() {
-      // A nonzero fillet radius marks the section as fillet-shaped, otherwise as welded; the
-      // rolled branches below are taken only if a base class sets that value.
-      product = fillet_r > 0 ? Production.Im_fillet : Production.welded;
+      // A nonzero fillet radius marks the section as rolled (as in CroSec_Box), otherwise as
+      // welded; the rolled branches below follow from it.
+      product = fillet_r > 0 ? Production.rolled : Production.welded;
 
       // let us start calculating:
       fillet_r1_ = fillet_r1_ < 0 ? 0 : fillet_r1_;
@@ -762,7 +761,7 @@ namespace Quadaria.CrossSections {
     /// </summary>
     /// <returns></returns>
     /// 
-    public override void minmaxEps(Quadaria.FEBindings.CroSecStrain strain, ref double minEpsX, ref double maxEpsX) {
+    public override void minmaxEps(priletix.CroSecStrain strain, ref double minEpsX, ref double maxEpsX) {
       List<double> values = new List<double>();
       // The strain extremes lie at the four flange tips, and the ref values are only widened, so
       // several sections can be scanned in sequence.

@@ -8,7 +8,6 @@ using Quadaria.Elements;
 using Quadaria.Models;
 using Quadaria.CrossSections;
 using Quadaria.Materials;
-using priletix = fbf.bbm.felib;
 
 namespace Quadaria.CrossSections
 {

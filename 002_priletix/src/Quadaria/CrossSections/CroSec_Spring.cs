@@ -7,7 +7,6 @@ using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Materials;
 using System.Runtime.Serialization;
-using priletix = fbf.bbm.felib;
 
 namespace Quadaria.CrossSections
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Runtime.Serialization;
-using priletix = fbf.bbm.felib;
 using Quadaria.Utilities;
 using Quadaria.Geometry;
 using Quadaria.Elements;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Quadaria.Geometry;
 using priletix;
+using Node = Quadaria.Nodes.Node;
 using Quadaria.Models;
 using Quadaria.Nodes;
 using Quadaria.Utilities;

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using priletix;
+using Node = Quadaria.Nodes.Node;
 using Quadaria.Utilities;
 using Quadaria.Loads;
 using Quadaria.Materials;
 using Quadaria.Nodes;
 using Quadaria.Supports;
 using Quadaria.CrossSections;
-using Quadaria.CrossSections.Reinforced;
 using Quadaria.Geometry;
 using System.Runtime.Serialization;
 

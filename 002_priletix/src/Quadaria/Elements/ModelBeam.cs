@@ -6,7 +6,6 @@ using Quadaria.Supports;
 using Quadaria.Materials;
 using Quadaria.Nodes;
 using Quadaria.Utilities;
-using Quadaria.Diagrams;
 using System.Runtime.Serialization;
 
 namespace Quadaria.Elements

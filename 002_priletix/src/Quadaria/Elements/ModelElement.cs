@@ -9,7 +9,6 @@ using Quadaria.Loads;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Nodes;
-using Quadaria.Diagrams;
 using System.Runtime.Serialization;
 using System.Runtime.CompilerServices;
 
@@ -163,7 +162,7 @@ namespace Quadaria.Elements
             break;
           }
         case BuilderShell builder_shell:   // shells
-          CroSec_Shell cs = builder_shell.crosec;
+          CroSec_Shell cs = (CroSec_Shell)builder_shell.crosec;
           elem = new ModelShell(ind, builder_shell, cs, nds, nodes);
           break;
       }

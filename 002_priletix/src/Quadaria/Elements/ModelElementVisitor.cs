@@ -33,3 +33,27 @@ namespace Quadaria.Elements {
     }
   }
 }
+
+namespace Quadaria.Elements {
+  /// <summary>
+  /// Visitor with an argument: ModelElement.Accept(v, arg) calls the Visit method for the
+  /// element's type. An interface, so implementers handle every element type.
+  /// </summary>
+  public interface ModelElementVisitor<T> {
+    void VisitBeam(ModelBeam beam, T arg);
+    void VisitTruss(ModelTruss truss, T arg);
+    void VisitSpring(ModelSpring spring, T arg);
+    void VisitShell(ModelShell shell, T arg);
+  }
+
+  /// <summary>
+  /// Visitor with an argument and a result: ModelElement.Accept(v, arg) returns what the Visit
+  /// method for the element's type returns.
+  /// </summary>
+  public interface ModelElementVisitor<R, T> {
+    R VisitBeam(ModelBeam beam, T arg);
+    R VisitTruss(ModelTruss truss, T arg);
+    R VisitSpring(ModelSpring spring, T arg);
+    R VisitShell(ModelShell shell, T arg);
+  }
+}

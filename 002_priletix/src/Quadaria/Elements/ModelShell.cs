@@ -303,17 +303,17 @@ namespace Quadaria.Elements
         TriShell3D tri_shell = new TriShell3D
         (
           // add reference to the corresponding element in the finite element model
-          fe_model: fe_model,
+          fe_model,
 
           // String of 3 Corners
-          v0: (Vertex)fe_model.node(node_inds[triIndex.A]),
-          v1: (Vertex)fe_model.node(node_inds[triIndex.B]),
-          v2: (Vertex)fe_model.node(node_inds[triIndex.C]),
+          (Vertex)fe_model.node(node_inds[triIndex.A]),
+          (Vertex)fe_model.node(node_inds[triIndex.B]),
+          (Vertex)fe_model.node(node_inds[triIndex.C]),
 
           // Crossection
-          cs: crosec.fe_ind(fe_cro_i),
-          x_ori: x_ori[fe_cro_i],
-          z_ori: z_ori[fe_cro_i]
+          crosec.fe_ind(fe_cro_i),
+          x_ori[fe_cro_i],
+          z_ori[fe_cro_i]
         );
 
         tri_shell.id_num(id_num);

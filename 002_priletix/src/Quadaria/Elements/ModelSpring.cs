@@ -50,28 +50,20 @@ namespace Quadaria.Elements
       priletix.Element spring3d =
         new priletix.Spring3D
         (
-          fe_model:
           fe_model,
 
-          v0:
           (priletix.Vertex)nodes[0],
 
-          v1:
           (priletix.Vertex)nodes[1],
 
-          cs:
           crosec.fe_ind(0),
 
-          x_ori:
           x_direction(nodes[0], nodes[1]).X,
 
-          y_ori:
           x_direction(nodes[0], nodes[1]).Y,
 
-          z_ori:
           x_direction(nodes[0], nodes[1]).Z,
 
-          alpha:
           res_alpha
         );
 

@@ -9,7 +9,6 @@ using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Nodes;
 using Quadaria.Results;
-using Quadaria.Displacements;
 using Quadaria.Utilities;
 using priletix;
 using Model = Quadaria.Models.Model;
@@ -77,15 +76,15 @@ namespace Quadaria.Elements
       priletix.Truss3D truss =
         new priletix.Truss3D
         (
-          fe_model: fe_model,
-          v0: (priletix.Vertex)nodes[0],
-          v1: (priletix.Vertex)nodes[1],
-          cs: crosec.fe_ind(0),
-          alpha: this.res_alpha,
-          numLC: numLC,
-          b1: this.buckling_length(BuilderElementStraightLine.BucklingDir.bklY),
-          b2: this.buckling_length(BuilderElementStraightLine.BucklingDir.bklZ),
-          bLT: this.buckling_length(BuilderElementStraightLine.BucklingDir.bklLT)
+          fe_model,
+          (priletix.Vertex)nodes[0],
+          (priletix.Vertex)nodes[1],
+          crosec.fe_ind(0),
+          this.res_alpha,
+          numLC,
+          this.buckling_length(BuilderElementStraightLine.BucklingDir.bklY),
+          this.buckling_length(BuilderElementStraightLine.BucklingDir.bklZ),
+          this.buckling_length(BuilderElementStraightLine.BucklingDir.bklLT)
         );
 
       // The builder element's initial nII value is passed to the finite element.

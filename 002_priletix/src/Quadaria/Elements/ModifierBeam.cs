@@ -6,9 +6,6 @@ using Quadaria.Geometry;
 using Quadaria.Loads;
 using Quadaria.Materials;
 using Quadaria.Supports;
-using Quadaria.Connections;
-using Quadaria.Elements.ModelExtentions;
-using Quadaria.Materials.ModelExtensions;
 using Quadaria.Utilities;
 
 

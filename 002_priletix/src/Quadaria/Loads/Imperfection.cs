@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Drawing;
 using Quadaria.Nodes;
 using priletix;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Loads {
   /// <summary>

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 
 namespace Quadaria.Loads {
   using priletix;
+  using Node = Quadaria.Nodes.Node;
 
   /// <summary>
   /// Turns initialised mesh loads into model loads, in parallel with one task per load.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using priletix;
+using Node = Quadaria.Nodes.Node;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Nodes;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.Serialization;
 using priletix;
+using Node = Quadaria.Nodes.Node;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Nodes;

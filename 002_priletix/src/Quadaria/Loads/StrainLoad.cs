@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.Serialization;
 using priletix;
+using Node = Quadaria.Nodes.Node;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Nodes;

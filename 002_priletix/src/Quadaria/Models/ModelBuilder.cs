@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using priletix;
+using Load = Quadaria.Loads.Load;
+using Node = Quadaria.Nodes.Node;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.CrossSections;

@@ -6,11 +6,9 @@ using System.Linq;
 using Quadaria.Loads;
 using Quadaria.Geometry;
 using Quadaria.Results;
-using Quadaria.DataOut;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Nodes;
-using priletix = Quadaria.GHopper.Models.PRILETIXModelAPI;
 using Quadaria.Utilities;
 
 namespace Quadaria.Models

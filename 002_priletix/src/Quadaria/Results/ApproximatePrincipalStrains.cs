@@ -4,6 +4,7 @@ using System.Linq;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using priletix;
+using Model = Quadaria.Models.Model;
 
 
 namespace Quadaria.Results 

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using Quadaria.Utilities;
 using Quadaria.Geometry;
 using Quadaria.Models;
+using Quadaria.Elements;
 using priletix;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results
 {

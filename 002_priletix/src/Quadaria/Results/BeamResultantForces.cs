@@ -6,6 +6,7 @@ using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Elements;
 using priletix;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 

@@ -5,6 +5,7 @@ using Quadaria.Utilities;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using priletix;
+using Model = Quadaria.Models.Model;
 
 
 // ForceFlowLines

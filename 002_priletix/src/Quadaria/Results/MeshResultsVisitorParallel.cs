@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 

@@ -1,6 +1,7 @@
 using System;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 using Quadaria.Models;

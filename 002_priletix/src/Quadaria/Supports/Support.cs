@@ -4,6 +4,7 @@ using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using priletix;
+using Model = Quadaria.Models.Model;
 using System.Runtime.Serialization;
 
 namespace Quadaria.Supports

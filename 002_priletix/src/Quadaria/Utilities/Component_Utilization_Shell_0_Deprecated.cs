@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 using Quadaria.Models;
+using Quadaria.Results;
 using Quadaria.Loads;
 using Quadaria.Supports;
 

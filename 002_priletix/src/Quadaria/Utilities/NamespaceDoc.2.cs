@@ -3,7 +3,7 @@ namespace Quadaria.Utilities
   /// <summary>
   /// Holds only the namespace documentation.
   /// </summary>
-  class NamespaceDoc
+  partial class NamespaceDoc
   {
   }
 }

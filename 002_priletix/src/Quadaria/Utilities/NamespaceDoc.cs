@@ -4,7 +4,7 @@ namespace Quadaria.Utilities
   /// An empty class that carries documentation for the namespace.
   /// </summary>
   [System.Runtime.CompilerServices.CompilerGenerated]
-  class NamespaceDoc
+  partial class NamespaceDoc
   {
   }
 }

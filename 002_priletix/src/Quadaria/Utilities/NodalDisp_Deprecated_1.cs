@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 
 using priletix;
+using Node = Quadaria.Nodes.Node;
+using Model = Quadaria.Models.Model;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 using Quadaria.Models;

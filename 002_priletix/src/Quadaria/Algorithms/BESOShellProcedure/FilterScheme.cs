@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Quadaria.Utilities.KMesh;
 using priletix;
+using Vec3d = Quadaria.Utilities.KMesh.Vec3d;
+using Mesh = Quadaria.Utilities.KMesh.Mesh;
 
 namespace Quadaria.Algorithms.BESOShellProcedure
 {

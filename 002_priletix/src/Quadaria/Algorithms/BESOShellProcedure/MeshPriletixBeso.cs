@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Quadaria.Utilities.KMesh;
 using priletix;
+using Mesh = Quadaria.Utilities.KMesh.Mesh;
 using Quadaria.Models;
 using Quadaria.CrossSections;
 using Quadaria.Elements;

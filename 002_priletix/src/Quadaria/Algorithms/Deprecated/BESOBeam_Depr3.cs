@@ -9,7 +9,6 @@ using Quadaria.Loads;
 using Quadaria.Elements;
 using Quadaria.CrossSections;
 using Quadaria.Geometry;
-using Quadaria.Exceptions;
 
 namespace Quadaria.Algorithms.Deprecated
 {

@@ -9,7 +9,6 @@ using Quadaria.Loads;
 using Quadaria.Elements;
 using Quadaria.CrossSections;
 using Quadaria.Geometry;
-using Quadaria.Exceptions;
 
 namespace Quadaria.Algorithms.Deprecated
 {
@@ -172,7 +171,7 @@ namespace Quadaria.Algorithms.Deprecated
         model.maxDisp = Math.Max(model.maxDisp, max_disp);
         max_displacements.Add(max_disp);
 
-        priletix.EnergyVisitor ev = new Quadaria.Algorithms.priletix.EnergyVisitor(model.febmodel, model.febmodel.state(lc_i), lc_i);
+        priletix.EnergyVisitor ev = new priletix.EnergyVisitor(model.febmodel, model.febmodel.state(lc_i), lc_i);
         ev.visit(model.febmodel);
 
         double eE = ev.elasticEnergy();

@@ -9,7 +9,6 @@ using Quadaria.Loads;
 using Quadaria.Elements;
 using Quadaria.CrossSections;
 using Quadaria.Geometry;
-using Quadaria.Exceptions;
 
 namespace Quadaria.Algorithms.Deprecated
 {
@@ -100,7 +99,7 @@ namespace Quadaria.Algorithms.Deprecated
       compliances = new List<double>();
       for (int lc_i = 0; lc_i < model.numLC; ++lc_i)
       {
-        priletix.EnergyVisitor ev = new Quadaria.Algorithms.priletix.EnergyVisitor(model.febmodel, model.febmodel.state(lc_i), lc_i);
+        priletix.EnergyVisitor ev = new priletix.EnergyVisitor(model.febmodel, model.febmodel.state(lc_i), lc_i);
         ev.visit(model.febmodel);
 
         // get the maxDispls
@@ -251,7 +250,7 @@ namespace Quadaria.Algorithms.Deprecated
         if (opti_ele_grp_id == "")
           continue;
         List<int> ids = model.element_selector.select(opti_ele_grp_id);
-        priletix.VectElem element_group = new Quadaria.Algorithms.priletix.VectElem();
+        priletix.VectElem element_group = new priletix.VectElem();
 
         bool buckling = false;
         foreach (int id in ids)

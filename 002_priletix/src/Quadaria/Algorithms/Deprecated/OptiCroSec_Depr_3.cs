@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using priletix;
+using CroSecVisitor = Quadaria.CrossSections.CroSecVisitor;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using Quadaria.CrossSections;

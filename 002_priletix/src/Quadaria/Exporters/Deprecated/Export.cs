@@ -1,4 +1,7 @@
 using priletix;
+using Load = priletix.Load;
+using Node = Quadaria.Nodes.Node;
+using Model = Quadaria.Models.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,7 +18,6 @@ using Quadaria.Supports;
 using Quadaria.Utilities;
 using Quadaria.Geometry;
 using Quadaria.CrossSections;
-using Quadaria.Exceptions;
 
 namespace Quadaria.Exporters.Deprecated
 {

@@ -4,6 +4,7 @@ using Quadaria.Models;
 using Quadaria.Elements;
 using Quadaria.Results.Deprecated;
 using priletix;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results.Deprecated
 {
