@@ -40,13 +40,13 @@ namespace Quadaria.Utilities
             String line;
             string myKey;
             int linenumber = 1;
-            path = path.ToLower();
+            string key = path.ToLower();
 
-            if (_loaded_tables.ContainsKey(path))
+            if (_loaded_tables.ContainsKey(key))
             {
                 return;//nothing todo because table has already been read
             }
-            _loaded_tables[path] = true;
+            _loaded_tables[key] = true;
 
 
             // Read the file line by line.
