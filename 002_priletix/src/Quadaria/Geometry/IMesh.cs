@@ -15,7 +15,7 @@ namespace Quadaria.Geometry
         /// <summary>
         /// One color per vertex, or empty.
         /// </summary>
-        IReadOnlyList<Color> VertexColors { get; }
+        List<Color> VertexColors { get; }
     }
 
     /// <summary>
@@ -24,9 +24,19 @@ namespace Quadaria.Geometry
     public interface IMesh : IReadonlyMesh
     {
         /// <summary>
+        /// The vertex list itself (not a copy).
+        /// </summary>
+        new List<Point3> Vertices { get; }
+
+        /// <summary>
+        /// The face list itself (not a copy).
+        /// </summary>
+        new List<Face3> Faces { get; }
+
+        /// <summary>
         /// Vertex normals as computed by the last ComputeNormals, or empty.
         /// </summary>
-        IReadOnlyList<Vector3> Normals { get; }
+        List<Vector3> Normals { get; }
 
         /// <summary>
         /// Moves vertex index to p; false if the index is out of range.

@@ -52,24 +52,46 @@ namespace Quadaria.Geometry
         #endregion
 
         #region properties
-        public IReadOnlyList<Point3> Vertices
+        /// <summary>
+        /// The vertex list itself (not a copy).
+        /// </summary>
+        public List<Point3> Vertices
         {
             get { return vertices_; }
         }
 
-        public IReadOnlyList<Face3> Faces
+        /// <summary>
+        /// The face list itself (not a copy).
+        /// </summary>
+        public List<Face3> Faces
         {
             get { return faces_; }
         }
 
-        public IReadOnlyList<Vector3> Normals
+        /// <summary>
+        /// Vertex normals as computed by the last ComputeNormals, or empty.
+        /// </summary>
+        public List<Vector3> Normals
         {
             get { return normals_; }
         }
 
-        public IReadOnlyList<Color> VertexColors
+        /// <summary>
+        /// One color per vertex, or empty.
+        /// </summary>
+        public List<Color> VertexColors
         {
             get { return colors_; }
+        }
+
+        IReadOnlyList<Point3> IReadonlyMesh.Vertices
+        {
+            get { return vertices_; }
+        }
+
+        IReadOnlyList<Face3> IReadonlyMesh.Faces
+        {
+            get { return faces_; }
         }
         #endregion
 
