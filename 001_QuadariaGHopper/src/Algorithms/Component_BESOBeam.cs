@@ -20,14 +20,12 @@ using Quadaria.CrossSections;
 using Quadaria.Loads;
 using Quadaria.Utilities;
 using Quadaria.Models;
-using Quadaria.Charts;
 using Quadaria.GHopper.Loads;
 using Quadaria.Joints;
 using Quadaria.Results;
 using Quadaria.Elements;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.CrossSections;
-using Quadaria.GHopper.GHelpers.GH_ParameterHolders;
 
 
 namespace Quadaria.GHopper.Algorithms

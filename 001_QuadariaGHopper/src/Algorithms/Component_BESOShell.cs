@@ -19,13 +19,11 @@ using Quadaria.CrossSections;
 using Quadaria.Loads;
 using Quadaria.Utilities;
 using Quadaria.Models;
-using Quadaria.Charts;
 using Quadaria.GHopper.Loads;
 using Quadaria.Joints;
 using Quadaria.Results;
 using Quadaria.Elements;
 using Quadaria.GHopper.Geometry;
-using Quadaria.GHopper.GHelpers.GH_ParameterHolders;
 using Quadaria.GHopper.Utilities.UIWidgets;
 
 namespace Quadaria.GHopper.Algorithms

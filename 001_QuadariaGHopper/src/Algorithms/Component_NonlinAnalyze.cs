@@ -8,7 +8,6 @@ using Quadaria.Utilities;
 using Quadaria.Algorithms;
 using Quadaria.Models;
 using Quadaria.Licenses;
-using Quadaria.IO.SolutionStateSerialisation;
 
 namespace Quadaria.GHopper.Algorithms
 {

@@ -17,7 +17,6 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.Models;
 using Quadaria.CrossSections;
 using Quadaria.Licenses;
-using Quadaria.Support;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 

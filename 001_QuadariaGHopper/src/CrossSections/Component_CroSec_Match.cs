@@ -10,7 +10,6 @@ using Grasshopper.Kernel.Geometry;
 
 using System.Windows.Forms;
 
-using Quadaria.Diagnostics;
 using Quadaria.Geometry;
 using Quadaria.CrossSections;
 using Quadaria.GHopper.CrossSections;

@@ -8,7 +8,6 @@ using Quadaria.Nodes;
 using Quadaria.Loads;
 using Quadaria.CrossSections;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using Quadaria.CLR;
 using Quadaria.GHopper.Materials;
 using Quadaria.Utilities;
 using Quadaria.Materials;

@@ -10,7 +10,6 @@ using Quadaria.Nodes;
 using Quadaria.Loads;
 using Quadaria.CrossSections;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using Quadaria.CLR;
 using Quadaria.Materials;
 using Quadaria.GHopper.Materials;
 

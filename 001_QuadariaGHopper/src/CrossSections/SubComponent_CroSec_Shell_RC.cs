@@ -12,7 +12,6 @@ using Quadaria.Loads;
 using Quadaria.CrossSections;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using Quadaria.CLR;
 using Quadaria.Materials;
 using Quadaria.GHopper.Materials;
 

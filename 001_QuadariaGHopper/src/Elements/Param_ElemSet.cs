@@ -8,7 +8,6 @@ using System.Drawing;
 using Instances = Grasshopper.Instances;
 using Grasshopper.Kernel.Parameters;
 using Quadaria.Loads;
-using Quadaria.GHopper.Cases;
 using Grasshopper.GUI.Canvas;
 using System.Windows.Forms;
 using Quadaria.Geometry;

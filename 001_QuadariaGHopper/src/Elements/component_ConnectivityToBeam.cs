@@ -8,7 +8,6 @@ using Quadaria.GHopper.Elements;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Loads;
-using Quadaria.GHopper.Collections;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Supports;
 using Quadaria.Elements;

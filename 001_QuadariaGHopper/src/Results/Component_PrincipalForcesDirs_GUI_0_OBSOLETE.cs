@@ -5,7 +5,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Quadaria;    // Quadaria classes
-using Quadaria.GH_Obsolete;
 using Quadaria.GHopper;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Models;

@@ -7,7 +7,6 @@ using Grasshopper.Kernel.Types;
 using Quadaria;    // Quadaria classes
 using Quadaria.CrossSections;
 using Quadaria.Elements;
-using Quadaria.GH_Obsolete;
 using Quadaria.GHopper;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Models;

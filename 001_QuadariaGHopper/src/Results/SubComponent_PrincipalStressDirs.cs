@@ -5,7 +5,6 @@ using Grasshopper.Kernel.Parameters;
 using Quadaria.GHopper.Geometry;
 using Quadaria.Geometry;
 using Quadaria.Models;
-using Quadaria.Strains;
 using Quadaria.Results;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;

@@ -6,7 +6,6 @@ using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 using System.Linq;
 using Quadaria.Utilities;
-using Quadaria.Warnings;
 
 namespace Quadaria.GHopper.Utilities
 {

@@ -5,7 +5,6 @@ using Grasshopper.Kernel;
 
 using Quadaria.Models;
 using Quadaria.GHopper.Models;
-using Quadaria.Algorithms.Modalshapes2020.Eigenvalues;
 using Quadaria.Properties;
 using Quadaria.GHopper.Utilities;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Quadaria.Algorithms;
-using Quadaria.Algorithms.LargeDeformations;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Models;
@@ -16,8 +15,6 @@ using Quadaria.Results;
 using Quadaria.Properties;
 using Quadaria.Nodes;
 using Quadaria.GHopper.Utilities;
-using Quadaria.Geometry.Interop.gh;
-using Quadaria.GHopper.Elements.GH_BeamContact;
 
 namespace Quadaria.GHopper.Algorithms.Deprecated
 {

@@ -9,7 +9,6 @@ using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
 using Quadaria.GHopper;
 using Quadaria.GHopper.CrossSections;
-using Quadaria.GHopper.Natives;
 using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Geometry;

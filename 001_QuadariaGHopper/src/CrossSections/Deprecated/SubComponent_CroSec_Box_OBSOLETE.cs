@@ -3,7 +3,6 @@ using System.Drawing;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Materials;
-using Quadaria.Plots;
 using Quadaria.Utilities;
 using Quadaria.Geometry;
 using Quadaria.CrossSections;

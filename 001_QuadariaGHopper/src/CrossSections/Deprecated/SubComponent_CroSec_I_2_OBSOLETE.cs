@@ -3,7 +3,6 @@ using System;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Quadaria.Beams;
 using Quadaria.CrossSections;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Utilities.UIWidgets;

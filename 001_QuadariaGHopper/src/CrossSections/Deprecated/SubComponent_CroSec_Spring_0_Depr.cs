@@ -4,7 +4,6 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.Utilities;
 
 using Quadaria.GHopper.CrossSections;
-using Quadaria.GHopper.Drawing;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities.UIWidgets;
 

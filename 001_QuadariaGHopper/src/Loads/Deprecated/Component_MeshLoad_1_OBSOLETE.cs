@@ -11,7 +11,6 @@ using Quadaria.Elements;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Rhino.Geometry;
 using GH_IO.Serialization;
-using Quadaria.Points;
 using Quadaria.Algorithms;
 
 namespace Quadaria.GHopper.Loads.Deprecated

@@ -10,7 +10,6 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using GH_IO.Serialization;
-using Quadaria.Points;
 using Quadaria.Algorithms;
 using Quadaria.Supports;
 

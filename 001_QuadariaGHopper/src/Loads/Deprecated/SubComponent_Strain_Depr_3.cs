@@ -11,7 +11,6 @@ using Quadaria.Loads;
 using Quadaria.Geometry;
 
 using Quadaria.Utilities;
-using Quadaria.Loads.Deprecated;
 
 
 namespace Quadaria.GHopper.Loads.Deprecated

@@ -12,7 +12,6 @@ using Quadaria.Loads;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Loads.Deprecated;
-using Quadaria.Loads.Deprecated;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 {

@@ -10,7 +10,6 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Materials;
 using Quadaria.Utilities;
-using Quadaria.Utilities.Exceptions;
 
 namespace Quadaria.GHopper.Materials.Deprecated {
   /// <summary>

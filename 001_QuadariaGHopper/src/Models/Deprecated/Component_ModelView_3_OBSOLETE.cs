@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Quadaria.GHopper.CrossSections;
-using Quadaria.GHopper.MixedTypeLists;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Models;
