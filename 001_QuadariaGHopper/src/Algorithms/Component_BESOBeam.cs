@@ -188,7 +188,7 @@ namespace Quadaria.GHopper.Algorithms
             string licenseMsg;
             // The license check is run against the model itself, before any input parsing or
             // optimization work is done.
-            if (!Licenses.License.license_is_valid(mod, out licenseMsg)) {
+            if (!Quadaria.Licenses.License.license_is_valid(mod, out licenseMsg)) {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, licenseMsg);
                 return;
             }

@@ -368,9 +368,9 @@ namespace Quadaria.GHopper.Elements
           DA.SetData(18, new GH_Vector(GeometryExtensions.Convert(refZOri.Value)));
         DA.SetData(19, new GH_Number(aplha));
 
-        bal_l_cr_y = selem.BucklingLength(BuilderElementStraightLine.BucklingDir.YY);
-        bal_l_cr_z = selem.BucklingLength(BuilderElementStraightLine.BucklingDir.ZZ);
-        bal_l_cr_lt = selem.BucklingLength(BuilderElementStraightLine.BucklingDir.LT);
+        bal_l_cr_y = selem.BucklingLength(BuilderElementStraightLine.BucklingDir.bklY);
+        bal_l_cr_z = selem.BucklingLength(BuilderElementStraightLine.BucklingDir.bklZ);
+        bal_l_cr_lt = selem.BucklingLength(BuilderElementStraightLine.BucklingDir.bklLT);
       }
       else if (elem is BuilderShell)
       {

@@ -201,10 +201,10 @@ namespace Quadaria.GHopper.Elements {
           XOri = beam.Ori.XOri;
           ZOri = beam.Ori.ZOri;
           Alpha = Utils.ToDeg(beam.Ori.Alpha);
-          bucklingLength_y = beam.BucklingLength(KE.BuilderElementStraightLine.BucklingDir.yp);
-          bucklingLength_z = beam.BucklingLength(KE.BuilderElementStraightLine.BucklingDir.zp);
+          bucklingLength_y = beam.BucklingLength(KE.BuilderElementStraightLine.BucklingDir.bklY);
+          bucklingLength_z = beam.BucklingLength(KE.BuilderElementStraightLine.BucklingDir.bklZ);
           bucklingLength_LT =
-            beam.BucklingLength(KE.BuilderElementStraightLine.BucklingDir.lT);
+            beam.BucklingLength(KE.BuilderElementStraightLine.BucklingDir.bklLT);
         }
 
         // Set Data

@@ -569,13 +569,13 @@ namespace Quadaria.GHopper.Models
       // The button order (elements, cross sections, materials) must match the AddButton order
       // below.
       if (_colorGrp.GetPattern()[0])
-        displayProperties.structureColor = BasicDisplay.StructureColorType.ELEMENTS;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_elements;
       else if (_colorGrp.GetPattern()[1])
-        displayProperties.structureColor = BasicDisplay.StructureColorType.CROSSSECTIONS;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_crosecs;
       else if (_colorGrp.GetPattern()[2])
-        displayProperties.structureColor = BasicDisplay.StructureColorType.MATERIALS;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_materials;
       else
-        displayProperties.structureColor = BasicDisplay.StructureColorType.NONE;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_none;
     }
     #endregion
 

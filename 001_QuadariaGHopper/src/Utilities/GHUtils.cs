@@ -347,6 +347,17 @@ namespace Quadaria.GHopper.Utilities
             return false;
         }
 
+        public static bool convert(IGH_Goo item, ref Brep value)
+        {
+            if (item.GetType() == typeof(GH_Brep))
+            {
+                value = ((GH_Brep)item).Value;
+                return true;
+            }
+
+            return false;
+        }
+
         public static bool convert(IGH_Goo item, ref String value)
         {
             if (item.GetType() == typeof(GH_String))

@@ -48,8 +48,8 @@ public class LicenseInfo : IDisposable {
     return (LicenseType)quadariaPINVOKE.LicenseInfo_license_type(swigCPtr);
   }
 
-  public string license_type_as_string() {
-    return quadariaPINVOKE.LicenseInfo_license_type_as_string(swigCPtr);
+  public static string license_type_as_string(LicenseType type) {
+    return quadariaPINVOKE.LicenseInfo_license_type_as_string((int)type);
   }
 
   public string user_name() {

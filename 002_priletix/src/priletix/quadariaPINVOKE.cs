@@ -3469,7 +3469,7 @@ class quadariaPINVOKE {
   public static extern int LicenseInfo_license_type(HandleRef jarg1);
 
   [DllImport("quadaria", EntryPoint="CSharp_priletix_LicenseInfo_license_type_as_string")]
-  public static extern string LicenseInfo_license_type_as_string(HandleRef jarg1);
+  public static extern string LicenseInfo_license_type_as_string(int jarg1);
 
   [DllImport("quadaria", EntryPoint="CSharp_priletix_LicenseInfo_user_email")]
   public static extern string LicenseInfo_user_email(HandleRef jarg1);

@@ -458,4 +458,26 @@ namespace Grasshopper.Kernel.Types
       }
     }
   }
+
+  public class GH_Brep : GH_GeometricGoo<Brep>
+  {
+    public GH_Brep() { }
+    public GH_Brep(Brep brep) : base(brep) { }
+    public override bool IsValid => m_value != null && m_value.IsValid;
+    public override string TypeName => "Brep";
+    public override string TypeDescription => "Contains a collection of boundary representations";
+    public override string ToString() => m_value == null ? "Null Brep" : "Closed Brep";
+    public override IGH_GeometricGoo DuplicateGeometry() => new GH_Brep((Brep)m_value?.Duplicate());
+    public override BoundingBox GetBoundingBox(Transform xform) => m_value == null ? BoundingBox.Empty : m_value.GetBoundingBox(xform);
+    public override bool CastFrom(object source)
+    {
+      if (source is IGH_Goo g && !(source is GH_Brep)) source = g.ScriptVariable();
+      switch (source)
+      {
+        case GH_Brep gb: m_value = gb.m_value; return true;
+        case Brep b: m_value = b; return true;
+        default: return false;
+      }
+    }
+  }
 }

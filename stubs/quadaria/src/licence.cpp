@@ -16,7 +16,6 @@ class LicenseInfo {
  public:
   bool has_expired() const { return true; }
   int license_type() const { return 0; }  // LicenseType.Trial: the lowest level
-  std::string license_type_as_string() const { return "unlicensed"; }
   std::string user_name() const { return ""; }
   std::string user_email() const { return ""; }
   bool has_issue_date() const { return false; }
@@ -71,7 +70,10 @@ QX_FN(bool, LicenseInfo_has_issue_date)(void* self) { return ref<LicenseInfo>(se
   QX_FN(char*, LicenseInfo_##name)(void* self) {                                               \
     QX_TRY return managedString(ref<LicenseInfo>(self).name()); QX_CATCH(nullptr)              \
   }
-QX_INFO_STRING(license_type_as_string)
+QX_EXPORT char *CSharp_priletix_LicenseInfo_license_type_as_string(int type) {
+  static const char *names[] = {"Trial", "Free", "Educational", "Commercial"};
+  return managedString(type >= 0 && type < 4 ? names[type] : "unknown");
+}
 QX_INFO_STRING(user_name)
 QX_INFO_STRING(user_email)
 QX_INFO_STRING(issue_date_as_string)

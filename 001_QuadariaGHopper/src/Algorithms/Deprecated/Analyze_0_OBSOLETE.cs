@@ -13,6 +13,7 @@ using Grasshopper.Kernel.Types;
 using Quadaria.GHopper.Models;
 using Quadaria.Models;
 using Quadaria.Utilities;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.GHopper.Algorithms.Deprecated {
   /// <summary>

@@ -183,8 +183,8 @@ namespace Quadaria.GHopper.Elements.Deprecated
         BuilderElementStraightLine b1 = beam as BuilderElementStraightLine;
         if (b1 != null)
         {
-          lbr_y = b1.BucklingLength (BuilderElementStraightLine.BucklingDir.y);
-          lbr_z = b1.BucklingLength (BuilderElementStraightLine.BucklingDir.z);
+          lbr_y = b1.BucklingLength (BuilderElementStraightLine.BucklingDir.bklY);
+          lbr_z = b1.BucklingLength (BuilderElementStraightLine.BucklingDir.bklZ);
         }
 
         // Joints are written as a list, while every other output is a single item.

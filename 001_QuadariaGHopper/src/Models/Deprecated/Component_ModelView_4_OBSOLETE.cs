@@ -562,13 +562,13 @@ namespace Quadaria.GHopper.Models.Deprecated
 
       // basicDisplay structure color.
       if (_colorGrp.GetPattern()[0])
-        displayProperties.structureColor = BasicDisplay.StructureColorType.under_element;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_elements;
       else if (_colorGrp.GetPattern()[1])
-        displayProperties.structureColor = BasicDisplay.StructureColorType.under_crosssection;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_crosecs;
       else if (_colorGrp.GetPattern()[2])
-        displayProperties.structureColor = BasicDisplay.StructureColorType.under_material;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_materials;
       else
-        displayProperties.structureColor = BasicDisplay.StructureColorType.none;
+        displayProperties.structureColor = BasicDisplay.StructureColorType.color_none;
 
     }
 

@@ -56,7 +56,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       List<List<List<double>>> axialEnergy;
       List<List<List<double>>> bendingEnergy;
 
-      Quadaria.Results.DeformEnergy_1_OBSOLETE.solve(
+      Quadaria.Utilities.DeformEnergy_1_OBSOLETE.solve(
         ghmod.Value,
         elemIds,
         out axialEnergy,

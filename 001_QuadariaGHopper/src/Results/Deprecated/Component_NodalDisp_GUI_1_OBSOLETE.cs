@@ -93,7 +93,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             try
             {
                 // Solve instance and catch new modelData
-                Quadaria.Results.NodalDisp_Deprecated_1.Solve(ghmodel.Value, out translations, out rotations);
+                Quadaria.Utilities.NodalDisp_Deprecated_1.Solve(ghmodel.Value, out translations, out rotations);
             }
             catch (Exception ex)
             {

@@ -90,7 +90,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             try
             {
                 // The solver gets the cloned model, which is also what is output afterwards.
-                Quadaria.Results.Component_Reaction_Deprecated_0.solve(model, out nodesPosReac, out supReac, out supReac_as_moment,
+                Quadaria.Utilities.Component_Reaction_Deprecated_0.solve(model, out nodesPosReac, out supReac, out supReac_as_moment,
                                                 out supReacSumForce, out supReacSumMoment);
             }
             catch (Exception ex)

@@ -13,6 +13,7 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Models;
 
 using priletix;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.GHopper.Results.Deprecated
 {
@@ -77,7 +78,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             // The visitor is built per load case from that case's state, and its energies are read
             // only after visit has run.
             var v = new EnergyVisitor(
-              modClone.febmodel, modClone.febmodel.state(l), (uint)l);
+              modClone.febmodel, modClone.febmodel.state(l), l);
             v.visit(modClone.febmodel);
             for (int e = 0; e < modClone.elems.Count; e++)
             {

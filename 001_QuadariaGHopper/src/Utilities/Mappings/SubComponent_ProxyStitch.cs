@@ -38,7 +38,7 @@ namespace Quadaria.GHopper.Utilities.Mappings
 
     public override void registerEvaluationUnits(EvaluationUnitManager mngr)
     {
-      UnitsConversionFactories conv = UnitsConversionFactories.Conv();
+      UnitsConversionFactory conv = UnitsConversionFactories.Conv();
       conv.kN();
 
       EvaluationUnit unit = new EvaluationUnit(
