@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
@@ -77,6 +79,42 @@ namespace Quadaria.GHopper.Algorithms
                 GH_ParamAccess.item,
                 new GH_Number(default_limit_tol));
             newtonRaphsonUnit.Inputs[5].Parameter.Optional = true;
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            Quadaria.Models.Model model;
+            if (!SubComponent_NonlinAnalyze_ArcLength.readModel(DA, out model, out msg, out level)) return;
+
+            int n_load_steps = default_n_load_steps;
+            DA.GetData(1, ref n_load_steps);
+            int n_load_inc = default_n_load_inc;
+            DA.GetData(2, ref n_load_inc);
+            int max_equi_iter = default_max_equi_iter;
+            DA.GetData(3, ref max_equi_iter);
+            double equi_tol = default_equi_tol;
+            DA.GetData(4, ref equi_tol);
+            int max_limit_iter = default_max_limit_iter;
+            DA.GetData(5, ref max_limit_iter);
+            double limit_tol = default_limit_tol;
+            DA.GetData(6, ref limit_tol);
+
+            List<double> max_disp, energy, lambdas;
+            string info;
+            try
+            {
+                Quadaria.Algorithms.NonlinAnalyze_NewtonRaph.solve(model, n_load_steps, n_load_inc,
+                    max_equi_iter, equi_tol, max_limit_iter, limit_tol,
+                    out max_disp, out energy, out lambdas, out info, out model);
+            }
+            catch (Exception e)
+            {
+                msg = e.Message;
+                level = GH_RuntimeMessageLevel.Error;
+                return;
+            }
+            SubComponent_NonlinAnalyze_ArcLength.setOutputs(DA, model, max_disp, energy, info, lambdas);
+            SubComponent_NonlinAnalyze_ArcLength.limitMessage(lambdas, ref msg, ref level);
         }
 
         public override string name() { return "NewtonRaphson"; }

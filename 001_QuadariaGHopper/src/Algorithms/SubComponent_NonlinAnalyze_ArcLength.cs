@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
@@ -81,6 +83,85 @@ namespace Quadaria.GHopper.Algorithms
                 GH_ParamAccess.item,
                 new GH_Integer(default_max_load_inc));
             arcLengthUnit.Inputs[5].Parameter.Optional = true;
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            Quadaria.Models.Model model;
+            if (!readModel(DA, out model, out msg, out level)) return;
+
+            int n_load_steps = default_n_load_steps;
+            DA.GetData(1, ref n_load_steps);
+            double ini_loadfac = default_ini_loadfac;
+            DA.GetData(2, ref ini_loadfac);
+            int max_equi_iter = default_max_equi_iter;
+            DA.GetData(3, ref max_equi_iter);
+            int target_equi_iter = default_target_equi_iter;
+            DA.GetData(4, ref target_equi_iter);
+            double equi_tol = default_equi_tol;
+            DA.GetData(5, ref equi_tol);
+            int max_load_inc = default_max_load_inc;
+            DA.GetData(6, ref max_load_inc);
+
+            List<double> max_disp, energy, lambdas;
+            string info;
+            try
+            {
+                Quadaria.Algorithms.NonlinAnalyze_ArcLength.solve(model, n_load_steps, ini_loadfac,
+                    max_equi_iter, target_equi_iter, equi_tol, max_load_inc,
+                    out max_disp, out energy, out lambdas, out info, out model);
+            }
+            catch (Exception e)
+            {
+                msg = e.Message;
+                level = GH_RuntimeMessageLevel.Error;
+                return;
+            }
+            setOutputs(DA, model, max_disp, energy, info, lambdas);
+            limitMessage(lambdas, ref msg, ref level);
+        }
+
+        /// <summary>
+        /// A warning when the analysis stopped short of the full load.
+        /// </summary>
+        internal static void limitMessage(List<double> lambdas, ref string msg, ref GH_RuntimeMessageLevel level)
+        {
+            if (lambdas.Count > 0 && lambdas[lambdas.Count - 1] >= 1) return;
+            msg = "No equilibrium found beyond load factor " + (lambdas.Count > 0 ? lambdas[lambdas.Count - 1] : 0) + ".";
+            level = GH_RuntimeMessageLevel.Warning;
+        }
+
+        /// <summary>
+        /// The model at input 0; false (with a warning) if there is none or it cannot be calculated.
+        /// </summary>
+        internal static bool readModel(IGH_DataAccess DA, out Quadaria.Models.Model model,
+            out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Blank;
+            model = null;
+            GH_Model gh_model = null;
+            if (!DA.GetData(0, ref gh_model)) return false;
+            model = gh_model.Value;
+            if (model.fitForCalculation()) return true;
+            msg = model.fitForCalculationMsg();
+            level = GH_RuntimeMessageLevel.Warning;
+            return false;
+        }
+
+        /// <summary>
+        /// Sets the outputs of Component_NonlinAnalyze: model, displacements, energies, info,
+        /// load factors.
+        /// </summary>
+        internal static void setOutputs(IGH_DataAccess DA, Quadaria.Models.Model model, List<double> max_disp,
+            List<double> energy, string info, List<double> lambdas)
+        {
+            var conv = Quadaria.Utilities.UnitsConversionFactories.Conv();
+            DA.SetData(0, new GH_Model(model));
+            DA.SetDataList(1, conv.cm().toUnit(max_disp));
+            DA.SetDataList(2, conv.kNm().toUnit(energy));
+            DA.SetData(3, info);
+            DA.SetDataList(4, lambdas);
         }
 
         public override string name() { return "ArcLength"; }

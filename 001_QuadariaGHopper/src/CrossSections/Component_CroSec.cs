@@ -7,6 +7,7 @@ using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel.Parameters;
 using Quadaria.Geometry;
 using Quadaria.CrossSections;
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Materials;
 using Quadaria.Results;
@@ -242,6 +243,66 @@ namespace Quadaria.GHopper.CrossSections
             DA.GetData(2, ref gh_elements);
             GHUtils.readElementIDs(gh_elements, out beam_ids, true);
         }
+
+        /// <summary>
+        /// Reader of the shell units: the shared inputs 0 to 3, then material(s) at 4 and
+        /// height(s) at 5, single items if is_constant, lists otherwise. Heights and the default
+        /// eccentricity are given in cm; a missing material stays null (the layer's default).
+        /// </summary>
+        public static void readCroSecDataFromComponent(
+            IGH_DataAccess DA, double default_ecce_z, double default_height, bool is_constant,
+            out string msg, out GH_RuntimeMessageLevel level,
+            out string family, out string name, out List<string> elem_ids, out Color? color,
+            out List<FemMaterial> materials, out List<double> eccs, out List<double> heights)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Warning;
+            GH_String gh_family = new GH_String("");
+            DA.GetData(0, ref gh_family);
+            family = gh_family.Value;
+            GH_String gh_name = new GH_String("");
+            DA.GetData(1, ref gh_name);
+            name = gh_name.Value;
+            IGH_Goo gh_elements = new GH_String("");
+            DA.GetData(2, ref gh_elements);
+            GHUtils.readElementIDs(gh_elements, out elem_ids, true);
+            GH_Colour gh_color = null;
+            color = DA.GetData(3, ref gh_color) ? gh_color.Value : (Color?)null;
+
+            var gh_mats = new List<GH_FemMaterial>();
+            heights = new List<double>();
+            if (is_constant)
+            {
+                GH_FemMaterial gh_mat = null;
+                if (DA.GetData(4, ref gh_mat)) gh_mats.Add(gh_mat);
+                double height = default_height;
+                DA.GetData(5, ref height);
+                heights.Add(height);
+            }
+            else
+            {
+                DA.GetDataList(4, gh_mats);
+                if (!DA.GetDataList(5, heights)) heights.Add(default_height);
+            }
+            materials = FromGH.Values(gh_mats);
+            if (materials.Count == 0) materials.Add(null);
+            UnitConversion cm = UnitsConversionFactories.Conv().cm();
+            heights = cm.toBase(heights);
+            eccs = new List<double> { cm.toBase(default_ecce_z) };
+        }
+
+        /// <summary>
+        /// Puts the eccentricity (in cm, if given) and the element ids read by
+        /// readCroSecDataFromComponent on a new cross section and outputs it.
+        /// </summary>
+        public static void setCroSecOutput(IGH_DataAccess DA, CroSec cs, Vector3d? locecc, List<string> beam_ids)
+        {
+            if (locecc.HasValue)
+                cs.ecce_loc = UnitsConversionFactories.Conv().cm().toBase(locecc.Value.Convert());
+            foreach (string id in beam_ids)
+                cs.AddElemId(id);
+            DA.SetData(0, new GH_CrossSection(cs));
+        }
     }
 
     /// <summary>
@@ -311,6 +372,15 @@ namespace Quadaria.GHopper.CrossSections
             return "[]-Section";
         }
 
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            Component_CroSec.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+                out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+            level = GH_RuntimeMessageLevel.Warning;
+            Component_CroSec.setCroSecOutput(DA,
+                new CroSec_Box(family, name, "", color, material, p[0], p[1], p[2], p[3], p[4], p[5], p[6]), locecc, ids);
+        }
+
         // Input values assume length inputs in centimetre
         private static double[] default_values = new double[] {10, 5, 5, 0.4, 0.4, 0.4, 0.6};
     }
@@ -361,6 +431,15 @@ namespace Quadaria.GHopper.CrossSections
         public override string display_name()
         {
             return "O-Section";
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            Component_CroSec.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+                out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+            level = GH_RuntimeMessageLevel.Warning;
+            Component_CroSec.setCroSecOutput(DA,
+                new CroSec_Circle(family, name, "", color, material, p[0], p[1]), locecc, ids);
         }
 
         // Input values assume length inputs in centimetre

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Joints;
@@ -41,6 +42,7 @@ namespace Quadaria.GHopper.CrossSections
     /// </summary>
     static string default_beamId = "";
     static Vector3d default_cvec = new Vector3d (0, 0, 0);
+    static double default_limit_dist = 0.005;
 
     protected override void RegisterInputParams(GH_InputParamManager pManager)
     {
@@ -141,6 +143,46 @@ namespace Quadaria.GHopper.CrossSections
       attr.AddMenu (menu);
     }
 
+    protected override void SolveInstance(IGH_DataAccess DA)
+    {
+      List<string> at_ids = new List<string>();
+      if (!DA.GetDataList(0, at_ids))
+        return;
+      List<string> to_ids = new List<string>();
+      DA.GetDataList(1, to_ids);
+      List<int> to_inds = new List<int>();
+      DA.GetDataList(2, to_inds);
+      List<IGH_Goo> to_geom = new List<IGH_Goo>();
+      DA.GetDataList(3, to_geom);
+
+      UnitsConversionFactory conv = UnitsConversionFactories.Conv();
+      GH_Vector ct = new GH_Vector(default_cvec), cr = new GH_Vector(default_cvec);
+      DA.GetData(4, ref ct);
+      DA.GetData(5, ref cr);
+      Vector3 t = conv.kN_m().toBase(ct.Value.Convert()), r = conv.kNm_rad().toBase(cr.Value.Convert());
+      double?[] cs = { t.X, t.Y, t.Z, r.X, r.Y, r.Z };
+
+      // As at the joint component: the Dofs input only adds releases to the check-boxes, and a
+      // stiffness survives only for a released DOF (a fixed one is null).
+      List<bool> joint = new List<bool>(_joint);
+      List<int> dofis = new List<int>();
+      DA.GetDataList(6, dofis);
+      foreach (int dofi in dofis) {
+        if (dofi < 0 || dofi > 5) {
+          AddRuntimeMessage(GH_RuntimeMessageLevel.Error, @"Input-plug Dofs: degree " +
+            "of freedom index is out of range. Should be >=0 and <=5. Found index to be " + dofi.ToString() + ".");
+          return;
+        }
+        joint[dofi] = true;
+      }
+      for (int dofi = 0; dofi < 6; ++dofi)
+        if (!joint[dofi])
+          cs[dofi] = null;
+
+      double limit_dist = INIReader.Instance().asDouble("limit_dist", default_limit_dist);
+      DA.SetData(0, new GH_Joint(new JointAgent(cs, at_ids, to_ids, to_inds, new GeometryVicinity(to_geom, limit_dist))));
+    }
+
     private void _group__valueChanged (object sender, EventArgs e)
     {
       MenuRadioButtonGroup group = (MenuRadioButtonGroup)sender;
@@ -174,6 +216,54 @@ namespace Quadaria.GHopper.CrossSections
       {
         return Properties.Resources.BeamJointAgent;
       }
+    }
+  }
+
+  /// <summary>
+  /// The region within limit_dist of the geometry given to a joint agent: points, lines and
+  /// polyline curves, planes, meshes and breps.
+  /// </summary>
+  [Serializable]
+  public class GeometryVicinity : IVicinity
+  {
+    List<Point3d> points_ = new List<Point3d>();
+    List<Line> lines_ = new List<Line>();
+    List<Plane> planes_ = new List<Plane>();
+    List<Brep> breps_ = new List<Brep>();
+    double limit_dist_;
+
+    public GeometryVicinity(List<IGH_Goo> items, double limit_dist)
+    {
+      limit_dist_ = limit_dist;
+      foreach (IGH_Goo item in items)
+      {
+        // A plane is also a point (its origin), so planes are taken first.
+        Plane plane;
+        Point3d point;
+        Curve curve;
+        Polyline polyline = null;
+        Mesh mesh;
+        Brep brep;
+        if (item.CastTo(out plane)) planes_.Add(plane);
+        else if (item.CastTo(out point)) points_.Add(point);
+        else if (item.CastTo(out curve) && curve.TryGetPolyline(out polyline)) lines_.AddRange(polyline.GetSegments());
+        else if (item.CastTo(out mesh)) breps_.Add(Brep.CreateFromMesh(mesh, true));
+        else if (item.CastTo(out brep)) breps_.Add(brep);
+      }
+    }
+
+    public bool IsNear(Quadaria.Geometry.Point3 p)
+    {
+      Point3d q = p.Convert();
+      return points_.Any(x => x.DistanceTo(q) <= limit_dist_)
+        || lines_.Any(x => x.DistanceTo(q, true) <= limit_dist_)
+        || planes_.Any(x => Math.Abs(x.DistanceTo(q)) <= limit_dist_)
+        || breps_.Any(x => x.IsPointInside(q, limit_dist_, false));
+    }
+
+    public override string ToString()
+    {
+      return "toGeometry: " + (points_.Count + lines_.Count + planes_.Count + breps_.Count) + " items;";
     }
   }
 }

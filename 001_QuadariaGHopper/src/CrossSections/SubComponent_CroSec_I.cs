@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing;
+using Rhino.Geometry;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel.Parameters;
@@ -88,5 +90,14 @@ namespace Quadaria.GHopper.CrossSections
     public override string name() { return "I"; }
 
     public override string display_name() { return "I-Section"; }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      Component_CroSec.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+        out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        new CroSec_I(family, name, "", color, material, p[0], p[1], p[2], p[3], p[4], p[5], p[6]), locecc, ids);
+    }
   }
 }

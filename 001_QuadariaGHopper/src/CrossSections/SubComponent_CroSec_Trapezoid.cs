@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Drawing;
+using Rhino.Geometry;
+using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
 using Quadaria.GHopper.Materials;
@@ -77,6 +81,27 @@ namespace Quadaria.GHopper.CrossSections
     public override string display_name()
     {
       return "Trapezoid";
+    }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      Component_CroSec.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+        out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+      msg = warning(p);
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        new CroSec_Trapezoid(family, name, "", color, material, p[0], p[1], p[2]), locecc, ids);
+    }
+
+    /// <summary>
+    /// The checks of the older trapezoid component: height and widths (in the order of the
+    /// inputs) that may cause errors in exported models.
+    /// </summary>
+    public static string warning(double[] p)
+    {
+      if (p[0] <= 0) return "Height of profile is <= 0" + UnitsConversionFactories.Conv().cm().unitB + ".";
+      if (p[1] <= 0 && p[2] <= 0) return "Upper and lower width are zero.";
+      return "";
     }
 
     /// <summary>

@@ -1,8 +1,12 @@
+using System;
+using System.Collections.Generic;
 using GH_IO.Serialization;
 
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
 
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.CrossSections;
@@ -15,8 +19,7 @@ using Quadaria.Properties;
 namespace Quadaria.GHopper.CrossSections
 {
   /// <summary>
-  /// Sub-component for the beam option of the modify-cross-section component; it only declares
-  /// inputs and menus for that option.
+  /// Sub-component for the beam option of the modify-cross-section component.
   /// </summary>
   public class SubComponent_ModifyCroSecBeam : SubComponent
   {
@@ -279,5 +282,81 @@ namespace Quadaria.GHopper.CrossSections
 
     }
     #endregion
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      modify(DA, true, out msg, out level);
+    }
+
+    /// <summary>
+    /// Modifies a clone of the beam cross section at input 0 or, without one, makes a modifier of
+    /// the cross sections named at input 1 in the model. Inputs: 0 to 3 as in modifyCommon, then
+    /// (with_color_material) colour and material, then eccentricity, height, thickness, A to
+    /// alphaLT in the order registered above and (with_color_material) lg. Height, thickness and
+    /// the properties take effect if > 0; anything else is not a beam cross section and gives no
+    /// output.
+    /// </summary>
+    public static void modify(IGH_DataAccess DA, bool with_color_material, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Warning;
+      GH_CrossSection gh_cs = null;
+      CroSec_Beam cs = DA.GetData(0, ref gh_cs) ? gh_cs.Value as CroSec_Beam : new CroSec_BeamModifier();
+      if (cs == null)
+        return;
+      cs = (CroSec_Beam)cs.Clone();
+      modifyCommon(DA, cs, with_color_material);
+      GH_FemMaterial gh_mat = null;
+      if (with_color_material && DA.GetData(5, ref gh_mat))
+        cs.setMaterial(gh_mat.Value);
+
+      UnitsConversionFactory ucf = UnitsConversionFactories.Conv();
+      int ind = with_color_material ? 6 : 4;
+      GH_Vector gh_ecc = null;
+      if (DA.GetData(ind, ref gh_ecc))
+        cs.ecce_loc = ucf.cm().toBase(gh_ecc.Value.Convert());
+      double v = 0;
+      if (DA.GetData(ind + 1, ref v) && v > 0)
+        cs.modifyHeight(ucf.cm().toBase(v));
+      if (DA.GetData(ind + 2, ref v) && v > 0)
+        cs.modifyThickness(ucf.cm().toBase(v));
+      UnitConversion one = new UnitConversion();
+      var props = new (UnitConversion conv, Action<double> set)[] {
+        (ucf.cm2(), x => cs.A = x), (ucf.cm2(), x => cs.Ay = x), (ucf.cm2(), x => cs.Az = x),
+        (ucf.cm4(), x => cs.Iyy = x), (ucf.cm4(), x => cs.Izz = x), (ucf.cm4(), x => cs.Ipp = x), (ucf.cm6(), x => cs.Cw = x),
+        (ucf.cm3(), x => cs.Wely_z_pos = x), (ucf.cm3(), x => cs.Wely_z_neg = x), (ucf.cm3(), x => cs.Wply = x),
+        (ucf.cm3(), x => cs.Welz_y_pos = x), (ucf.cm3(), x => cs.Welz_y_neg = x), (ucf.cm3(), x => cs.Wplz = x),
+        (ucf.cm3(), x => cs.Wt = x), (one, x => cs.alpha_y = x), (one, x => cs.alpha_z = x), (one, x => cs.alpha_lt = x) };
+      for (int i = 0; i < props.Length; i++)
+        if (DA.GetData(ind + 3 + i, ref v) && v > 0)
+          props[i].set(props[i].conv.toBase(v));
+      if (with_color_material && DA.GetData(ind + 3 + props.Length, ref v))
+        cs.zg = ucf.cm().toBase(v);
+      DA.SetData(0, new GH_CrossSection(cs));
+    }
+
+    /// <summary>
+    /// Sets the name (input 1), family (2), element ids (3; they replace the old ones) and, if
+    /// with_color, the colour (4) where given.
+    /// </summary>
+    public static void modifyCommon(IGH_DataAccess DA, CroSec cs, bool with_color)
+    {
+      string text = "";
+      if (DA.GetData(1, ref text))
+        cs.name = text;
+      if (DA.GetData(2, ref text))
+        cs.family = text;
+      List<string> ids = new List<string>();
+      if (DA.GetDataList(3, ids))
+      {
+        cs.cloneElemIds();
+        cs.clearElemIds();
+        foreach (string id in ids)
+          cs.AddElemId(id);
+      }
+      GH_Colour gh_color = null;
+      if (with_color && DA.GetData(4, ref gh_color))
+        cs.color = gh_color.Value;
+    }
   }
 }

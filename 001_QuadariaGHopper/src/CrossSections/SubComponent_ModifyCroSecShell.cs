@@ -4,6 +4,7 @@ using GH_IO.Serialization;
 
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
 
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
@@ -81,5 +82,29 @@ namespace Quadaria.GHopper.CrossSections
       menu_1.RegisterInputPlug(unit.Inputs[1]);
     }
     #endregion
+
+    /// <summary>
+    /// Modifies a clone of the shell cross section at input 0 or, without one, makes a modifier of
+    /// the cross sections named at input 1 in the model; anything else is not a shell cross
+    /// section and gives no output.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Warning;
+      GH_CrossSection gh_cs = null;
+      CroSec_Shell cs = DA.GetData(0, ref gh_cs) ? gh_cs.Value as CroSec_Shell : new CroSec_ShellModifier();
+      if (cs == null)
+        return;
+      cs = (CroSec_Shell)cs.Clone();
+      SubComponent_ModifyCroSecBeam.modifyCommon(DA, cs, true);
+      List<GH_FemMaterial> gh_mats = new List<GH_FemMaterial>();
+      if (DA.GetDataList(5, gh_mats))
+        cs.setMaterial(FromGH.Values(gh_mats));
+      List<double> heights = new List<double>();
+      if (DA.GetDataList(6, heights))
+        cs.modifyHeights(UnitsConversionFactories.Conv().cm().toBase(heights));
+      DA.SetData(0, new GH_CrossSection(cs));
+    }
   }
 }

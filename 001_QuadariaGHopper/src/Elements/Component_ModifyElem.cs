@@ -1,4 +1,5 @@
 using Grasshopper.Kernel;
+using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
 using System;

@@ -1,7 +1,10 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
+using Quadaria.Elements;
 using Quadaria.GHopper.CrossSections;
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
 using Quadaria.Utilities;
@@ -10,8 +13,7 @@ using Param_String = Grasshopper.Kernel.Parameters.Param_String;
 namespace Quadaria.GHopper.Elements
 {
   /// <summary>
-  /// Sub-component behind the "Beam" choice of the modify-element switcher; it only declares inputs
-  /// and menus, while solving is inherited from SubComponent.
+  /// Sub-component behind the "Beam" choice of the modify-element switcher.
   /// </summary>
   public class SubComponent_ModifyBeam : SubComponent
   {
@@ -205,6 +207,67 @@ namespace Quadaria.GHopper.Elements
       menu_2nd_order.RegisterInputPlug(eval_on_fly.Inputs[11]); // bkl len z
       menu_2nd_order.RegisterInputPlug(eval_on_fly.Inputs[12]); // bkl len lt
       menu_2nd_order.RegisterInputPlug(eval_on_fly.Inputs[13]); // nii
+    }
+
+    /// <summary>
+    /// Values of zero or less leave height, thickness and buckling lengths as they are.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      BuilderBeam beam = element(DA, new ModifierBeam(), "beam", out msg, out level);
+      if (beam == null)
+        return;
+      UnitsConversionFactory ucf = UnitsConversionFactories.Conv();
+      double v = 0;
+      bool b = false;
+      GH_CrossSection gh_cs = null;
+      GH_Vector gh_vec = null;
+      if (DA.GetData(2, ref v) && v > 0)
+        beam.modified_height = ucf.cm().toBase(v);
+      if (DA.GetData(3, ref v) && v > 0)
+        beam.modified_thick = ucf.cm().toBase(v);
+      if (DA.GetData(4, ref b))
+        beam.is_active = b;
+      if (DA.GetData(5, ref b))
+        beam.bending_stiff = b;
+      if (DA.GetData(6, ref gh_cs))
+        beam.crosec = gh_cs.Value;
+      if (DA.GetData(7, ref gh_vec))
+        beam.ecce_loc = ucf.cm().toBase(gh_vec.Value.Convert());
+      if (DA.GetData(8, ref gh_vec))
+        beam.ecce_glo = ucf.cm().toBase(gh_vec.Value.Convert());
+      if (DA.GetData(9, ref b))
+        beam.canBuckle = b;
+      for (int i = 0; i < 3; i++)
+        if (DA.GetData(10 + i, ref v) && v > 0)
+          beam.BucklingLength_Set((BuilderElementStraightLine.BucklingDir)i, ucf.m().toBase(v));
+      if (DA.GetData(13, ref v))
+        beam.nII = ucf.kN().toBase(v);
+      SubComponent_OrientateBeam.orientate(DA, beam, 14, false);
+      DA.SetData(0, new GH_Element(beam));
+    }
+
+    /// <summary>
+    /// A clone of the element at input 0 with the identifier at input 1 if given or, without an
+    /// element, the modifier for the elements with that identifier in the model. Null, with an
+    /// error message, if the element is not of type T (a "kind").
+    /// </summary>
+    public static T element<T>(IGH_DataAccess DA, T modifier, string kind,
+                               out string msg, out GH_RuntimeMessageLevel level) where T : BuilderElement
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Error;
+      GH_Element gh_elem = null;
+      T elem = DA.GetData(0, ref gh_elem) ? gh_elem.Value.Clone() as T : modifier;
+      if (elem == null)
+      {
+        msg = "Element with index " + DA.Iteration.ToString() + ": is not a " + kind + ".";
+        return null;
+      }
+      string id = "";
+      if (DA.GetData(1, ref id))
+        elem.id = id;
+      return elem;
     }
   }
 }

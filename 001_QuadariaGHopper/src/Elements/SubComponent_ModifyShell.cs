@@ -1,6 +1,8 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
+using Quadaria.Elements;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
@@ -120,6 +122,37 @@ namespace Quadaria.GHopper.Elements
       menu_ii_order.Collapse();
       eval_on_fly.AddMenu(menu_ii_order);
       menu_ii_order.RegisterInputPlug(eval_on_fly.Inputs[5]);   // nii
+    }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      modify(DA, true, out msg, out level);
+    }
+
+    /// <summary>
+    /// Inputs 0 to 3 (shell, identifier, height if > 0, active), then (with_crosec) the cross
+    /// section, NII and the lists of X- and Z-orientations.
+    /// </summary>
+    public static void modify(IGH_DataAccess DA, bool with_crosec, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      BuilderShell shell = SubComponent_ModifyBeam.element(DA, new ModifierShell(), "shell", out msg, out level);
+      if (shell == null)
+        return;
+      UnitsConversionFactory ucf = UnitsConversionFactories.Conv();
+      double v = 0;
+      bool active = true;
+      GH_CrossSection gh_cs = null;
+      int nii_ind = with_crosec ? 5 : 4;
+      if (DA.GetData(2, ref v) && v > 0)
+        shell.modified_height = ucf.cm().toBase(v);
+      if (DA.GetData(3, ref active))
+        shell.is_active = active;
+      if (with_crosec && DA.GetData(4, ref gh_cs))
+        shell.crosec = gh_cs.Value;
+      if (DA.GetData(nii_ind, ref v))
+        shell.nII = ucf.kN_m().toBase(v);
+      SubComponent_OrientateShell.orientate(DA, shell, nii_ind + 1);
+      DA.SetData(0, new GH_Element(shell));
     }
   }
 }

@@ -1,6 +1,11 @@
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
+using Quadaria.Elements;
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
+using Quadaria.Utilities;
 using Param_String = Grasshopper.Kernel.Parameters.Param_String;
 
 namespace Quadaria.GHopper.Elements
@@ -79,6 +84,36 @@ namespace Quadaria.GHopper.Elements
         " orientation given by orientation vector.",
         GH_ParamAccess.item);
       eval_on_fly.Inputs[5].Parameter.Optional = true;
+    }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      BuilderBeam beam = SubComponent_ModifyBeam.element(DA, new ModifierBeam(), "beam", out msg, out level);
+      if (beam == null)
+        return;
+      orientate(DA, beam, 2, true);
+      DA.SetData(0, new GH_Element(beam));
+    }
+
+    /// <summary>
+    /// Writes the orientation inputs from x_ind on where given: X-, (with_y) Y-, Z-orientation
+    /// and alpha [deg]. A zero vector leaves its axis as it is.
+    /// </summary>
+    public static void orientate(IGH_DataAccess DA, BuilderElement beam, int x_ind, bool with_y)
+    {
+      IBuilderElementOrientationWriter writer = beam.Ori.Writer;
+      GH_Vector v = null;
+      int i = x_ind;
+      if (DA.GetData(i++, ref v))
+        writer.XOri = v.Value.Convert();
+      if (with_y && DA.GetData(i++, ref v))
+        writer.YOri = v.Value.Convert();
+      if (DA.GetData(i++, ref v))
+        writer.ZOri = v.Value.Convert();
+      double alpha = 0;
+      if (DA.GetData(i, ref alpha))
+        writer.Alpha = Utils.ToRad(alpha);
+      beam.Ori = writer.Reader;
     }
   }
 }

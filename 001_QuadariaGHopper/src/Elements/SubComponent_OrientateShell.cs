@@ -1,4 +1,9 @@
+using System.Collections.Generic;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
+using Quadaria.Elements;
+using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
 using Param_String = Grasshopper.Kernel.Parameters.Param_String;
@@ -62,6 +67,31 @@ namespace Quadaria.GHopper.Elements
         "according to the longest list principle.",
         GH_ParamAccess.list);
       eval_on_fly.Inputs[3].Parameter.Optional = true;
+    }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      BuilderShell shell = SubComponent_ModifyBeam.element(DA, new ModifierShell(), "shell", out msg, out level);
+      if (shell == null)
+        return;
+      orientate(DA, shell, 2);
+      DA.SetData(0, new GH_Element(shell));
+    }
+
+    /// <summary>
+    /// Writes the lists of X- (input x_ind) and Z-orientations (the input after it) where given;
+    /// the model maps them on the faces by the longest list principle.
+    /// </summary>
+    public static void orientate(IGH_DataAccess DA, BuilderShell shell, int x_ind)
+    {
+      IBuilderElementOrientationWriter writer = shell.Ori.Writer;
+      List<GH_Vector> oris = new List<GH_Vector>();
+      if (DA.GetDataList(x_ind, oris))
+        writer.XOriList = FromGH.Values(oris);
+      oris.Clear();
+      if (DA.GetDataList(x_ind + 1, oris))
+        writer.ZOriList = FromGH.Values(oris);
+      shell.Ori = writer.Reader;
     }
   }
 }

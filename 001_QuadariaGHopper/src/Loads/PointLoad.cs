@@ -71,6 +71,41 @@ namespace Quadaria.GHopper.Loads
       e.Inputs[4].Parameter.Optional = true;
     }
 
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+      UnitsConversionFactory ucf = UnitsConversionFactories.Conv();
+
+      GH_Vector force = new GH_Vector();
+      DA.GetData(0, ref force);
+      GH_Vector moment = new GH_Vector();
+      DA.GetData(1, ref moment);
+      GH_Boolean local = new GH_Boolean(default_local);
+      DA.GetData(2, ref local);
+      IGH_Goo obj_wrapper = null;
+      if (!DA.GetData(3, ref obj_wrapper)) return;
+      GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData(4, ref lcase);
+
+      Vector3 f = ucf.kN().toBase(force.Value.Convert());
+      Vector3 m = ucf.kNm().toBase(moment.Value.Convert());
+      int ind = 0;
+      Point3 pos = new Point3();
+      PointLoad pointLoad;
+      if (GHUtils.convert(obj_wrapper, ref ind))
+        pointLoad = new PointLoad(ind, f, m, lcase.Value, local.Value);
+      else if (GHUtils.convert(obj_wrapper, ref pos))
+        pointLoad = new PointLoad(pos, f, m, lcase.Value, local.Value);
+      else
+      {
+        msg = "Input plug Pos|Ind: could not convert values to integers or vectors.";
+        level = GH_RuntimeMessageLevel.Error;
+        return;
+      }
+      DA.SetData(0, new GH_Load(pointLoad));
+    }
+
     static int default_loadcase = 0;
     static bool default_local = false;
   }

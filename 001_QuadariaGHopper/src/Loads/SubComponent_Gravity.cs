@@ -55,5 +55,16 @@ namespace Quadaria.GHopper.Loads {
         new GH_Integer(default_loadcase));
       unit.Inputs[1].Parameter.Optional = true;
     }
+
+    public override void SolveInstance(
+      IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+      GH_Vector gVec = new GH_Vector(default_gravity);
+      DA.GetData(0, ref gVec);
+      GH_Integer gLC = new GH_Integer(default_loadcase);
+      DA.GetData(1, ref gLC);
+      DA.SetData(0, new GH_Load(new GravityLoad(gVec.Value.Convert(), gLC.Value)));
+    }
   }
 }

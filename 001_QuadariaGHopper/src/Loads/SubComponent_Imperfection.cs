@@ -84,5 +84,22 @@ namespace Quadaria.GHopper.Loads {
         new GH_Integer(default_loadcase));
       unit.Inputs[3].Parameter.Optional = true;
     }
+
+    public override void SolveInstance(
+      IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+      UnitsConversionFactory conv = UnitsConversionFactories.Conv();
+      GH_Vector psi = new GH_Vector(default_psi);
+      DA.GetData(0, ref psi);
+      GH_Vector kappa = new GH_Vector(default_kappa);
+      DA.GetData(1, ref kappa);
+      var beam_ids = new System.Collections.Generic.List<string>();
+      DA.GetDataList(2, beam_ids);
+      GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData(3, ref lcase);
+      DA.SetData(0, new GH_Load(new Imperfection(beam_ids, conv.rad().toBase(psi.Value.Convert()),
+        conv.rad_m().toBase(kappa.Value.Convert()), lcase.Value)));
+    }
   }
 }

@@ -108,6 +108,40 @@ namespace Quadaria.GHopper.Loads
       Setup(unit);
     }
 
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+      UnitConversion uc = UnitsConversionFactories.Conv().kN_m2();
+
+      List<Vector3d> vecs = new List<Vector3d>();
+      if (is_constant_)
+      {
+        Vector3d vec = new Vector3d();
+        if (!DA.GetData(0, ref vec)) return;
+        vecs.Add(vec);
+      }
+      else if (!DA.GetDataList(0, vecs)) return;
+
+      Mesh mesh = null;
+      if (!DA.GetData(1, ref mesh)) return;
+
+      List<string> elem_ids = new List<string>();
+      DA.GetDataList(2, elem_ids);
+      List<Point3d> points = new List<Point3d>();
+      DA.GetDataList(3, points);
+      GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData(4, ref lcase);
+
+      LoadOrientation ori = loadOrientation_[1] ? LoadOrientation.global
+        : (loadOrientation_[2] ? LoadOrientation.proj : LoadOrientation.local);
+      MeshLoad load = new MeshLoadNew(vecs.Select(v => uc.toBase(v.Convert())).ToList(), lcase.Value);
+      mesh_unit_loads_buffer = new Dictionary<MeshUnitLoad, MeshUnitLoad>();
+      load.InitUnitLoads(mesh_unit_loads_buffer, mesh.Convert(), ori, loadGeneration_,
+        points.Select(p => p.Convert()).ToList(), elem_ids);
+      DA.SetData(0, new GH_Load(load));
+    }
+
     public override void OnComponentLoaded()
     {
       loadOrientation_ = load_orient_group_.GetPattern();

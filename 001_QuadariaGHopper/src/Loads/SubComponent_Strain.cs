@@ -72,6 +72,40 @@ namespace Quadaria.GHopper.Loads
       unit.Inputs[3].Parameter.Optional = true;
     }
 
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+      UnitsConversionFactory ucf = UnitsConversionFactories.Conv();
+
+      IGH_Goo gh_eps = null;
+      double eps_num = 0;
+      Quadaria.Geometry.Vector3 eps = new Quadaria.Geometry.Vector3();
+      if (DA.GetData(0, ref gh_eps))
+      {
+        if (GHUtils.convert(gh_eps, ref eps_num))
+          eps = new Quadaria.Geometry.Vector3(eps_num, eps_num, 0);
+        else if (!GHUtils.convert(gh_eps, ref eps))
+        {
+          msg = "Input plug Eps0: could not convert value to a number or a vector.";
+          level = GH_RuntimeMessageLevel.Error;
+          return;
+        }
+      }
+
+      GH_Vector kappa = new GH_Vector();
+      DA.GetData(1, ref kappa);
+
+      var elem_ids = new System.Collections.Generic.List<string>();
+      DA.GetDataList(2, elem_ids);
+
+      GH_Integer lcase = new GH_Integer(DefaultLoadcase);
+      DA.GetData(3, ref lcase);
+
+      DA.SetData(0, new GH_Load(new StrainLoad(elem_ids, ucf.mystrain().toBase(eps),
+        ucf._m().toBase(kappa.Value.Convert()), lcase.Value)));
+    }
+
     private static readonly int DefaultLoadcase = 0;
 
     private static readonly string default_beam_id = "";

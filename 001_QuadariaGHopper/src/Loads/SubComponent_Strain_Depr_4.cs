@@ -68,5 +68,21 @@ namespace Quadaria.GHopper.Loads
                 new GH_Integer(default_loadcase));
             eu.Inputs[2].Parameter.Optional = true;
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            double eps = 0;
+            if (!DA.GetData(0, ref eps)) return;
+            eps = UnitsConversionFactories.Conv().mystrain().toBase(eps);
+
+            var elem_ids = new System.Collections.Generic.List<string>();
+            DA.GetDataList(1, elem_ids);
+
+            GH_Integer lcase = new GH_Integer(default_loadcase);
+            DA.GetData(2, ref lcase);
+            DA.SetData(0, new GH_Load(new StrainLoad(elem_ids, new Quadaria.Geometry.Vector3(eps, eps, 0), new Quadaria.Geometry.Vector3(), lcase.Value)));
+        }
     }
 }

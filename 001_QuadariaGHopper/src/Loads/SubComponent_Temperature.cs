@@ -73,6 +73,28 @@ namespace Quadaria.GHopper.Loads
       unit.Inputs[3].Parameter.Optional = true;
     }
 
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+      UnitsConversionFactory ucf = UnitsConversionFactories.Conv();
+
+      double temp = 0;
+      DA.GetData(0, ref temp);
+
+      GH_Vector dtemp = new GH_Vector();
+      DA.GetData(1, ref dtemp);
+
+      var elem_ids = new System.Collections.Generic.List<string>();
+      DA.GetDataList(2, elem_ids);
+
+      GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData(3, ref lcase);
+
+      DA.SetData(0, new GH_Load(new TemperatureLoad(elem_ids, ucf.dT().toBase(temp),
+        ucf.ddT_m().toBase(dtemp.Value.Convert()), lcase.Value)));
+    }
+
     private static int default_loadcase = 0;
 
     private static string default_beam_id = "";

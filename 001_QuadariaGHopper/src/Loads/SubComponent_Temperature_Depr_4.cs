@@ -65,5 +65,21 @@ namespace Quadaria.GHopper.Loads
                 new GH_Integer(default_loadcase));
             eu.Inputs[2].Parameter.Optional = true;
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            double dtemp = 0;
+            if (!DA.GetData(0, ref dtemp)) return;
+            dtemp = UnitsConversionFactories.Conv().dT().toBase(dtemp);
+
+            var elem_ids = new System.Collections.Generic.List<string>();
+            DA.GetDataList(1, elem_ids);
+
+            GH_Integer lcase = new GH_Integer(default_loadcase);
+            DA.GetData(2, ref lcase);
+            DA.SetData(0, new GH_Load(new TemperatureLoad(elem_ids, dtemp, new Quadaria.Geometry.Vector3(), lcase.Value)));
+        }
     }
 }

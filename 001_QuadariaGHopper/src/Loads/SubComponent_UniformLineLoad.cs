@@ -71,6 +71,32 @@ namespace Quadaria.GHopper.Loads
       Setup(unit);
     }
 
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Remark;
+
+      GH_Vector load_vec = null;
+      if (!DA.GetData(0, ref load_vec)) return;
+      Vector3 q = UnitsConversionFactories.Conv().kN_m().toBase(load_vec.Value.Convert());
+
+      List<string> beam_ids = new List<string>();
+      DA.GetDataList(1, beam_ids);
+
+      GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData(2, ref lcase);
+
+      LoadOrientation load_orient;
+      if (_load_ori[1])
+        load_orient = LoadOrientation.global;
+      else if (_load_ori[2])
+        load_orient = LoadOrientation.proj;
+      else
+        load_orient = LoadOrientation.local;
+
+      DA.SetData(0, new GH_Load(new UniformlyDistLoad(beam_ids, q, load_orient, lcase.Value)));
+    }
+
     #region switchability
 
     public override void OnComponentLoaded()

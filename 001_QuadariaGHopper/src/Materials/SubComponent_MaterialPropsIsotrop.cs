@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel.Parameters;
@@ -5,6 +8,8 @@ using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel.Data;
 
 using Quadaria.GHopper.Utilities.UIWidgets;
+using Quadaria.Materials;
+using Quadaria.Utilities;
 
 namespace Quadaria.GHopper.Materials
 {
@@ -70,6 +75,45 @@ namespace Quadaria.GHopper.Materials
 
       isotropUnit.RegisterInputParam(new Param_Number(), "Yield strength " + UConv_display_stress.unitB, "fy", "Yield strength " + UConv_display_stress.unitB + " of the material.", GH_ParamAccess.item, new GH_Number(UConv_display_stress.toUnit(UConv_base_stress.toBase(23.5))));
       isotropUnit.Inputs[5].Parameter.Optional = true;
+    }
+
+    /// <summary>
+    /// Outputs the material of the shared inputs and E, G12, G3, gamma, alphaT and fy, given in
+    /// display units; like the older components it reports G outside of E/3 to E/2.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      Component_MaterialProps.readMaterialDataFromComponent(DA, out string family, out string name,
+        out List<string> elem_ids, out Color? color);
+      UnitsConversionFactory conv = UnitsConversionFactories.Conv();
+      UnitConversion stress = conv.kN_cm2();
+      double[] v = new double[6];
+      for (int i = 0; i < v.Length; i++)
+        DA.GetData(4 + i, ref v[i]);
+      msg = "";
+      level = GH_RuntimeMessageLevel.Warning;
+      FemMaterial mat;
+      try
+      {
+        mat = new FemMaterial_Isotrop(family, name, stress.toBase(v[0]), stress.toBase(v[1]), stress.toBase(v[2]),
+          conv.kN_m3().toBase(v[3]), stress.toBase(v[5]), conv._dT().toBase(v[4]), color);
+      }
+      catch (Exception ex)
+      {
+        msg = "Material #" + DA.Iteration.ToString() + " " + ex.Message;
+        return;
+      }
+      foreach (string id in elem_ids)
+        mat.AddBeamId(id);
+      if ((v[1] > 0.5 * v[0]) || (v[1] < v[0] / 3.0))
+      {
+        msg = "Material #" + DA.Iteration.ToString() + " : "
+          + "For isotropic materials G must be larger than E/3 and smaller than E/2. "
+          + "If this condition is not fulfilled the material behaves very strange. "
+          + "It may lead to an unstable structure.";
+        level = GH_RuntimeMessageLevel.Error;
+      }
+      DA.SetData(0, new GH_FemMaterial(mat));
     }
   }
 }

@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Grasshopper.Kernel;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
+using Quadaria.Materials;
 using Quadaria.Properties;
 using Quadaria.Utilities;
 
@@ -123,6 +128,39 @@ namespace Quadaria.GHopper.Materials
                               Grasshopper.Kernel.GH_ParamAccess.item,
                               new Grasshopper.Kernel.Types.GH_Number(conv_E.toUnit(conv_Eb.toBase(23.5))));
       unit.Inputs[10].Parameter.Optional = true;
+    }
+
+    /// <summary>
+    /// Outputs the material of the shared inputs and E1 to fy2 (in the order registered above),
+    /// given in display units.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      Component_MaterialProps.readMaterialDataFromComponent(DA, out string family, out string name,
+        out List<string> elem_ids, out Color? color);
+      var cf = UnitsConversionFactories.Conv();
+      var conv_E = cf.kN_cm2();
+      var conv_dT = cf._dT();
+      double[] v = new double[11];
+      for (int i = 0; i < v.Length; i++)
+        DA.GetData(4 + i, ref v[i]);
+      msg = "";
+      level = GH_RuntimeMessageLevel.Warning;
+      FemMaterial mat;
+      try
+      {
+        mat = new FemMaterial_Orthotropic(family, name, conv_E.toBase(v[0]), conv_E.toBase(v[1]), conv_E.toBase(v[2]),
+          v[3], conv_E.toBase(v[4]), conv_E.toBase(v[5]), cf.kN_m3().toBase(v[6]), conv_E.toBase(v[9]),
+          conv_E.toBase(v[10]), conv_dT.toBase(v[7]), conv_dT.toBase(v[8]), color);
+      }
+      catch (Exception ex)
+      {
+        msg = "Material #" + DA.Iteration.ToString() + " " + ex.Message;
+        return;
+      }
+      foreach (string id in elem_ids)
+        mat.AddBeamId(id);
+      DA.SetData(0, new GH_FemMaterial(mat));
     }
   }
 }

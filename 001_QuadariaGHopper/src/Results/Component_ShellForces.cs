@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
+using Grasshopper;
 using Grasshopper.Kernel;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
@@ -188,6 +189,52 @@ namespace Quadaria.GHopper.Results {
          $"Transverse shear force on cross section Y=const " +
          $"{_ufactory.kN_m().unitB} of all shell elements.");
     }
+
+    /// <summary>
+    /// Reads the model, the shell ids and the load case, and outputs the model and one branch per
+    /// shell for each force. The core returns the values already in the output units.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Blank;
+
+      GH_Model ghmodel = null;
+      if (!DA.GetData(0, ref ghmodel)) return;
+      Quadaria.Models.Model model = ghmodel.Value.Clone();
+      model.fe2model();
+
+      List<string> elem_ids = new List<string>();
+      DA.GetDataList(1, elem_ids);
+
+      int lc = default_loadcase_number;
+      DA.GetData(2, ref lc);
+
+      List<List<double>> nxx, nyy, nxy, mxx, myy, mxy, vx, vy;
+      try {
+        Quadaria.Results.ShellForcesLocal.solve(model, elem_ids, lc,
+          out nxx, out nyy, out nxy, out mxx, out myy, out mxy, out vx, out vy);
+      } catch (Exception ex) {
+        msg = "Model of iteration #" + DA.Iteration + ": " + ex.Message;
+        level = GH_RuntimeMessageLevel.Error;
+        return;
+      }
+
+      DA.SetData(0, new GH_Model(model));
+      int i = 1;
+      foreach (var res in new[] { nxx, nyy, nxy, mxx, myy, mxy, vx, vy })
+        DA.SetDataTree(i++, toTree(DA, res));
+    }
+
+    /// <summary>
+    /// One branch per shell below the model's path, holding the values of its section points.
+    /// </summary>
+    internal static DataTree<double> toTree(IGH_DataAccess DA, List<List<double>> values) {
+      DataTree<double> tree = new DataTree<double>();
+      GH_Path path = DA.ParameterTargetPath(0);
+      for (int i = 0; i < values.Count; i++)
+        tree.AddRange(values[i], path.AppendElement(i));
+      return tree;
+    }
   }
 
   /// <summary>
@@ -243,6 +290,40 @@ namespace Quadaria.GHopper.Results {
          $"y-direction {_ufactory.kN_m().unitB}", "vy",
          $"Transverse shear force in local " +
          $"y-direction{_ufactory.kN_m().unitB}.");
+    }
+
+    /// <summary>
+    /// As the local unit, with the principal forces and moments of the given load case.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Blank;
+
+      GH_Model ghmodel = null;
+      if (!DA.GetData(0, ref ghmodel)) return;
+      Quadaria.Models.Model model = ghmodel.Value.Clone();
+      model.fe2model();
+
+      List<string> elem_ids = new List<string>();
+      DA.GetDataList(1, elem_ids);
+
+      int lc = default_loadcase_number;
+      DA.GetData(2, ref lc);
+
+      List<List<double>> n1, n2, v1, v2, m1, m2;
+      try {
+        Quadaria.Results.ShellForcesPrincipal.solve(model, elem_ids, lc,
+          out n1, out n2, out v1, out v2, out m1, out m2);
+      } catch (Exception ex) {
+        msg = "Model of iteration #" + DA.Iteration + ": " + ex.Message;
+        level = GH_RuntimeMessageLevel.Error;
+        return;
+      }
+
+      DA.SetData(0, new GH_Model(model));
+      int i = 1;
+      foreach (var res in new[] { n1, n2, m1, m2, v1, v2 })
+        DA.SetDataTree(i++, SubComponent_ShellForcesLocal.toTree(DA, res));
     }
   }
 }

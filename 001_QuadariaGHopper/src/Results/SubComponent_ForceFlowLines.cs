@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Rhino.Geometry;
 using Grasshopper.Kernel;
@@ -143,6 +144,62 @@ namespace Quadaria.GHopper.Results
         "flow lines resulting from the superposition of load-cases "+
         "as prescribed in the ModelView-component.");
       #endregion
+    }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = GH_RuntimeMessageLevel.Blank;
+      var conv = UnitsConversionFactories.Conv().m();
+
+      GH_Model ghmodel = null;
+      if (!DA.GetData(0, ref ghmodel)) return;
+
+      double layer_pos = default_layer_pos;
+      DA.GetData(1, ref layer_pos);
+
+      var force_dirs = new List<Vector3d>();
+      if (!DA.GetDataList(2, force_dirs)) return;
+      var force_dir_pos = new List<Vector3d>();
+      DA.GetDataList(3, force_dir_pos);
+
+      var ghsources = new List<IGH_Goo>();
+      if (!DA.GetDataList(4, ghsources)) return;
+      List<Line3> sources;
+      if (!SubComponent_PrincipalStressLines.readSources(DA, ghmodel.Value, ghsources, out sources, out msg, out level))
+        return;
+
+      double max_sec_len = default_max_sec_len;
+      DA.GetData(5, ref max_sec_len);
+      max_sec_len = conv.toBase(max_sec_len);
+
+      double dAtol = default_dAtol;
+      DA.GetData(6, ref dAtol);
+
+      double theta = default_theta;
+      DA.GetData(7, ref theta);
+
+      int max_iter = INIReader.Instance().asInt("maximum_mesh_lines_per_element", 500);
+
+      var model = ghmodel.Value;
+      List<List<List<Line3>>> res;
+      try
+      {
+        ForceFlowLines.Solve(model, layer_pos,
+          force_dirs.ConvertAll(v => v.Convert()),
+          force_dir_pos.ConvertAll(v => new Point3(v.Convert())),
+          sources, max_sec_len, dAtol.ToRad(), theta.ToRad(), max_iter,
+          model.superimpFacsStates, out res);
+      }
+      catch (Exception e)
+      {
+        msg = "Model of iteration #" + DA.Iteration + ": " + e.Message;
+        level = GH_RuntimeMessageLevel.Error;
+        return;
+      }
+
+      DA.SetData(0, new GH_Model(model));
+      DA.SetDataTree(1, SubComponent_PrincipalStressLines.linesTree(DA, res));
     }
   }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Utilities;
@@ -6,6 +7,7 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel.Parameters;
 using Quadaria.GHopper.Geometry;
+using Quadaria.GHopper.Models;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Results;
@@ -63,6 +65,50 @@ namespace Quadaria.GHopper.Results
             unit.RegisterOutputParam(new Param_Line(), "Lines2", "Lines2",
                 "Pairs of lines tangent to the second principal direction." +
                 "They meet pairwise at the intersection point.");
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Blank;
+            UnitConversion uc = Quadaria.Utilities.UnitsConversionFactories.Conv().m();
+
+            GH_Model gh_mdl = null;
+            if (!DA.GetData(0, ref gh_mdl)) return;
+
+            List<IGH_Goo> lines_pnts = new List<IGH_Goo>();
+            if (!DA.GetDataList(1, lines_pnts)) return;
+            List<Line3> lines;
+            if (!SubComponent_PrincipalStressLines.readSources(DA, gh_mdl.Value, lines_pnts, out lines, out msg, out level))
+                return;
+
+            double dLtol = default_dLtol;
+            DA.GetData(2, ref dLtol);
+            dLtol = uc.toBase(dLtol);
+
+            double dAtol = default_dAtol;
+            DA.GetData(3, ref dAtol);
+            dAtol = Quadaria.Utilities.Utils.ToRad(dAtol);
+
+            int maxMeshLinesPerElement = Quadaria.Utilities.INIReader.Instance().asInt("maximum_mesh_lines_per_element", 500);
+
+            Model mdl = gh_mdl.Value;
+            List<List<List<List<Line3>>>> result;
+            try
+            {
+                PrincipalMomentLines.solve(mdl, lines, dLtol, dAtol, maxMeshLinesPerElement,
+                    mdl.superimpFacsStates, out result);
+            }
+            catch (Exception e)
+            {
+                msg = "Model of iteration #" + DA.Iteration + ": " + e.Message;
+                level = GH_RuntimeMessageLevel.Error;
+                return;
+            }
+
+            DA.SetData(0, new GH_Model(mdl));
+            DA.SetDataTree(1, SubComponent_PrincipalStressLines.linesTree(DA, result[0]));
+            DA.SetDataTree(2, SubComponent_PrincipalStressLines.linesTree(DA, result[1]));
         }
     }
 }

@@ -1,5 +1,9 @@
 using Eto.Forms;
 using Rhino.Geometry;
+using System;
+using System.Collections.Generic;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
 
 using Quadaria.GHopper.Models;
 using Quadaria.Models;
@@ -176,6 +180,65 @@ namespace Quadaria.GHopper.Results
                 "Details",
                 "Details",
                 "Intermediate values of the design calculations.");
+        }
+
+        /// <summary>
+        /// Outputs one value per selected active element: utilization, stresses and the shares
+        /// of the forces; details only if asked for.
+        /// </summary>
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Blank;
+
+            GH_Model ghModel = null;
+            if (!DA.GetData(0, ref ghModel)) return;
+            Model model = ghModel.Value.Clone();
+            model.fe2model();
+
+            List<IGH_Goo> gh_ids = new List<IGH_Goo>();
+            DA.GetDataList(1, gh_ids);
+            int lc = default_loadcase;
+            DA.GetData(2, ref lc);
+            int n_samples = default_n_samples;
+            DA.GetData(3, ref n_samples);
+            bool elast_design = default_elast_design;
+            DA.GetData(4, ref elast_design);
+            double gammaM0 = default_gammaM0;
+            DA.GetData(5, ref gammaM0);
+            double gammaM1 = default_gammaM1;
+            DA.GetData(6, ref gammaM1);
+            bool with_details = default_with_details;
+            DA.GetData(7, ref with_details);
+
+            UtilizationResults_Beam util;
+            try
+            {
+                List<string> elem_ids;
+                GHUtils.readElementIDs(gh_ids, out elem_ids, true);
+                Utilization_Beam.solve(model, elem_ids, lc, n_samples, elast_design, gammaM0, gammaM1,
+                    with_details, out util, out msg);
+            }
+            catch (Exception ex)
+            {
+                msg = "Model of iteration #" + DA.Iteration + ": " + ex.Message;
+                level = GH_RuntimeMessageLevel.Error;
+                return;
+            }
+            if (msg != "") level = GH_RuntimeMessageLevel.Warning;
+
+            DA.SetData(0, new GH_Model(model));
+            DA.SetDataList(1, util.util);
+            DA.SetDataList(2, util.sig_max);
+            DA.SetDataList(3, util.sig_min);
+            DA.SetDataList(4, util.tau_max);
+            DA.SetDataList(5, util.util_N);
+            DA.SetDataList(6, util.util_Vy);
+            DA.SetDataList(7, util.util_Vz);
+            DA.SetDataList(8, util.util_Mt);
+            DA.SetDataList(9, util.util_My);
+            DA.SetDataList(10, util.util_Mz);
+            DA.SetDataList(11, util.details);
         }
     }
 }

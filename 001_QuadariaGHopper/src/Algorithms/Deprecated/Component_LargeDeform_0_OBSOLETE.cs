@@ -263,5 +263,13 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
     {
       return "ArcLength";
     }
+
+    /// <summary>
+    /// Same inputs and defaults as the current arc-length unit, so it solves as that one does.
+    /// </summary>
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      new SubComponent_NonlinAnalyze_ArcLength().SolveInstance(DA, out msg, out level);
+    }
   }
 }

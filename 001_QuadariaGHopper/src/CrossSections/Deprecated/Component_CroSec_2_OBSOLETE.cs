@@ -237,5 +237,20 @@ namespace Quadaria.GHopper.CrossSections.Deprecated {
         DA.GetDataList<IGH_Goo>(2, ghids);
         GHUtils.readElementIDs(ghids, out beam_ids, true);
       }
+
+      /// <summary>
+      /// Shell reader: as the one of Component_CroSec, with the element ids read as a list.
+      /// </summary>
+      public static void readCroSecDataFromComponent(
+          IGH_DataAccess DA, double default_ecce_z, double default_height, bool is_constant,
+          out string msg, out GH_RuntimeMessageLevel level,
+          out string family, out string name, out List<string> elem_ids, out Color? color,
+          out List<FemMaterial> materials, out List<double> eccs, out List<double> heights) {
+        Component_CroSec.readCroSecDataFromComponent(DA, default_ecce_z, default_height, is_constant,
+          out msg, out level, out family, out name, out elem_ids, out color, out materials, out eccs, out heights);
+        List<IGH_Goo> ghids = new List<IGH_Goo>();
+        DA.GetDataList<IGH_Goo>(2, ghids);
+        GHUtils.readElementIDs(ghids, out elem_ids, true);
+      }
     }
 }

@@ -58,7 +58,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 		{
 			// The list order sets the menu order and the default unit.
 			subcomponents_.Add(new SubComponent_ModifyCroSecBeam_0_Deprecated());
-			subcomponents_.Add(new SubComponent_ModifyCroSecShell_0_Deprecated());
+			subcomponents_.Add(new SubComponent_ModifyCroSecShell());
 
 			foreach (SubComponent subcomponent in subcomponents_)
 				subcomponent.registerEvaluationUnits(mngr);

@@ -56,7 +56,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
         protected override void RegisterEvaluationUnits(EvaluationUnitManager mngr)
         {
-            subcomponents_.Add(new SubComponent_ModifyCroSecBeam_1_OBSOLETE());
+            subcomponents_.Add(new SubComponent_ModifyCroSecBeam_0_Deprecated());
             // The order here sets both the menu order and the default unit.
             subcomponents_.Add(new SubComponent_ModifyCroSecShell());
 

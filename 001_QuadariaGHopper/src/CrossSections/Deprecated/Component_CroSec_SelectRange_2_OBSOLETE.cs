@@ -239,7 +239,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated {
       DA.GetDataList(3, elem_ids);
       List<string> in_ele_ids;
       // The ids are matched to sections by the longest-list rule described on input 3.
-      GHUtils.readElementIDs(elem_ids, out in_ele_ids, bTellOfBreaking: true);
+      GHUtils.readElementIDs(elem_ids, out in_ele_ids, true);
       Utils.addElemIDsToCroSecs(crosecs, in_ele_ids);
 
       GH_FemMaterial in_material = new GH_FemMaterial();

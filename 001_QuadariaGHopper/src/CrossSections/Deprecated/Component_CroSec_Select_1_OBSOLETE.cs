@@ -137,7 +137,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated {
       DA.GetDataList(0, in_ids);
       List<string> in_ele_ids;
       // Reads ids from strings or from elements that carry ids.
-      GHUtils.readElementIDs(in_ids, out in_ele_ids, bTellOfBreaking: true);
+      GHUtils.readElementIDs(in_ids, out in_ele_ids, true);
 
       // fill up the final list of gh_cs's
       List<GH_CrossSection> gh_cs_s = new List<GH_CrossSection>();

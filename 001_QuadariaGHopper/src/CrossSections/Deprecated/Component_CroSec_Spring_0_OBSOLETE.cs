@@ -1,5 +1,6 @@
 using Quadaria.CrossSections;
 using Quadaria.GHopper.Geometry;
+using Quadaria.GHopper.Utilities;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
 using System;

@@ -1,6 +1,12 @@
+using System.Collections.Generic;
+using System.Drawing;
+using Rhino.Geometry;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
+using Quadaria.CrossSections;
+using Quadaria.Geometry;
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
@@ -73,6 +79,16 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
               GH_ParamAccess.item,
               new GH_Number(values[2]));
             input_unit.Inputs[3].Parameter.Optional = true;
+        }
+
+        public static void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            Component_CroSec_0_OBSOLETE.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+                out string family, out string name, out Vector3 locecc, out msg);
+            msg = SubComponent_CroSec_Trapezoid.warning(p);
+            level = GH_RuntimeMessageLevel.Warning;
+            Component_CroSec.setCroSecOutput(DA,
+                new CroSec_Trapezoid(family, name, "", null, null, p[0], p[1], p[2]), locecc.Convert(), ids);
         }
 
         /// <summary>
@@ -163,6 +179,16 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         public override string display_name()
         {
             return "Trapezoid";
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            Component_CroSec_2_OBSOLETE.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+                out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+            msg = SubComponent_CroSec_Trapezoid.warning(p);
+            level = GH_RuntimeMessageLevel.Warning;
+            Component_CroSec.setCroSecOutput(DA,
+                new CroSec_Trapezoid(family, name, "", color, material, p[0], p[1], p[2]), locecc, ids);
         }
 
         private static double[] default_values = { 10.0, 5.0, 5.0 };

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Drawing;
+using Rhino.Geometry;
 
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Materials;
@@ -72,6 +75,14 @@ namespace Quadaria.GHopper.CrossSections.Deprecated {
                              new GH_Number(def_vals[1]));
       unit.Inputs[2].Parameter.Optional = true;
 
+    }
+
+    public static void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      Component_CroSec_0_OBSOLETE.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+        out string family, out string name, out Vector3 locecc, out msg);
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        new CroSec_Circle(family, name, "", null, null, p[0], p[1]), locecc.Convert(), ids);
     }
   }
 
@@ -149,6 +160,14 @@ namespace Quadaria.GHopper.CrossSections.Deprecated {
 
     public override string display_name() {
       return "O-Section";
+    }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      Component_CroSec_2_OBSOLETE.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+        out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        new CroSec_Circle(family, name, "", color, material, p[0], p[1]), locecc, ids);
     }
     }
 }

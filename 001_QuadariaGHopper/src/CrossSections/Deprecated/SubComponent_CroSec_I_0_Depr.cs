@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing;
 
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Materials;
@@ -111,6 +113,14 @@ namespace Quadaria.GHopper.CrossSections.Deprecated {
                              " of rolled cross section where web and flange meet.",
                              GH_ParamAccess.item, new GH_Number(def_vals[6]));
       unit.Inputs[7].Parameter.Optional = true;
+    }
+
+    public static void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+      Component_CroSec_0_OBSOLETE.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+        out string family, out string name, out Vector3 locecc, out msg);
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        new CroSec_I(family, name, "", null, null, p[0], p[1], p[2], p[3], p[4], p[5], p[6]), locecc.Convert(), ids);
     }
   }
 }

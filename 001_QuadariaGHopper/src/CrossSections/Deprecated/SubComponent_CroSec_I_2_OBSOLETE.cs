@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Rhino.Geometry;
+using Quadaria.Materials;
 
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
@@ -122,6 +126,16 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
     public override String name() { return "I"; }
     public override String display_name() { return "I-Section"; }
+
+    public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      Component_CroSec_2_OBSOLETE.readCroSecDataFromComponent(DA, default_values, out List<string> ids, out double[] p,
+        out string family, out string name, out Color? color, out FemMaterial material, out Vector3d? locecc, out msg);
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        new CroSec_I(family, name, "", color, material, p[0], p[1], p[2], p[3], p[4], p[5], p[6]), locecc, ids);
+    }
+
     /// <summary>
     /// Values are in centimetres. They are converted before use, so changing the user unit does not
     /// change the geometry they describe.

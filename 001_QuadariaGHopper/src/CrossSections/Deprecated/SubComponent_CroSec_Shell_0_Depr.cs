@@ -5,6 +5,7 @@ using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
 using Quadaria.Materials;
+using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Utilities;
 
@@ -43,6 +44,22 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         GH_ParamAccess.list,
         new GH_Number(default_height));
       eu.Inputs[0].Parameter.Optional = true;
+    }
+
+    public static void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      GH_String family = new GH_String(""), name = new GH_String("");
+      DA.GetData(1, ref family);
+      DA.GetData(2, ref name);
+      List<IGH_Goo> elements = new List<IGH_Goo>();
+      DA.GetDataList(0, elements);
+      GHUtils.readElementIDs(elements, out List<string> ids, true);
+      List<double> heights = new List<double>();
+      if (!DA.GetDataList(3, heights)) heights.Add(default_height);
+      msg = "";
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA, new CroSec_Shell(family.Value, name.Value, "", null,
+        new List<FemMaterial> { null }, new List<double> { 0 }, UnitsConversionFactories.Conv().cm().toBase(heights)), null, ids);
     }
   } // end of class SubComponent_CroSec_Shell_0_Depr
 } // end of namespace

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Utilities;
 
@@ -50,6 +52,20 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
           "Vector of rotational spring stiffnesses " + kNm_rad.unitB + " about local directions.",
           GH_ParamAccess.item);
       eu.Inputs[1].Parameter.Optional = true;
+    }
+
+    public static void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+    {
+      GH_String family = new GH_String(""), name = new GH_String("");
+      DA.GetData(1, ref family);
+      DA.GetData(2, ref name);
+      List<IGH_Goo> elements = new List<IGH_Goo>();
+      DA.GetDataList(0, elements);
+      GHUtils.readElementIDs(elements, out List<string> ids, true);
+      msg = "";
+      level = GH_RuntimeMessageLevel.Warning;
+      Component_CroSec.setCroSecOutput(DA,
+        SubComponent_CroSec_Spring.spring(DA, 3, family.Value, name.Value, null), null, ids);
     }
   } // end of class SubComponent_CroSec_Spring
 } // end of namespace

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
+using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Utilities;
 
@@ -50,6 +53,22 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         public override string display_name()
         {
             return "Spring";
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            GH_String family = new GH_String(""), name = new GH_String("");
+            DA.GetData(0, ref family);
+            DA.GetData(1, ref name);
+            List<IGH_Goo> elements = new List<IGH_Goo>();
+            DA.GetDataList(2, elements);
+            GHUtils.readElementIDs(elements, out List<string> ids, true);
+            GH_Colour colour = null;
+            DA.GetData(3, ref colour);
+            msg = "";
+            level = GH_RuntimeMessageLevel.Warning;
+            Component_CroSec.setCroSecOutput(DA,
+                SubComponent_CroSec_Spring.spring(DA, 4, family.Value, name.Value, colour?.Value), null, ids);
         }
     }
 }

@@ -7,13 +7,18 @@ using Quadaria.Utilities;
 
 namespace Quadaria.GHopper.CrossSections.Deprecated {
     /// <summary>
-    /// This deprecated sub-component only sets up inputs and menus for the beam option of the
-    /// modifier.
+    /// This deprecated sub-component is the beam option of the modifier; its inputs include the
+    /// cross section, name, family and element ids, as its hosts have no inputs of their own.
     /// </summary>
     [Obsolete]
     public class SubComponent_ModifyCroSecBeam_0_Deprecated : Utilities.UIWidgets.SubComponent {
         public override string name() { return "Beam"; }
         public override string display_name() { return "Beam"; }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            SubComponent_ModifyCroSecBeam.modify(DA, false, out msg, out level);
+        }
 
         /// <summary>
         /// Menus address inputs by index, so the registration order of the inputs below must stay

@@ -102,10 +102,10 @@ namespace Quadaria.GHopper.Elements.Deprecated
           cols.Add (null);
         // con.DataCount counts every connectivity entry, so it is at least the number of beams
         // built.
-        cols = Quadaria.Utilities.Utils.blowUp<GH_Colour> (cols, con.DataCount);
+        Quadaria.Utilities.Utils.blowUp<GH_Colour> (cols, con.DataCount);
         if (!DA.GetDataList (3, ids))
           ids.Add (new GH_String (default_id));
-        ids = Quadaria.Utilities.Utils.blowUp<GH_String> (ids, con.DataCount);
+        Quadaria.Utilities.Utils.blowUp<GH_String> (ids, con.DataCount);
         DataTree<GH_Element> data = new DataTree<GH_Element> ();
         int k = 0;
         for (int i = 0; i < con.PathCount; i++)

@@ -94,8 +94,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
 
       BuilderBeam element;
       // solve may leave element null. In that case output 0 is not set.
-      IndexToBeam.solve(indA.Value, indB.Value, crosec: crosec, id_i: id.Value,
-        beam_i: out element);
+      IndexToBeam.solve(indA.Value, indB.Value, null, null, id.Value, crosec, out element);
       if (element != null)
         DA.SetData(0, new GH_Element(element));
     }

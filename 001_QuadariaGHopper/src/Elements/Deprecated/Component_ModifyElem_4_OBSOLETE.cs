@@ -66,7 +66,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
         protected override void RegisterEvaluationUnits(EvaluationUnitManager mngr)
         {
             // The Beam unit must be registered first because DefaultEvaluationUnit picks entry 0.
-            subcomponents_.Add(new SubComponent_ModifyBeam_4_OBSOLETE());
+            subcomponents_.Add(new SubComponent_ModifyBeam());
             subcomponents_.Add(new SubComponent_ModifyShell_4_OBSOLETE());
 
             // Each sub-component registers its own unit with inputs and menus. Their names must be
@@ -137,8 +137,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
     }
 
     /// <summary>
-    /// Shell variant of the modify component. It only declares the inputs and menus of the "Shell"
-    /// unit.
+    /// Shell variant of the modify component: the "Shell" unit without a cross section input.
     /// </summary>
     public class SubComponent_ModifyShell_4_OBSOLETE : SubComponent
     {
@@ -150,6 +149,11 @@ namespace Quadaria.GHopper.Elements.Deprecated
         public override string display_name()
         {
             return "Shell";
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            SubComponent_ModifyShell.modify(DA, false, out msg, out level);
         }
 
         public override void registerEvaluationUnits(EvaluationUnitManager mngr)

@@ -5,6 +5,7 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
+using Quadaria.Elements;
 using Quadaria.Utilities;
 using Grasshopper.Kernel.Parameters;
 
@@ -56,6 +57,15 @@ namespace Quadaria.GHopper.Elements.Deprecated
             unit.RegisterInputParam(new Param_Number(), "Alpha [deg]", "Alpha",
                                      "Rotation angle about local X-axis [deg] in addition to orientation given by orientation vector.", GH_ParamAccess.item);
             unit.Inputs[unit.Inputs.Count - 1].Parameter.Optional = true;
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            BuilderBeam beam = SubComponent_ModifyBeam.element(DA, new ModifierBeam(), "beam", out msg, out level);
+            if (beam == null)
+                return;
+            SubComponent_OrientateBeam.orientate(DA, beam, 2, false);
+            DA.SetData(0, new GH_Element(beam));
         }
     }
 

@@ -77,5 +77,24 @@ namespace Quadaria.GHopper.Loads.Deprecated
                 new GH_Integer(default_loadcase));
             eu.Inputs[3].Parameter.Optional = true;
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            UnitConversion convLengthInv = UnitsConversionFactories.Conv().m();
+
+            GH_Vector vpsi = new GH_Vector(default_psi);
+            DA.GetData(0, ref vpsi);
+            GH_Vector vkappa = new GH_Vector(default_kappa);
+            DA.GetData(1, ref vkappa);
+            GH_String beamid = new GH_String(default_beam_id);
+            DA.GetData(2, ref beamid);
+            GH_Integer lcase = new GH_Integer(default_loadcase);
+            DA.GetData(3, ref lcase);
+
+            DA.SetData(0, new GH_Load(new Imperfection(beamid.Value, vpsi.Value.Convert(),
+                convLengthInv.toBase(vkappa.Value.Convert()), lcase.Value)));
+        }
     }
 } // end of namespace

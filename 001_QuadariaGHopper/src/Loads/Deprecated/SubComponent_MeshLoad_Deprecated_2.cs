@@ -6,6 +6,7 @@ using Quadaria.Loads;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 using Quadaria.Utilities;
+using Quadaria.GHopper.Geometry;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 {
@@ -69,6 +70,33 @@ namespace Quadaria.GHopper.Loads.Deprecated
       // Runs after the inputs are registered, so the menus are attached to a unit that already has
       // its parameters.
       Setup( unit );
+    }
+
+    public override void SolveInstance (Grasshopper.Kernel.IGH_DataAccess DA, out string msg, out Grasshopper.Kernel.GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = Grasshopper.Kernel.GH_RuntimeMessageLevel.Remark;
+      UnitConversion force_area = UnitsConversionFactories.Conv().kN_m2();
+
+      Rhino.Geometry.Vector3d vec = new Rhino.Geometry.Vector3d();
+      if (!DA.GetData(0, ref vec)) return;
+
+      Rhino.Geometry.Mesh mesh = null;
+      if (!DA.GetData(1, ref mesh)) return;
+      List<Rhino.Geometry.Point3d> points = new List<Rhino.Geometry.Point3d>();
+      DA.GetDataList(2, points);
+      List<string> beam_ids = new List<string>();
+      DA.GetDataList(3, beam_ids);
+      int lcase = default_loadcase;
+      DA.GetData(4, ref lcase);
+
+      LoadOrientation ori = loadOrientation_[1] ? LoadOrientation.global
+        : (loadOrientation_[2] ? LoadOrientation.proj : LoadOrientation.local);
+      MeshLoad load = new MeshLoad(new List<Vector3> { force_area.toBase(vec.Convert()) }, lcase);
+      mesh_unit_loads_buffer = new Dictionary<MeshUnitLoad, MeshUnitLoad>();
+      load.InitUnitLoads(mesh_unit_loads_buffer, mesh.Convert(), ori, loadGeneration_,
+                         points.ConvertAll(p => p.Convert()), beam_ids);
+      DA.SetData(0, new GH_Load(load));
     }
 
     /// <summary>

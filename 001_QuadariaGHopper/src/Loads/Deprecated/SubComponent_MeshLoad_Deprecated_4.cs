@@ -6,6 +6,7 @@ using Quadaria.Loads;
 using Quadaria.Geometry;
 using Quadaria.Elements;
 using Quadaria.Utilities;
+using Quadaria.GHopper.Geometry;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 {
@@ -90,6 +91,39 @@ namespace Quadaria.GHopper.Loads.Deprecated
       unit.Inputs[4].Parameter.Optional = true;
 
       Setup( unit );
+    }
+
+    public override void SolveInstance (Grasshopper.Kernel.IGH_DataAccess DA, out string msg, out Grasshopper.Kernel.GH_RuntimeMessageLevel level)
+    {
+      msg = "";
+      level = Grasshopper.Kernel.GH_RuntimeMessageLevel.Remark;
+      UnitConversion force_area = UnitsConversionFactories.Conv().kN_m2();
+
+      List<Rhino.Geometry.Vector3d> vecs = new List<Rhino.Geometry.Vector3d>();
+      if (is_constant_)
+      {
+        Rhino.Geometry.Vector3d vec = new Rhino.Geometry.Vector3d();
+        if (!DA.GetData(0, ref vec)) return;
+        vecs.Add(vec);
+      }
+      else if (!DA.GetDataList(0, vecs)) return;
+
+      Rhino.Geometry.Mesh mesh = null;
+      if (!DA.GetData(1, ref mesh)) return;
+      List<Rhino.Geometry.Point3d> points = new List<Rhino.Geometry.Point3d>();
+      DA.GetDataList(2, points);
+      List<string> beam_ids = new List<string>();
+      DA.GetDataList(3, beam_ids);
+      int lcase = default_loadcase;
+      DA.GetData(4, ref lcase);
+
+      LoadOrientation ori = loadOrientation_[1] ? LoadOrientation.global
+        : (loadOrientation_[2] ? LoadOrientation.proj : LoadOrientation.local);
+      MeshLoad load = new MeshLoad(vecs.ConvertAll(v => force_area.toBase(v.Convert())), lcase);
+      mesh_unit_loads_buffer = new Dictionary<MeshUnitLoad, MeshUnitLoad>();
+      load.InitUnitLoads(mesh_unit_loads_buffer, mesh.Convert(), ori, loadGeneration_,
+                         points.ConvertAll(p => p.Convert()), beam_ids);
+      DA.SetData(0, new GH_Load(load));
     }
 
     /// <summary>

@@ -52,6 +52,22 @@ namespace Quadaria.GHopper.Loads.Deprecated
             unit.RegisterInputParam(new Param_Integer(), "LCase", "LCase", "Index of loadcase", GH_ParamAccess.item, new GH_Integer(default_loadcase));
             unit.Inputs[2].Parameter.Optional = true;
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            double EpsP = 0;
+            if (!DA.GetData(0, ref EpsP)) return;
+            EpsP = UnitsConversionFactories.Conv().mystrain().toBase(EpsP);
+
+            GH_String beam_id = new GH_String(default_beam_id);
+            DA.GetData(1, ref beam_id);
+
+            GH_Integer lcase = new GH_Integer(default_loadcase);
+            DA.GetData(2, ref lcase);
+            DA.SetData(0, new GH_Load(new StrainLoad(beam_id.Value, new Vector3(-EpsP, -EpsP, 0), new Vector3(), lcase.Value)));
+        }
       
         #region misc
 

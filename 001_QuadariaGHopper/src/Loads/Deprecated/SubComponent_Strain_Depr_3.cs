@@ -53,6 +53,22 @@ namespace Quadaria.GHopper.Loads.Deprecated
                 GH_ParamAccess.item, new GH_Integer(DefaultLoadcase));
             unit.Inputs[2].Parameter.Optional = true;
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            double eps = 0;
+            if (!DA.GetData(0, ref eps)) return;
+            eps = UnitsConversionFactories.Conv().mystrain().toBase(eps);
+
+            GH_String beam_id = new GH_String(DefaultBeamId);
+            DA.GetData(1, ref beam_id);
+
+            GH_Integer lcase = new GH_Integer(DefaultLoadcase);
+            DA.GetData(2, ref lcase);
+            DA.SetData(0, new GH_Load(new StrainLoad(beam_id.Value, new Vector3(eps, eps, 0), new Vector3(), lcase.Value)));
+        }
              
         #region misc
 

@@ -49,6 +49,22 @@ namespace Quadaria.GHopper.Loads.Deprecated
             unit.RegisterInputParam(new Param_Integer(), "LCase", "LCase", "Index of loadcase", GH_ParamAccess.item, new GH_Integer(default_loadcase));
             unit.Inputs[2].Parameter.Optional = true;
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            double dtemp = 0;
+            if (!DA.GetData(0, ref dtemp)) return;
+            dtemp = UnitsConversionFactories.Conv().dT().toBase(dtemp);
+
+            GH_String beam_id = new GH_String(default_beam_id);
+            DA.GetData(1, ref beam_id);
+
+            GH_Integer lcase = new GH_Integer(default_loadcase);
+            DA.GetData(2, ref lcase);
+            DA.SetData(0, new GH_Load(new TemperatureLoad(beam_id.Value, dtemp, new Vector3(), lcase.Value)));
+        }
               
         #region misc
 

@@ -11,6 +11,7 @@ using Grasshopper.Kernel.Types;
 using Quadaria.Loads;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Loads.Deprecated;
 
 namespace Quadaria.GHopper.Loads.Deprecated
@@ -62,6 +63,31 @@ namespace Quadaria.GHopper.Loads.Deprecated
 
             // The menu is built after the inputs, on the same unit.
             Setup(unit);
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
+        {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Remark;
+            GH_Vector load_vec = null;
+            if (!DA.GetData(0, ref load_vec)) return;
+            Vector3 q = UnitsConversionFactories.Conv().kN_m().toBase(load_vec.Value.Convert());
+
+            GH_String beam_id = new GH_String(default_beam_id);
+            DA.GetData(1, ref beam_id);
+
+            GH_Integer lcase = new GH_Integer(default_loadcase);
+            DA.GetData(2, ref lcase);
+
+            LoadOrientation load_orient;
+            if (_load_ori[1])
+                load_orient = LoadOrientation.global;
+            else if (_load_ori[2])
+                load_orient = LoadOrientation.proj;
+            else
+                load_orient = LoadOrientation.local;
+
+            DA.SetData(0, new GH_Load(new UniformlyDistLoad(beam_id.Value, q, load_orient, lcase.Value)));
         }
 
         public override void OnComponentLoaded()

@@ -505,7 +505,7 @@ namespace Quadaria.GHopper.Materials.Deprecated {
     protected override void RegisterEvaluationUnits(EvaluationUnitManager mngr) {
       // Order matters: the first entry becomes the default evaluation unit.
       subcomponents_.Add(new SubComponent_MaterialPropsIsotrop_6_OBSOLETE());
-      subcomponents_.Add(new SubComponent_MaterialPropsOrthotropic_6_OBSOLETE());
+      subcomponents_.Add(new SubComponent_MaterialPropsOrthotropic());
       foreach (SubComponent com in subcomponents_)
         com.registerEvaluationUnits(mngr);
     }
@@ -555,6 +555,9 @@ namespace Quadaria.GHopper.Materials.Deprecated {
   public class SubComponent_MaterialPropsIsotrop_6_OBSOLETE : SubComponent {
     public override string name() => "Isotrop";
     public override string display_name() => "Isotrop";
+
+    public override void SolveInstance(IGH_DataAccess DA, out String msg, out GH_RuntimeMessageLevel level)
+      => new SubComponent_MaterialPropsIsotrop().SolveInstance(DA, out msg, out level);
 
     public override void registerEvaluationUnits(EvaluationUnitManager mngr) {
       UnitsConversionFactory convF = UnitsConversionFactories.Conv();

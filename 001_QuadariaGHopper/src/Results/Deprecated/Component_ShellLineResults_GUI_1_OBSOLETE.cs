@@ -84,7 +84,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             // Order matters: index zero becomes the default evaluation unit, and unit names must
             // match each subcomponent's name() for dispatch.
             subcomponents_.Add(new SubComponent_ForceFlowLines());
-            subcomponents_.Add(new SubComponent_IsoLines_1_OBSOLETE(this));
+            subcomponents_.Add(new SubComponent_IsoLines(this));
             subcomponents_.Add(new SubComponent_PrincipalMomentLines());
             subcomponents_.Add(new SubComponent_PrincipalStressLines());
 

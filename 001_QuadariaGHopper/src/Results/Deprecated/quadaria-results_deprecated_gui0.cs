@@ -92,6 +92,54 @@ namespace Quadaria.GHopper.Results.Deprecated {
             eunit01.RegisterOutputParam(new Param_String(), "Details", "Details",
                 "Intermediate values of the design calculations.");
         }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Blank;
+
+            GH_Model ghModel = null;
+            if (!DA.GetData(0, ref ghModel)) return;
+            Model model = ghModel.Value.Clone();
+            model.fe2model();
+
+            List<IGH_Goo> gh_ids = new List<IGH_Goo>();
+            DA.GetDataList(1, gh_ids);
+            int lc = default_loadcase;
+            DA.GetData(2, ref lc);
+            int n_samples = default_n_samples;
+            DA.GetData(3, ref n_samples);
+            bool elast_design = default_elast_design;
+            DA.GetData(4, ref elast_design);
+            double gammaM0 = default_gammaM0;
+            DA.GetData(5, ref gammaM0);
+            double gammaM1 = default_gammaM1;
+            DA.GetData(6, ref gammaM1);
+            bool with_details = default_with_details;
+            DA.GetData(7, ref with_details);
+
+            Quadaria.Results.UtilizationResults util;
+            try {
+                List<string> elem_ids;
+                GHopper.Utilities.GHUtils.readElementIDs(gh_ids, out elem_ids, true);
+                Quadaria.Results.Utilization.solve(model, elem_ids, lc, n_samples, elast_design,
+                    gammaM0, gammaM1, with_details, out util, out msg);
+            } catch (Exception ex) {
+                msg = "Model of iteration #" + DA.Iteration + ": " + ex.Message;
+                level = GH_RuntimeMessageLevel.Error;
+                return;
+            }
+            if (msg != "") level = GH_RuntimeMessageLevel.Warning;
+
+            DA.SetData(0, new GH_Model(model));
+            DA.SetDataList(1, util.util);
+            DA.SetDataList(2, util.util_N);
+            DA.SetDataList(3, util.util_Vy);
+            DA.SetDataList(4, util.util_Vz);
+            DA.SetDataList(5, util.util_Mt);
+            DA.SetDataList(6, util.util_My);
+            DA.SetDataList(7, util.util_Mz);
+            DA.SetDataList(8, util.details);
+        }
     }
 
     /// <summary>
@@ -364,6 +412,41 @@ namespace Quadaria.GHopper.Results.Deprecated {
                "'1' means 100%", null);
             eunit01.Icon = Quadaria.Properties.Resources.Utilisation;
             mngr.RegisterUnit(eunit01);
+        }
+
+        public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level) {
+            msg = "";
+            level = GH_RuntimeMessageLevel.Blank;
+
+            GH_Model ghModel = null;
+            if (!DA.GetData(0, ref ghModel)) return;
+            Model model = ghModel.Value.Clone();
+            model.fe2model();
+
+            List<IGH_Goo> gh_ids = new List<IGH_Goo>();
+            DA.GetDataList(1, gh_ids);
+            int lc = default_loadcase;
+            DA.GetData(2, ref lc);
+
+            Quadaria.Results.UtilizationResults_Shell util;
+            try {
+                List<string> elem_ids;
+                GHopper.Utilities.GHUtils.readElementIDs(gh_ids, out elem_ids, true);
+                Quadaria.Utilities.Component_Utilization_Shell_0_Deprecated.solve(model, elem_ids, lc, out util, out msg);
+            } catch (Exception ex) {
+                msg = "Model of iteration #" + DA.Iteration + ": " + ex.Message;
+                level = GH_RuntimeMessageLevel.Error;
+                return;
+            }
+            if (msg != "") level = GH_RuntimeMessageLevel.Warning;
+
+            DataTree<double> utilTree = new DataTree<double>();
+            GH_Path pth = DA.ParameterTargetPath(0);
+            for (int i = 0; i < util.util.Count; ++i)
+                utilTree.AddRange(util.util[i], pth.AppendElement(i));
+
+            DA.SetData(0, new GH_Model(model));
+            DA.SetDataTree(1, utilTree);
         }
     }
 }
