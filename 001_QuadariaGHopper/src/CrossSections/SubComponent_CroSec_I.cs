@@ -17,8 +17,8 @@ using Quadaria.Materials;
 namespace Quadaria.GHopper.CrossSections
 {
   /// <summary>
-  /// Sub-component that only declares the I-profile inputs; its order of registration fixes the
-  /// input indices used when the section is read.
+  /// I-profile sub-component; its order of registration fixes the input indices used when the
+  /// section is read.
   /// </summary>
   public class SubComponent_CroSec_I : SubComponent
   {

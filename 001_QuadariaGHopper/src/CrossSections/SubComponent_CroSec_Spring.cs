@@ -12,8 +12,7 @@ using Quadaria.Utilities;
 namespace Quadaria.GHopper.CrossSections
 {
   /// <summary>
-  /// Registers two optional vector inputs that give spring stiffnesses directly. This unit defines
-  /// no solve step of its own.
+  /// Registers two optional vector inputs that give spring stiffnesses directly.
   /// </summary>
   public class SubComponent_CroSec_Spring: SubComponent
   {

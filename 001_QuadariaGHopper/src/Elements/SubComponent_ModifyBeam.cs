@@ -214,7 +214,7 @@ namespace Quadaria.GHopper.Elements
     /// </summary>
     public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
     {
-      BuilderBeam beam = element(DA, new ModifierBeam(), "beam", out msg, out level);
+      BuilderBeam beam = element<BuilderBeam>(DA, new ModifierBeam(), "beam", out msg, out level);
       if (beam == null)
         return;
       UnitsConversionFactory ucf = UnitsConversionFactories.Conv();

@@ -135,7 +135,7 @@ namespace Quadaria.GHopper.Elements
     /// </summary>
     public static void modify(IGH_DataAccess DA, bool with_crosec, out string msg, out GH_RuntimeMessageLevel level)
     {
-      BuilderShell shell = SubComponent_ModifyBeam.element(DA, new ModifierShell(), "shell", out msg, out level);
+      BuilderShell shell = SubComponent_ModifyBeam.element<BuilderShell>(DA, new ModifierShell(), "shell", out msg, out level);
       if (shell == null)
         return;
       UnitsConversionFactory ucf = UnitsConversionFactories.Conv();

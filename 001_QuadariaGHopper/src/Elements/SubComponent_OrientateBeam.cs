@@ -88,7 +88,7 @@ namespace Quadaria.GHopper.Elements
 
     public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
     {
-      BuilderBeam beam = SubComponent_ModifyBeam.element(DA, new ModifierBeam(), "beam", out msg, out level);
+      BuilderBeam beam = SubComponent_ModifyBeam.element<BuilderBeam>(DA, new ModifierBeam(), "beam", out msg, out level);
       if (beam == null)
         return;
       orientate(DA, beam, 2, true);

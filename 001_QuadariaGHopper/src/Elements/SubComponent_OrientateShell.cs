@@ -71,7 +71,7 @@ namespace Quadaria.GHopper.Elements
 
     public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
     {
-      BuilderShell shell = SubComponent_ModifyBeam.element(DA, new ModifierShell(), "shell", out msg, out level);
+      BuilderShell shell = SubComponent_ModifyBeam.element<BuilderShell>(DA, new ModifierShell(), "shell", out msg, out level);
       if (shell == null)
         return;
       orientate(DA, shell, 2);

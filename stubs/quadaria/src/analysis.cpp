@@ -41,6 +41,21 @@ int Deform::solveDisplacements() {
   Eigen::MatrixXd F = Eigen::MatrixXd::Zero(n, nlc);
   for (Element* e : m.elements) {
     ElementStraightLine* bar = e->asStraightLine();
+    if (!bar && e->active) {  // shells: stiffness and loads come in the nodes' frames
+      const int nd = 6 * static_cast<int>(e->nodes.size());
+      Eigen::MatrixXd Ke = Eigen::MatrixXd::Zero(nd, nd);
+      e->nodalStiffness(m, Ke);
+      for (int r = 0; r < nd; ++r)
+        for (int c = 0; c < nd; ++c)
+          if (Ke(r, c) != 0)
+            trip.emplace_back(6 * e->nodes[r / 6]->ind + r % 6, 6 * e->nodes[c / 6]->ind + c % 6,
+                              Ke(r, c));
+      for (int lc = 0; lc < nlc; ++lc) {
+        Eigen::VectorXd fe = Eigen::VectorXd::Zero(nd);
+        e->nodalLoads(m, lc, fe);
+        for (int r = 0; r < nd; ++r) F(6 * e->nodes[r / 6]->ind + r % 6, lc) += fe[r];
+      }
+    }
     if (!bar || !e->active) continue;
     const auto g = bar->geometry();
     Mat12 K;
@@ -209,6 +224,7 @@ double Deform::deadWeight(int lc) const {
   for (Element* e : m.elements) {
     ElementStraightLine* bar = e->asStraightLine();
     if (bar && e->active && !e->soft_killed) w += bar->weightPerLength() * bar->geometry().L;
+    if (!bar && e->active && !e->soft_killed) w += e->weight(m);
   }
   return w * m.gravity[lc].norm();
 }
@@ -238,7 +254,11 @@ void EnergyVisitor::visit(Model& m) {
   if (!m.displacements_ready) return;
   for (size_t i = 0; i < ne; ++i) {
     ElementStraightLine* bar = m.elements[i]->asStraightLine();
-    if (!bar) continue;
+    if (!bar) {  // shells: membrane energy counts as axial, plate energy as bending
+      m.elements[i]->surfaceEnergy(m, lc, axial_[i], bending_[i]);
+      total_[i] = axial_[i] + bending_[i];
+      continue;
+    }
     double a, b, t;
     bar->energy(m, lc, a, b, t);
     axial_[i] = a;

@@ -20,7 +20,7 @@ class Deform {
  public:
   explicit Deform(Model* m) : model(m) {}
   virtual ~Deform() = default;
-  int solveDisplacements();
+  virtual int solveDisplacements();
   int updateMemberForces();
   double deadWeight(int lc) const;
 

@@ -111,6 +111,10 @@ Vec12 ElementStraightLine::localDisplacements(const Model& m, int lc, const Geom
 
 Vec12 ElementStraightLine::endForces(const Model& m, int lc, const Geometry& g,
                                      const Vec12& u) const {
+  const ModelState& st = m.state(lc);
+  if (ind >= 0 && ind < static_cast<int>(st.elems.size()) && st.elems[ind]->given &&
+      st.elems[ind]->u_given == u)
+    return st.elems[ind]->s;
   Mat12 K;
   localStiffness(g, K);
   Vec12 f;

@@ -2,6 +2,7 @@
 // Model, Node, materials, cross sections, loads, supports, eccentricities and bar elements.
 // Objects handed to the model with add() (or to a node or element) are owned by it from then on.
 #include "model.h"
+#include "shell.h"
 #include "swig_glue.h"
 
 using namespace qx;
@@ -53,7 +54,7 @@ QX_FN(int, Model_add__SWIG_7)(void* self, void* e) {
 QX_FN(int, Model_numberOfNodes)(void* self) { return static_cast<int>(M(self).nodes.size()); }
 QX_FN(int, Model_numberOfElements)(void* self) { return static_cast<int>(M(self).elements.size()); }
 QX_FN(int, Model_numberOfCroSecs)(void* self) { return static_cast<int>(M(self).crosecs.size()); }
-QX_FN(int, Model_numberOfTriMeshes)(void* self) { return 0; }  // bar models have no shell meshes
+QX_FN(int, Model_numberOfTriMeshes)(void* self) { return static_cast<int>(M(self).shell_meshes.size()); }
 QX_FN(void*, Model_node)(void* self, int i) { QX_TRY return &M(self).node(i); QX_CATCH(nullptr) }
 QX_FN(void*, Model_Nodes)(void* self) { return &M(self).nodes; }
 QX_FN(void*, Model_element)(void* self, int i) { QX_TRY return &M(self).element(i); QX_CATCH(nullptr) }
@@ -145,7 +146,9 @@ QX_FN(void*, ElementCroSec_eccentricity__SWIG_1)(void* self, void* ecc) {
 }
 QX_FN(void, ElementCroSec_family_set)(void* self, int f) { ref<ElementCroSec>(self).family = f; }
 QX_FN(int, ElementCroSec_ind__SWIG_0)(void* self, int i) { return ref<ElementCroSec>(self).ind = i; }
-QX_FN(void*, ElementCroSec_asSurface3DCroSec)(void* self) { return nullptr; }  // no shells here
+QX_FN(void*, ElementCroSec_asSurface3DCroSec)(void* self) {
+  return dynamic_cast<Surface3DCroSec*>(static_cast<ElementCroSec*>(self));
+}
 
 QX_UPCAST(Truss3DCroSec, ElementCroSec)
 QX_DELETE(Truss3DCroSec)
@@ -428,10 +431,10 @@ QX_FN(void*, Spring3D_crosec__SWIG_0)(void* self) {
   QX_FN(void, C##_setInactive)(void* self) { E(self).active = false; }                        \
   QX_FN(void, C##_softKilled__SWIG_0)(void* self, bool k) { E(self).soft_killed = k; }        \
   QX_FN(bool, C##_softKilled__SWIG_1)(void* self) { return E(self).soft_killed; }             \
-  QX_FN(int, C##_splitElemInd__SWIG_0)(void* self) { return 0; } /* bars are never split */   \
+  QX_FN(int, C##_splitElemInd__SWIG_0)(void* self) { return E(self).split_next; }             \
   QX_FN(double, C##_SWIG_NII_value)(void* self) { return E(self).nII; }                       \
   QX_FN(void*, C##_asElementStraightLine)(void* self) { return E(self).asStraightLine(); }     \
-  QX_FN(void*, C##_asTriShell3D)(void* self) { return nullptr; }
+  QX_FN(void*, C##_asTriShell3D)(void* self) { return dynamic_cast<TriShell3D*>(&E(self)); }
 
 QX_ELEMENT_METHODS(Element)
 QX_ELEMENT_METHODS(Element_Impl)

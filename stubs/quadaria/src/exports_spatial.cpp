@@ -31,7 +31,7 @@ QX_FN(void*, NKDTree_order__SWIG_2)(void* self, double limit) {
 }
 QX_FN(int, NKDTree_snapIndex)(void* self, int i) { QX_TRY return tree(self).snapIndex(i); QX_CATCH(-1) }
 QX_FN(void*, NKDTree_nearest__SWIG_1)(void* self, double x, double y, double z, double limit) {
-  QX_TRY return newVectInt(tree(self).within({x, y, z}, limit)); QX_CATCH(nullptr)
+  QX_TRY return newVectInt(tree(self).nearest({x, y, z}, limit)); QX_CATCH(nullptr)
 }
 QX_FN(void*, NKDTree_rNearest)(void* self, double x, double y, double z, double r) {
   QX_TRY return newVectInt(tree(self).within({x, y, z}, r)); QX_CATCH(nullptr)

@@ -2,6 +2,8 @@
 // and result states.
 #include "model.h"
 
+#include "shell.h"
+
 #include <stdexcept>
 
 namespace qx {
@@ -41,7 +43,8 @@ void Element::addLoad(int lc, Load* l) {
 
 Element::Element(const Element& o)
     : DeepCloneable(o), ind(o.ind), id_num(o.id_num), active(o.active),
-      soft_killed(o.soft_killed), nII(o.nII), nodes(o.nodes), loads(o.loads.size()) {
+      soft_killed(o.soft_killed), nII(o.nII), split_next(o.split_next), nodes(o.nodes),
+      loads(o.loads.size()) {
   for (size_t lc = 0; lc < o.loads.size(); ++lc)
     for (const auto& l : o.loads[lc]) loads[lc].emplace_back(l->clone());
 }
@@ -92,6 +95,7 @@ Model::Model(int lc_num) : nlc(lc_num > 0 ? lc_num : 1), gravity(nlc) {
 }
 
 Model::~Model() {
+  deleteAll(shell_meshes);
   deleteAll(elements);
   deleteAll(nodes);
   deleteAll(crosecs);
@@ -205,6 +209,7 @@ Model* Model::deepclone() const {
   }
   for (const Node* n : nodes) m->nodes.push_back(new Node(*n));
   for (const Element* e : elements) m->elements.push_back(e->cloneFor(*m));
+  for (const ShellMesh* s : shell_meshes) m->shell_meshes.push_back(s->cloneFor(*m));
   for (const BoundaryCondition* bc : bcs) m->bcs.push_back(new BoundaryCondition(*bc));
   m->gravity = gravity;
   m->acc_gravity = acc_gravity;

@@ -194,6 +194,10 @@ class ElementState : public DeepCloneable {
  public:
   CooSys cs;
   Vec12 s = Vec12::Zero();  // local end forces (forces the nodes exert on the element)
+  // Set by a nonlinear analysis: s are the end forces while the element's local displacements
+  // are still u_given (the bar stiffness alone cannot give them).
+  bool given = false;
+  Vec12 u_given = Vec12::Zero();
   double axialNormalForce() const { return -s[0]; }
 };
 
@@ -236,6 +240,7 @@ class CroSecStrain {
 // ---------------------------------------------------------------- elements
 
 class ElementStraightLine;
+class ShellMesh;
 
 class Element : public DeepCloneable {
  public:
@@ -244,6 +249,7 @@ class Element : public DeepCloneable {
   bool active = true;  // false: taken out of the model (hard kill)
   bool soft_killed = false;
   double nII = 0;      // initial normal force for second-order theory
+  int split_next = 0;  // index of the next piece after a split of the element, 0 if none
   std::vector<Node*> nodes;                               // held by the model
   std::vector<std::vector<std::unique_ptr<Load>>> loads;  // per load case
 
@@ -257,6 +263,14 @@ class Element : public DeepCloneable {
   virtual double characteristicLength() = 0;
   virtual Vec3d pointOnAxis(double pos) = 0;
   void addLoad(int lc, Load* l);
+  // Elements other than the bars (shells, shell.cpp): stiffness and equivalent loads in the
+  // nodes' own frames (6 DOFs per node, in the order of nodes), weight, and elastic energy.
+  virtual void nodalStiffness(const Model& m, Eigen::MatrixXd& K) const {}
+  virtual void nodalLoads(const Model& m, int lc, Eigen::VectorXd& f) const {}
+  virtual double weight(const Model& m) const { return 0; }
+  virtual void surfaceEnergy(const Model& m, int lc, double& membrane, double& bending) const {
+    membrane = bending = 0;
+  }
 
  protected:
   void remapNodes(Element& e, Model& target) const;
@@ -405,6 +419,7 @@ class Model : public DeepCloneable {
   std::vector<Material*> materials;
   std::vector<BoundaryCondition*> bcs;
   std::vector<Eccentricity*> eccs;
+  std::vector<ShellMesh*> shell_meshes;  // see shell.h
   std::vector<Vec3d> gravity;  // per load case, multiples of g
   double acc_gravity = 10.0;
   double soft_kill_factor = 1e-6;

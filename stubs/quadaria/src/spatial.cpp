@@ -128,6 +128,12 @@ int NKDTree::nearestPoint(const Vec3d& p) const {
   return best;
 }
 
+std::vector<int> NKDTree::nearest(const Vec3d& p, double limit) const {
+  const int i = nearestPoint(p);
+  if (i < 0) return {};
+  return within(p, (pts_[i] - p).norm() + std::fabs(limit));
+}
+
 int NKDTree::isNear(const Vec3d& p, double square_limit) const {
   if (square_limit < 0) return -1;
   const std::vector<int> hits = within(p, std::sqrt(square_limit));

@@ -28,6 +28,8 @@ class NKDTree : public DeepCloneable {
   std::vector<int> within(const Vec3d& p, double r) const;
   std::vector<int> nNearest(const Vec3d& p, int n) const;
   int nearestPoint(const Vec3d& p) const;  // -1 if there are no points
+  // The nearest points: all within distance limit of the nearest one, nearest first.
+  std::vector<int> nearest(const Vec3d& p, double limit) const;
   // Nearest point with squared distance <= square_limit, or -1.
   int isNear(const Vec3d& p, double square_limit) const;
 

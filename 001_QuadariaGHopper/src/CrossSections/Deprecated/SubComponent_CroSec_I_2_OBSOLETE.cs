@@ -15,8 +15,7 @@ using Quadaria.Utilities;
 namespace Quadaria.GHopper.CrossSections.Deprecated
 {
   /// <summary>
-  /// Legacy I-section sub-component. It only registers inputs here, so the cross section itself is
-  /// built by the owning component.
+  /// Legacy I-section sub-component.
   /// </summary>
   public class SubComponent_CroSec_I_2_OBSOLETE : SubComponent
   {

@@ -12,8 +12,8 @@ using Quadaria.Utilities;
 namespace Quadaria.GHopper.CrossSections.Deprecated
 {
   /// <summary>
-  /// Static legacy shell unit with a single list input. It is registered directly, with no
-  /// SubComponent instance or solve step here.
+  /// Static legacy shell unit with a single list input. It is registered and solved directly, with
+  /// no SubComponent instance.
   /// </summary>
   public class SubComponent_CroSec_Shell_0_Depr
   {

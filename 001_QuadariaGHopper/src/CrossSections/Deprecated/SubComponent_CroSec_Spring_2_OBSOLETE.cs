@@ -9,8 +9,7 @@ using Quadaria.Utilities;
 namespace Quadaria.GHopper.CrossSections.Deprecated
 {
     /// <summary>
-    /// Input set for the "Spring" entry. It only registers the two stiffness inputs, translational
-    /// and rotational; nothing else is defined here.
+    /// Input set for the "Spring" entry: the two stiffness inputs, translational and rotational.
     /// </summary>
     public class SubComponent_CroSec_Spring_2_OBSOLETE : SubComponent
     {

@@ -61,7 +61,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
 
         public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
         {
-            BuilderBeam beam = SubComponent_ModifyBeam.element(DA, new ModifierBeam(), "beam", out msg, out level);
+            BuilderBeam beam = SubComponent_ModifyBeam.element<BuilderBeam>(DA, new ModifierBeam(), "beam", out msg, out level);
             if (beam == null)
                 return;
             SubComponent_OrientateBeam.orientate(DA, beam, 2, false);

@@ -928,10 +928,9 @@ namespace Quadaria.Materials
 			G12_ = conv_pressure.toBase(csv_reader.doubleValue(
 			    	items,
 				(int)TableEntries.Gip));
-			// nue12 goes through the pressure conversion, like the moduli.
-			nue12_ = conv_pressure.toBase(csv_reader.doubleValue(
+			nue12_ = csv_reader.doubleValue(
 			    	items,
-				(int)TableEntries.nue));
+				(int)TableEntries.nue);
 			G3_[0] = conv_pressure.toBase(csv_reader.doubleValue(
 			    	items,
 				(int)TableEntries.Gtr1));

@@ -179,10 +179,11 @@ namespace SynoRo.Factories
 			string country = "",
 			Color? color = null)
 		{
-			// Single-layer shell: one material, one eccentricity, one height.
+			// Single-layer shell: one material, one eccentricity, one height, given in cm.
+			var unit_x = UnitsConversionFactories.CrossConvToBase().cm();
 			var cs = new CroSec_Shell(family, name, country, color, new List<FemMaterial> { material },
-			new List<double> { ecce_z },
-			new List<double> { height });
+			new List<double> { unit_x.toBase(ecce_z) },
+			new List<double> { unit_x.toBase(height) });
 			return cs;
 		}/*end ShellConstFactory*/
 	}

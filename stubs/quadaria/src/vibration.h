@@ -1,0 +1,47 @@
+// Replacement of the native FEM kernel (libquadaria): eigenforms and natural vibrations.
+// Eigenform solves K x = lambda B x for the modes from..to (counted from 1, lowest first) by
+// subspace iteration: block inverse iteration with the sparse LDL^T factors of the stiffness K and
+// a Rayleigh-Ritz step in each round, until the wanted eigenvalues change by less than eps
+// (relative) or max_iter rounds are spent. The modes become the load cases of the model (one
+// mode per load case, loads removed), scaled as EigenShapesScalingType says (0 = unit: largest
+// nodal translation 1). Eigenform alone takes B = identity; NaturalVibe takes the mass matrix
+// (consistent beam and bar masses from gamma A / g, a third of a shell's mass at each corner,
+// point masses of the nodes) and gives frequencies in Hz, modal masses and participation factors.
+#pragma once
+#include <Eigen/Sparse>
+#include <vector>
+
+#include "analysis.h"
+
+namespace qx {
+
+class Eigenform : public Deform {
+ public:
+  Eigenform(Model* m, int from, int to, int max_iter, double eps);
+  int solveDisplacements() override;
+  int from, to, max_iter;
+  double eps;
+  int scaling = 0;
+  long n_iter = 0;
+  std::vector<double> values;  // eigenvalues of the modes from..to
+
+ protected:
+  using SpMat = Eigen::SparseMatrix<double>;
+  virtual SpMat rightHandMatrix(const Model& m) const;
+  // Called with B and the modes (DOFs in the nodes' frames, scaled) once they are found.
+  virtual void modesFound(const SpMat& B, const Eigen::MatrixXd& modes) {}
+};
+
+class NaturalVibe : public Eigenform {
+ public:
+  using Eigenform::Eigenform;
+  std::vector<double> frequencies, modal_mass, part_R;
+  std::vector<Vec3d> part;
+  std::vector<double> R;  // a displacement vector (6 per node, global) for partCoeff_R
+
+ protected:
+  SpMat rightHandMatrix(const Model& m) const override;
+  void modesFound(const SpMat& M, const Eigen::MatrixXd& modes) override;
+};
+
+}  // namespace qx
