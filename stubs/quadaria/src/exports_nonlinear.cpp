@@ -76,3 +76,12 @@ QX_FN(void*, VectSolutionInfo_getitem)(void* self, int i) {
   QX_TRY return new SolutionInfo(ref<std::vector<SolutionInfo>>(self).at(i)); QX_CATCH(nullptr)
 }
 
+QX_UPCAST(DeformThII, DeformNonLin)
+QX_DELETE(DeformThII)
+QX_FN(void*, new_DeformThII__SWIG_1)(void* m, int lc, double equi_tol, int max_equi_iter,
+                                     bool nii_lt0) {
+  QX_TRY return new DeformThII(model(m), lc, equi_tol, max_equi_iter, nii_lt0); QX_CATCH(nullptr)
+}
+QX_FN(void*, new_DeformThII__SWIG_5)(void* m) {
+  QX_TRY return new DeformThII(model(m)); QX_CATCH(nullptr)
+}

@@ -8,7 +8,7 @@
 //    membrane rotation of the element (1/2 (v,x - u,y)), which keeps every rigid-body mode;
 //  - layered sections: A, B, D matrices from the layers (plates, or smeared bars without bending
 //    stiffness of their own);
-//  - loads: self weight and uniform surface loads, lumped equally onto the three corners.
+//  - loads: the self weight, lumped equally onto the three corners.
 // Curvatures are kapa = (-w,xx, -w,yy, -2 w,xy); the strain of a fibre at z is eps0 + z kapa, so
 // that positive moments stretch the +z fibres, as for the beams.
 #include "shell.h"
@@ -398,20 +398,9 @@ void TriShell3D::nodalLoads(const Model& m, int lc, Eigen::VectorXd& f) const {
   if (soft_killed || !active || lc < 0) return;
   const Geometry g = geometry();
   if (g.area <= 0) return;
-  Vec3d q;  // global load per area
-  if (cs && lc < static_cast<int>(m.gravity.size())) q += m.gravity[lc] * cs->weightPerArea();
-  if (lc < static_cast<int>(loads.size()))
-    for (const auto& load : loads[lc])
-      if (auto* u = dynamic_cast<const LoadUniformlyDistributed*>(load.get())) {
-        if (u->orient == LoadLocal) {
-          q += g.cs.toGlobal(u->q);
-        } else if (u->orient == LoadProjected) {  // per area projected across the load
-          q += u->q * std::fabs(g.cs.ax[2].dot(u->q.normalized()));
-        } else {
-          q += u->q;
-        }
-      }
-  const Vec3d fc = q * (g.area / 3);
+  if (!cs || lc >= static_cast<int>(m.gravity.size())) return;
+  // mesh loads reach the shells as point loads at the nodes; what is left is the self weight
+  const Vec3d fc = m.gravity[lc] * (cs->weightPerArea() * g.area / 3);
   for (int i = 0; i < 3; ++i) {
     const Vec3d fn = v[i]->cs ? v[i]->cs->toLocal(fc) : fc;
     for (int j = 0; j < 3; ++j) f[6 * i + j] = fn[j];
@@ -479,7 +468,7 @@ void TriShell3D::surfaceEnergy(const Model& m, int lc, double& membrane, double&
 
 Vec3d principal(const Vec3d& t) {
   const double m = (t.x + t.y) / 2, r = std::sqrt(0.25 * (t.x - t.y) * (t.x - t.y) + t.z * t.z);
-  const double a = 0.5 * std::atan2(-2 * t.z, t.x - t.y);
+  const double a = 0.5 * std::atan2(2 * t.z, t.x - t.y);
   return {m + r, m - r, a};
 }
 
