@@ -7,7 +7,7 @@ set -eo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 cmake -S stubs/quadaria -B build/quadaria -DCMAKE_BUILD_TYPE=Release >/dev/null
-cmake --build build/quadaria -j2 >/dev/null
+cmake --build build/quadaria -j2 > build/native.log 2>&1 || { cat build/native.log; exit 1; }
 dotnet build Quadaria.sln -nologo -clp:ErrorsOnly -v q
 case "${1:-test}" in
   example)
