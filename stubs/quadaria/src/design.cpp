@@ -391,11 +391,12 @@ double designCheck(const Element& e, const ElementCroSec& cs, const ForceTable& 
   const BarSection sec = barSection(*tcs);
   if (sec.A <= 0) throw std::invalid_argument("cross section without area");
   double Ly = 0, Lz = 0, Llt = 0;
-  const bool stability = bkl && e.ind < static_cast<int>(bkl->y.size());
+  bool stability = bkl && e.ind < static_cast<int>(bkl->y.size());
   if (stability) {
     Ly = bkl->y[e.ind];
     Lz = bkl->z[e.ind];
     Llt = bkl->lt[e.ind];
+    stability = Ly > 0 || Lz > 0 || Llt > 0;  // zero lengths switch the member checks off
   }
   bool first = true;
   for (const auto& smp : per_lc) {
@@ -413,17 +414,6 @@ double designCheck(const Element& e, const ElementCroSec& cs, const ForceTable& 
 double UtilChecker::visitForUtilization(const Element& e, const ElementCroSec& cs) {
   if (!forces) throw std::invalid_argument("utilization checker without force collection");
   return designCheck(e, cs, *forces, bkl, settings, last);
-}
-
-double UtilChecker::visitForUtilization(const std::vector<Element*>& es, const ElementCroSec& cs) {
-  CheckOutcome best;
-  for (const Element* e : es) {
-    if (!e) continue;
-    visitForUtilization(*e, cs);
-    if (last.util >= best.util) best = last;
-  }
-  last = best;
-  return best.util;
 }
 
 void UtilChecker_EC3_Simple_Elastic::accept(UtilCheckerVisitor& v) { v.visit(*this); }

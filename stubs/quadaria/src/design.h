@@ -8,9 +8,10 @@
 //    Annex B; the simplified variants use the linear interaction without k-factors;
 //  - UtilChecker (+ EC3 variants) and CroSecState (+ EC3 variants), which run the check for an
 //    element with a given cross section, and their visitors, which read the details;
-//  - CSFamily (ordered sets of candidate sections), CSOptiElement (beam, shell, reinforced
-//    concrete shell) and CSOptiModel, which picks for every element the lightest section of its
-//    family that holds, re-analysing the model between the rounds.
+//  - CSFamily (ordered sets of candidate sections), CSOptiElement (beam, shell) and CSOptiModel,
+//    which picks for every element the lightest section of its family that holds, re-analysing
+//    the model between the rounds;
+//  - RCOptiElementShell (+ Figueiras, Marti variants): reinforcement of concrete shells.
 #pragma once
 #include <algorithm>
 #include <array>
@@ -26,7 +27,8 @@ namespace qx {
 // ---------------------------------------------------------------- sampled section forces
 
 // One sample on an element: for bars the local section forces N, Vy, Vz, Mt, My, Mz (N > 0 is
-// tension, as in PointState); for shells the resultants that shellResultants() delivers.
+// tension, as in PointState); for shells the resultants nxx, nyy, nxy, mxx, myy, mxy, vx, vy in
+// the element's local frame.
 struct ForceSample {
   double xi = 0;  // position on the axis, 0..1
   std::array<double, 8> f{};
@@ -46,7 +48,6 @@ class ForceTable {
 };
 
 struct CheckOutcome;
-class ElementCroSec;
 // Shell parts (design_shells.cpp): the resultants of a shell element in load case lc, as samples,
 // and the utilisation of its cross section cs under them.
 void shellResultants(const Model& m, const Element& e, int lc, std::vector<ForceSample>& out);
@@ -152,7 +153,6 @@ class UtilChecker : public CroSecVisitor_Element {
   CheckSettings settings;
   CheckOutcome last;  // details of the governing check of the last visit
   double visitForUtilization(const Element& e, const ElementCroSec& cs);
-  double visitForUtilization(const std::vector<Element*>& es, const ElementCroSec& cs);
   virtual void accept(UtilCheckerVisitor& v) = 0;
 };
 

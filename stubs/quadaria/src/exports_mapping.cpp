@@ -8,9 +8,7 @@
 using namespace qx;
 
 namespace {
-ElementStraightLine* proto(void* p) {
-  return p ? static_cast<ElementStraightLine*>(static_cast<Element*>(p)) : nullptr;
-}
+ElementStraightLine* proto(void* p) { return static_cast<ElementStraightLine*>(p); }
 }  // namespace
 
 QX_UPCAST(PolyElement, DeepCloneable)

@@ -57,15 +57,6 @@ QX_FN(void*, new_Surface3DCroSecLayer__SWIG_0)(void* mat, double h, bool bending
                                                double direct) {
   QX_TRY return newLayer(mat, h, bending, eccent, direct); QX_CATCH(nullptr)
 }
-QX_FN(void*, new_Surface3DCroSecLayer__SWIG_1)(void* mat, double h, bool bending, double eccent) {
-  QX_TRY return newLayer(mat, h, bending, eccent, 0); QX_CATCH(nullptr)
-}
-QX_FN(void*, new_Surface3DCroSecLayer__SWIG_2)(void* mat, double h, bool bending) {
-  QX_TRY return newLayer(mat, h, bending, 0, 0); QX_CATCH(nullptr)
-}
-QX_FN(void*, new_Surface3DCroSecLayer__SWIG_3)(void* mat, double h) {
-  QX_TRY return newLayer(mat, h, true, 0, 0); QX_CATCH(nullptr)
-}
 QX_FN(double, Surface3DCroSecLayer_height__SWIG_0)(void* self) {
   return static_cast<Surface3DCroSecLayer*>(self)->h;
 }
@@ -87,9 +78,6 @@ QX_FN(int, Surface3DCroSec_numberOfLayers)(void* self) {
 QX_FN(void*, Surface3DCroSec_layer)(void* self, int i) {
   QX_TRY return const_cast<Surface3DCroSecLayer*>(&ref<Surface3DCroSec>(self).layer(i));
   QX_CATCH(nullptr)
-}
-QX_FN(double, Surface3DCroSec_h__SWIG_0)(void* self, int i) {
-  QX_TRY return ref<Surface3DCroSec>(self).layer(i).h; QX_CATCH(0.0)
 }
 QX_FN(double, Surface3DCroSec_h__SWIG_1)(void* self) { return static_cast<Surface3DCroSec*>(self)->h(); }
 QX_FN(void*, Surface3DCroSec_material__SWIG_0)(void* self) {
@@ -129,22 +117,9 @@ QX_FN(void*, new_TriShell3D__SWIG_1)(void* v0, void* v1, void* v2, void* crosec,
                                optVec(x), optVec(z));
   QX_CATCH(nullptr)
 }
-QX_FN(void*, new_TriShell3D__SWIG_2)(void* v0, void* v1, void* v2, void* crosec, void* x) {
-  QX_TRY return new TriShell3D(&ref<Vertex>(v0, "node_1"), &ref<Vertex>(v1, "node_2"),
-                               &ref<Vertex>(v2, "node_3"), static_cast<Surface3DCroSec*>(crosec),
-                               optVec(x), nullptr);
-  QX_CATCH(nullptr)
-}
 QX_FN(void*, new_TriShell3D__SWIG_4)(void* model, void* v0, void* v1, void* v2, int crosec_ind,
                                      void* x, void* z) {
   QX_TRY return newShell(model, v0, v1, v2, crosec_ind, x, z); QX_CATCH(nullptr)
-}
-QX_FN(void*, new_TriShell3D__SWIG_5)(void* model, void* v0, void* v1, void* v2, int crosec_ind,
-                                     void* x) {
-  QX_TRY return newShell(model, v0, v1, v2, crosec_ind, x, nullptr); QX_CATCH(nullptr)
-}
-QX_FN(void*, new_TriShell3D__SWIG_6)(void* model, void* v0, void* v1, void* v2, int crosec_ind) {
-  QX_TRY return newShell(model, v0, v1, v2, crosec_ind, nullptr, nullptr); QX_CATCH(nullptr)
 }
 QX_FN(void*, TriShell3D_coosys)(void* self) {
   QX_TRY return const_cast<CooSys*>(&ref<TriShell3D>(self).coosys()); QX_CATCH(nullptr)
@@ -160,7 +135,6 @@ QX_FN(void*, TriShell3D_crosec__SWIG_0)(void* self) { return static_cast<TriShel
 QX_FN(double, TriShell3D_characteristicLength)(void* self) {
   return static_cast<TriShell3D*>(self)->characteristicLength();
 }
-QX_FN(double, TriShell3D_area)(void* self) { return static_cast<TriShell3D*>(self)->geometry().area; }
 QX_FN(void*, TriShell3D_pointOnAxis__SWIG_1)(void* self, double pos) {
   return new Vec3d(static_cast<TriShell3D*>(self)->centroid());
 }
@@ -176,13 +150,6 @@ Vec3d meanDisp(void* self, const Model& m, const std::vector<double>& fac) {
   return d * (1.0 / e.nodes.size());
 }
 }  // namespace
-QX_FN(void*, Element_Impl_meanDisp__SWIG_0)(void* self, void* model, int lc) {
-  QX_TRY const Model& m = M(model);
-  std::vector<double> fac(m.nlc, 0.0);
-  fac.at(lc) = 1;
-  return new Vec3d(meanDisp(self, m, fac));
-  QX_CATCH(nullptr)
-}
 QX_FN(void*, Element_Impl_meanDisp__SWIG_1)(void* self, void* model) {  // all load cases
   QX_TRY const Model& m = M(model);
   return new Vec3d(meanDisp(self, m, std::vector<double>(m.nlc, 1.0)));
@@ -214,44 +181,23 @@ QX_FN(int, ShellMesh_numberOfVertexes)(void* self) {
 QX_FN(void*, ShellMesh_vertex__SWIG_0)(void* self, int i) {
   QX_TRY return SM(self).mesh().verts.at(i); QX_CATCH(nullptr)
 }
-QX_FN(int, ShellMesh_meshInd__SWIG_0)(void* self, void* v) {
-  QX_TRY return SM(self).mesh().vertexIndex(&ref<Vertex>(v, "vertex")); QX_CATCH(-1)
-}
 QX_FN(int, ShellMesh_meshInd__SWIG_1)(void* self, int vert_id) {
   QX_TRY return SM(self).mesh().meshInd(vert_id); QX_CATCH(-1)
 }
 QX_FN(void, ShellMesh_softKilled)(void* self, bool k) { QX_TRY SM(self).softKilled(k); QX_CATCH() }
 
-QX_FN(void*, ShellMesh_elementResultants__SWIG_0)(void* self, void* model, int lc, double fac) {
-  QX_TRY ShellMesh& s = SM(self);
-  return new std::vector<Surface3DResultants>(s.elementResultants(M(model), s.factors(M(model), lc, fac)));
-  QX_CATCH(nullptr)
-}
 QX_FN(void*, ShellMesh_elementResultants__SWIG_1)(void* self, void* model, void* lc_fac) {
   QX_TRY return new std::vector<Surface3DResultants>(
       SM(self).elementResultants(M(model), VR(lc_fac, "lc_fac")));
   QX_CATCH(nullptr)
 }
-#define QX_SIGEPS(N, ARGS, FAC, LAYER)                                                        \
-  QX_FN(void*, ShellMesh_elementSigEps__SWIG_##N) ARGS {                                     \
-    QX_TRY ShellMesh& s = SM(self);                                                          \
-    return new std::vector<Surface3DSigEps>(s.elementSigEps(M(model), z_rel, FAC, LAYER));   \
-    QX_CATCH(nullptr)                                                                        \
-  }
-QX_SIGEPS(0, (void* self, void* model, double z_rel, int lc, double fac, int layer),
-          s.factors(M(model), lc, fac), layer)
-QX_SIGEPS(1, (void* self, void* model, double z_rel, int lc, double fac),
-          s.factors(M(model), lc, fac), 0)
-QX_SIGEPS(2, (void* self, void* model, double z_rel, void* lc_fac, int layer),
-          VR(lc_fac, "lc_fac"), layer)
-QX_SIGEPS(3, (void* self, void* model, double z_rel, void* lc_fac), VR(lc_fac, "lc_fac"), 0)
-
-QX_FN(void*, ShellMesh_elementScalarResult__SWIG_0)(void* self, void* model, int tag, double z,
-                                                    int lc, double fac, int layer) {
-  QX_TRY ShellMesh& s = SM(self);
-  return new std::vector<double>(s.elementScalar(M(model), tag, z, s.factors(M(model), lc, fac), layer));
+QX_FN(void*, ShellMesh_elementSigEps__SWIG_2)(void* self, void* model, double z_rel, void* lc_fac,
+                                              int layer) {
+  QX_TRY return new std::vector<Surface3DSigEps>(
+      SM(self).elementSigEps(M(model), z_rel, VR(lc_fac, "lc_fac"), layer));
   QX_CATCH(nullptr)
 }
+
 QX_FN(void*, ShellMesh_elementScalarResult__SWIG_1)(void* self, void* model, int tag, double z,
                                                     int lc, double fac) {
   QX_TRY ShellMesh& s = SM(self);
@@ -259,36 +205,17 @@ QX_FN(void*, ShellMesh_elementScalarResult__SWIG_1)(void* self, void* model, int
   QX_CATCH(nullptr)
 }
 
-#define QX_NODAL_SCALAR(N, ARGS, FAC, LAYER, DIST)                                            \
-  QX_FN(void*, ShellMesh_nodalScalarResult__SWIG_##N) ARGS {                                 \
-    QX_TRY ShellMesh& s = SM(self);                                                          \
-    return new std::vector<double>(s.nodalScalar(M(model), tag, z_rel, FAC, LAYER, DIST));   \
-    QX_CATCH(nullptr)                                                                        \
-  }
-QX_NODAL_SCALAR(0, (void* self, void* model, int tag, double z_rel, int lc, double fac,
-                    int layer, int dist), s.factors(M(model), lc, fac), layer, dist)
-QX_NODAL_SCALAR(1, (void* self, void* model, int tag, double z_rel, int lc, double fac,
-                    int layer), s.factors(M(model), lc, fac), layer, DistAverage)
-QX_NODAL_SCALAR(2, (void* self, void* model, int tag, double z_rel, int lc, double fac),
-                s.factors(M(model), lc, fac), 0, DistAverage)
-QX_NODAL_SCALAR(3, (void* self, void* model, int tag, double z_rel, void* lc_fac, int layer,
-                    int dist), VR(lc_fac, "lc_fac"), layer, dist)
-QX_NODAL_SCALAR(4, (void* self, void* model, int tag, double z_rel, void* lc_fac, int layer),
-                VR(lc_fac, "lc_fac"), layer, DistAverage)
-QX_NODAL_SCALAR(5, (void* self, void* model, int tag, double z_rel, void* lc_fac),
-                VR(lc_fac, "lc_fac"), 0, DistAverage)
+QX_FN(void*, ShellMesh_nodalScalarResult__SWIG_3)(void* self, void* model, int tag, double z_rel,
+                                                  void* lc_fac, int layer, int dist) {
+  QX_TRY return new std::vector<double>(
+      SM(self).nodalScalar(M(model), tag, z_rel, VR(lc_fac, "lc_fac"), layer, dist));
+  QX_CATCH(nullptr)
+}
 
 QX_FN(void*, ShellMesh_nodalVectorResult)(void* self, void* model, int tag, void* lc_fac) {
   QX_TRY if (tag != TagDisplacedPosition)
     throw std::invalid_argument("nodal vector results exist for the displaced position only");
   return new std::vector<Vec3d>(SM(self).nodalDisplacedPositions(M(model), VR(lc_fac, "lc_fac")));
-  QX_CATCH(nullptr)
-}
-QX_FN(void*, ShellMesh_nodalPrincipalResult__SWIG_0)(void* self, void* model, void* strat,
-                                                     double fac) {
-  QX_TRY ShellMesh& s = SM(self);
-  const auto& st = ref<Surface3DVecEvalStrategy>(strat, "strategy");
-  return new std::vector<Vec3d>(s.nodalPrincipal(M(model), st, s.factors(M(model), st.lc, fac)));
   QX_CATCH(nullptr)
 }
 QX_FN(void*, ShellMesh_nodalPrincipalResult__SWIG_1)(void* self, void* model, void* strat,
@@ -303,13 +230,6 @@ QX_FN(void*, ShellMesh_nodalFlowDirResult__SWIG_6)(void* self, void* model, void
   QX_TRY return new std::vector<Vec3d>(SM(self).nodalFlowDirections(
       M(model), VV(dirs, "flow_dirs"), VV(dir_pos, "flow_dirs_pos"), z_rel,
       VR(lc_fac, "lc_fac"), theta));
-  QX_CATCH(nullptr)
-}
-QX_FN(void*, ShellMesh_nodalFlowDirResult__SWIG_7)(void* self, void* model, void* dirs,
-                                                   void* dir_pos, double z_rel, void* lc_fac) {
-  QX_TRY return new std::vector<Vec3d>(SM(self).nodalFlowDirections(
-      M(model), VV(dirs, "flow_dirs"), VV(dir_pos, "flow_dirs_pos"), z_rel,
-      VR(lc_fac, "lc_fac"), 0));
   QX_CATCH(nullptr)
 }
 
@@ -335,8 +255,6 @@ QX_FN(void*, Surface3DResultants_M)(void* self) { return new Vec3d(static_cast<S
 QX_FN(void*, Surface3DResultants_V)(void* self) { return new Vec3d(static_cast<Surface3DResultants*>(self)->V); }
 
 QX_DELETE(Surface3DSigEps)
-QX_FN(void*, Surface3DSigEps_sig)(void* self) { return new Vec3d(static_cast<Surface3DSigEps*>(self)->sig); }
-QX_FN(void*, Surface3DSigEps_eps)(void* self) { return new Vec3d(static_cast<Surface3DSigEps*>(self)->eps); }
 QX_FN(void*, Surface3DSigEps_sig_princ)(void* self) {
   return new Vec3d(principal(static_cast<Surface3DSigEps*>(self)->sig));
 }
@@ -356,9 +274,6 @@ QX_RESULT_VECTOR(VectSurface3DResultants, Surface3DResultants)
 QX_RESULT_VECTOR(VectSurface3DSigEps, Surface3DSigEps)
 
 QX_DELETE(Surface3DVecEvalStrategy)
-QX_FN(void, Surface3DVecEvalStrategy_setLC)(void* self, int lc) {
-  static_cast<Surface3DVecEvalStrategy*>(self)->lc = lc;
-}
 #define QX_STRATEGY(T, ARGS, CALL)                                                             \
   QX_UPCAST(T, Surface3DVecEvalStrategy)                                                       \
   QX_DELETE(T)                                                                                 \

@@ -18,9 +18,6 @@ QX_DELETE(TriStream)
 QX_FN(void*, new_TriStream__SWIG_0)(void* mesh, void* disp, int maxits, double Ltol, double dLtol) {
   QX_TRY return newStream(mesh, disp, maxits, Ltol, dLtol); QX_CATCH(nullptr)
 }
-QX_FN(void*, new_TriStream__SWIG_1)(void* mesh, void* disp, int maxits, double Ltol) {
-  QX_TRY return newStream(mesh, disp, maxits, Ltol, 0); QX_CATCH(nullptr)
-}
 QX_FN(void*, new_TriStream__SWIG_2)(void* mesh, void* disp, int maxits) {
   QX_TRY return newStream(mesh, disp, maxits, 0, 0); QX_CATCH(nullptr)
 }
@@ -33,22 +30,11 @@ QX_FN(int, TriStream_addNodalScals)(void* self, void* s) {
 QX_FN(int, TriStream_addNodalVecs)(void* self, void* v) {
   QX_TRY return TS(self).addNodalVecs(ref<std::vector<Vec3d>>(v, "nvecs")); QX_CATCH(-1)
 }
-QX_FN(void*, TriStream_traceIsoLine__SWIG_1)(void* self, int res, void* p1, void* p2, double) {
-  QX_TRY return new std::vector<double>(TS(self).traceIsoLine(res, P(p1, "p1"), P(p2, "p2")));
-  QX_CATCH(nullptr)
-}
 QX_FN(void*, TriStream_traceIsoLine__SWIG_2)(void* self, int res, void* p1, void* p2) {
   QX_TRY return new std::vector<double>(TS(self).traceIsoLine(res, P(p1, "p1"), P(p2, "p2")));
   QX_CATCH(nullptr)
 }
-// The wrappers of these two do not check for a pending exception: errors give no lines.
-QX_FN(void*, TriStream_traceIsoLine__SWIG_3)(void* self, int res, double val, double) {
-  try {
-    return new std::vector<double>(TS(self).traceIsoLine(res, val));
-  } catch (...) {
-    return new std::vector<double>();
-  }
-}
+// The wrapper does not check for a pending exception: errors give no lines.
 QX_FN(void*, TriStream_traceIsoLine__SWIG_4)(void* self, int res, double val) {
   try {
     return new std::vector<double>(TS(self).traceIsoLine(res, val));
@@ -60,19 +46,6 @@ QX_FN(void, TriStream_traceNodalDirections__SWIG_2)(void* self, int res, void* p
                                                     double sec_length, int max_iter, bool inertia) {
   QX_TRY TS(self).traceNodalDirections(res, P(p1, "p1"), P(p2, "p2"), sec_length, max_iter, inertia);
   QX_CATCH()
-}
-QX_FN(void, TriStream_traceNodalDirections__SWIG_3)(void* self, int res, void* p1, void* p2,
-                                                    double sec_length, int max_iter) {
-  QX_TRY TS(self).traceNodalDirections(res, P(p1, "p1"), P(p2, "p2"), sec_length, max_iter, true);
-  QX_CATCH()
-}
-QX_FN(void, TriStream_traceNodalDirections__SWIG_4)(void* self, int res, void* p1, void* p2,
-                                                    double sec_length) {
-  QX_TRY TS(self).traceNodalDirections(res, P(p1, "p1"), P(p2, "p2"), sec_length, 0, true);
-  QX_CATCH()
-}
-QX_FN(void, TriStream_traceNodalDirections__SWIG_5)(void* self, int res, void* p1, void* p2) {
-  QX_TRY TS(self).traceNodalDirections(res, P(p1, "p1"), P(p2, "p2"), 0, 0, true); QX_CATCH()
 }
 QX_FN(int, TriStream_numberOfFlowPaths)(void* self) {
   return static_cast<int>(static_cast<TriStream*>(self)->paths.size());
@@ -87,10 +60,6 @@ QX_FN(void*, TriStream_flowpath)(void* self, int i) {
 
 QX_DELETE(FlowPathPos)
 QX_FN(void*, FlowPathPos_pos_disp_get)(void* self) { return &static_cast<FlowPathPos*>(self)->pos_disp; }
-QX_FN(void*, FlowPathPos_pos_get)(void* self) { return &static_cast<FlowPathPos*>(self)->pos; }
-QX_FN(bool, FlowPathPos_on_boundary_get)(void* self) {
-  return static_cast<FlowPathPos*>(self)->on_boundary;
-}
 
 QX_FN(void, delete_VectFlowPathPos)(void* p) { delete static_cast<std::vector<FlowPathPos>*>(p); }
 QX_FN(int, VectFlowPathPos_size)(void* self) {

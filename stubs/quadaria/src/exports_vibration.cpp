@@ -5,7 +5,7 @@
 
 using namespace qx;
 
-QX_UPCAST(Eigenform, Deform)
+QX_UPCAST(Eigenform, DeformThII)
 QX_DELETE(Eigenform)
 QX_FN(void, Eigenform_setResultScaling)(void* self, int scaling) { ref<Eigenform>(self).scaling = scaling; }
 
@@ -27,6 +27,3 @@ QX_FN(void*, NaturalVibe_naturalFrequencies)(void* self) {
 QX_FN(void*, NaturalVibe_modalMass)(void* self) { return &ref<NaturalVibe>(self).modal_mass; }
 QX_FN(void*, NaturalVibe_partCoeff)(void* self) { return &ref<NaturalVibe>(self).part; }
 QX_FN(void*, NaturalVibe_partCoeff_R)(void* self) { return &ref<NaturalVibe>(self).part_R; }
-
-// Until the second-order analysis exports its own: DeformThII is a Deform.
-QX_EXPORT __attribute__((weak)) void* CSharp_priletix_DeformThII_SWIGUpcast(void* p) { return p; }

@@ -327,7 +327,10 @@ void NlSystem::barForces(const BarData& b, const Vec& c, bool geo, Vec12& fg, Ma
     if (frame_out) *frame_out = b.E0;
   } else {
     const V3 ea = Ra * b.off_a, eb = Rb * b.off_b;
-    const V3 d = b.Xb + st.u.segment<3>(3 * b.b) + eb - (b.Xa + st.u.segment<3>(3 * b.a) + ea);
+    // chord = undeformed chord + change; the elongation without cancellation of l - L0
+    const V3 d0 = b.Xb + b.off_b - (b.Xa + b.off_a);
+    const V3 dd = st.u.segment<3>(3 * b.b) - st.u.segment<3>(3 * b.a) + (eb - b.off_b) - (ea - b.off_a);
+    const V3 d = d0 + dd;
     const double l = d.norm();
     if (l <= 1e-12 * std::max(1.0, b.L0)) throw std::runtime_error("a bar has collapsed to zero length");
     const V3 r1 = d / l;
@@ -345,7 +348,7 @@ void NlSystem::barForces(const BarData& b, const Vec& c, bool geo, Vec12& fg, Ma
     Rr << r1, r2, r3;
     Vec12 dl = Vec12::Zero();
     dl.segment<3>(3) = logRot(Rr.transpose() * Ra * b.E0);
-    dl[6] = l - b.L0;
+    dl[6] = (2 * d0.dot(dd) + dd.dot(dd)) / (l + d0.norm());
     dl.segment<3>(9) = logRot(Rr.transpose() * Rb * b.E0);
     fl = b.Kl * dl;
     for (int j = 0; j < nlc; ++j)
@@ -469,9 +472,9 @@ double NlSystem::dot(const Vec& a, const Vec& b) const {
   return s;
 }
 
-// Fictitious masses for dynamic relaxation: per node and per kind of DOF (translations,
-// rotations) the largest row sum of |K| over beta; then the explicit steps of size 1 are stable
-// for beta < 1 (Gershgorin).
+// Fictitious masses for dynamic relaxation: the row sum of |K| over 4 beta per DOF, so that the
+// explicit steps of size 1 are stable for beta < 1 (Gershgorin). A DOF without stiffness yet (a
+// slack cable) gets a thousandth of the largest row of its node and kind (translation, rotation).
 Vec NlSystem::lumpedMass(const SpMat& K, double beta) const {
   Vec rows = Vec::Zero(n), mass = Vec::Zero(n);
   for (int c = 0; c < K.outerSize(); ++c)
@@ -479,9 +482,9 @@ Vec NlSystem::lumpedMass(const SpMat& K, double beta) const {
   for (int k = 0; k < nn; ++k)
     for (int h = 0; h < 2; ++h) {
       const int i0 = 6 * k + 3 * h;
-      const double mk = rows.segment<3>(i0).maxCoeff() / (4 * beta);
+      const double floor = 1e-3 * rows.segment<3>(i0).maxCoeff();
       for (int j = 0; j < 3; ++j)
-        if (status[i0 + j] == Free) mass[i0 + j] = mk;
+        if (status[i0 + j] == Free) mass[i0 + j] = std::max(rows[i0 + j], floor) / (4 * beta);
     }
   return mass;
 }
@@ -752,14 +755,7 @@ bool DynamicRelax::equilibrium(const Combo& c, SolutionInfo& info) {
     info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
     equi_err_ = info.overall_err;
     prev_ferr = ferr;
-    if (ferr < equi_tol && (it == 0 || disp_err < equi_tol)) {
-      SpMat Kc;
-      Vec f;
-      S.internal(c, true, f, &Kc);
-      FreeSolver solver;
-      if (solver.compute(Kc, S.status)) n_neg_ = solver.n_neg;
-      return true;
-    }
+    if (ferr < equi_tol && (it == 0 || disp_err < equi_tol)) return true;
     if (it >= max_equi_iter) return false;
     if (!have_mass) {
       mass = S.lumpedMass(K, b);
@@ -772,12 +768,12 @@ bool DynamicRelax::equilibrium(const Combo& c, SolutionInfo& info) {
         vn[i] = v[i] + r[i] / mass[i];
         ke += 0.5 * mass[i] * vn[i] * vn[i];
       }
+    if (use_stiffness_scaling) have_mass = false;
     if (ke < ke_prev) {  // kinetic energy peak passed: step back and restart at rest
       const Vec d = -back * v;
       S.apply(d);
       v.setZero();
       ke_prev = 0;
-      if (use_stiffness_scaling) have_mass = false;
       disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
       continue;
     }

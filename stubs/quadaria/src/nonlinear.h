@@ -94,7 +94,7 @@ class DeformBisec : public DeformNonLin {
 };
 
 // Dynamic relaxation with kinetic damping as the equilibrium solver of DeformBisec: fictitious
-// nodal masses from the row sums of the tangent (scaled by the step size factor beta), explicit
+// masses per DOF from the row sums of the tangent (over the step size factor beta), explicit
 // steps, and at each peak of the kinetic energy the velocities are reset after stepping back by
 // the fraction alpha of the last step.
 class DynamicRelax : public DeformBisec {
@@ -104,7 +104,7 @@ class DynamicRelax : public DeformBisec {
                bool with_ThII = true, double alpha = 0.5, double beta = 0.2,
                bool use_stiffness_scaling = true);
   double alpha, beta;
-  bool use_stiffness_scaling;  // masses renewed from the current tangent at every reset
+  bool use_stiffness_scaling;  // masses renewed from the current tangent at every step
 
  protected:
   bool equilibrium(const Combo& c, SolutionInfo& info) override;

@@ -46,8 +46,21 @@ Eigen::SparseMatrix<double> stiffness(const Model& m) {
     const auto g = bar->geometry();
     Mat12 K;
     bar->localStiffness(g, K);
+    K *= bar->stiffnessFactor(m);
+    if (e->nII != 0 && !dynamic_cast<Spring3D*>(bar)) {  // geometric stiffness of NII (tension > 0)
+      Mat12 KG = Mat12::Zero();
+      if (dynamic_cast<Beam3D*>(bar)) {
+        beamGeometricStiffness(e->nII, g.L, KG);
+      } else if (g.L > 0) {
+        for (int d = 1; d < 3; ++d) {
+          KG(d, d) = KG(6 + d, 6 + d) = e->nII / g.L;
+          KG(d, 6 + d) = KG(6 + d, d) = -e->nII / g.L;
+        }
+      }
+      K += KG;
+    }
     const Mat12 T = bar->transformation(g, true);
-    scatter(*e, T.transpose() * (bar->stiffnessFactor(m) * K) * T, trip);
+    scatter(*e, T.transpose() * K * T, trip);
   }
   Eigen::SparseMatrix<double> K(n, n);
   K.setFromTriplets(trip.begin(), trip.end());
@@ -89,9 +102,8 @@ Mat12 barMass(const ElementStraightLine& bar, double L, double rhoA, double rhoI
 }  // namespace
 
 Eigenform::Eigenform(Model* m, int from_, int to_, int max_iter_, double eps_)
-    : Deform(m), from(from_), to(to_), max_iter(max_iter_), eps(eps_) {
+    : DeformThII(m), from(from_), to(to_), max_iter(max_iter_), eps(eps_) {
   if (from < 1) throw std::invalid_argument("the first mode has the index 1");
-  if (model) model->touch();  // the results of an earlier analysis are not the modes
 }
 
 Eigenform::SpMat Eigenform::rightHandMatrix(const Model& m) const {
@@ -135,7 +147,7 @@ Eigenform::SpMat NaturalVibe::rightHandMatrix(const Model& m) const {
   return M;
 }
 
-int Eigenform::solveDisplacements() {
+int Eigenform::analyze() {
   Model& m = *model;
   const int nn = static_cast<int>(m.nodes.size()), n = 6 * nn;
   n_kinematic_modes = 0;

@@ -4,21 +4,22 @@
 // a Rayleigh-Ritz step in each round, until the wanted eigenvalues change by less than eps
 // (relative) or max_iter rounds are spent. The modes become the load cases of the model (one
 // mode per load case, loads removed), scaled as EigenShapesScalingType says (0 = unit: largest
-// nodal translation 1). Eigenform alone takes B = identity; NaturalVibe takes the mass matrix
+// nodal translation 1). The stiffness includes the geometric stiffness of the bars' initial normal
+// forces NII, as the second-order analysis that Eigenform extends. Eigenform alone takes B = identity; NaturalVibe takes the mass matrix
 // (consistent beam and bar masses from gamma A / g, a third of a shell's mass at each corner,
 // point masses of the nodes) and gives frequencies in Hz, modal masses and participation factors.
 #pragma once
 #include <Eigen/Sparse>
 #include <vector>
 
-#include "analysis.h"
+#include "nonlinear.h"
 
 namespace qx {
 
-class Eigenform : public Deform {
+class Eigenform : public DeformThII {
  public:
   Eigenform(Model* m, int from, int to, int max_iter, double eps);
-  int solveDisplacements() override;
+  int analyze() override;
   int from, to, max_iter;
   double eps;
   int scaling = 0;
