@@ -101,7 +101,8 @@ double Stitch::Chain::length() const {
 Vec3d Stitch::Chain::pointAt(double s) const {
   double cum = 0;
   for (const Segment& g : segs) {
-    if (g.len > 0 && s <= cum + g.len) return g.from->p + (g.to->p - g.from->p) * ((s - cum) / g.len);
+    if (g.len > 0 && s <= cum + g.len)
+      return g.from->p + (g.to->p - g.from->p) * ((s - cum) / g.len);
     cum += g.len;
   }
   return segs.back().to->p;
@@ -249,13 +250,15 @@ void ProxyStitch::positions(const std::vector<Chain>& chains, const double* para
 void Stitch::map(GeModel& gm, const double* params) {
   Model& m = gm.fe();
   if (!proto_) throw std::invalid_argument("the stitch has no element to connect with");
-  if (edges_.size() < 2) throw std::invalid_argument("a stitch connects at least two sets of beams");
+  if (edges_.size() < 2)
+    throw std::invalid_argument("a stitch connects at least two sets of beams");
   std::vector<Chain> chains;
   for (const auto& e : edges_) chains.push_back(buildChain(m, *e));
   for (size_t j = 1; j < chains.size(); ++j) {  // orient each set like the one before
     const Vec3d a0 = chains[j - 1].pointAt(0), a1 = chains[j - 1].pointAt(chains[j - 1].length());
     const Vec3d b0 = chains[j].pointAt(0), b1 = chains[j].pointAt(chains[j].length());
-    if ((b0 - a0).norm() + (b1 - a1).norm() > (b0 - a1).norm() + (b1 - a0).norm()) chains[j].reverse();
+    if ((b0 - a0).norm() + (b1 - a1).norm() > (b0 - a1).norm() + (b1 - a0).norm())
+      chains[j].reverse();
   }
   std::vector<std::vector<double>> pos(n_, std::vector<double>(chains.size()));
   positions(chains, params, pos);
@@ -327,7 +330,8 @@ void IntersectionAnalysis::intersect(Model& m, int start_ind, double lim_dist, d
   std::vector<Bar> bars;
   for (int i = std::max(0, start_ind); i < static_cast<int>(m.elements.size()); ++i) {
     Element& e = m.element(i);
-    if (!e.asStraightLine() || dynamic_cast<Spring3D*>(&e) || !e.active || e.nodes.size() < 2) continue;
+    if (!e.asStraightLine() || dynamic_cast<Spring3D*>(&e) || !e.active || e.nodes.size() < 2)
+      continue;
     const Vec3d a = e.nodes[0]->p, b = e.nodes[1]->p;
     const double l = (b - a).norm();
     if (l <= 0 || (max_length >= 0 && l > max_length)) continue;
@@ -352,7 +356,9 @@ void IntersectionAnalysis::intersect(Model& m, int start_ind, double lim_dist, d
       closestPoints(x.a, x.b, y.a, y.b, s, t);
       const Vec3d pi = x.a + (x.b - x.a) * s, pj = y.a + (y.b - y.a) * t;
       const double dist = (pi - pj).norm();
-      if (dist < lim_dist) hits.push_back({dist, std::min(x.i, y.i), std::max(x.i, y.i), x.i < y.i ? pi : pj, x.i < y.i ? pj : pi});
+      if (dist < lim_dist)  // pairs ordered by element index
+        hits.push_back({dist, std::min(x.i, y.i), std::max(x.i, y.i), x.i < y.i ? pi : pj,
+                        x.i < y.i ? pj : pi});
     }
   std::sort(hits.begin(), hits.end(), [](const Hit& a, const Hit& b) {
     return a.dist < b.dist || (a.dist == b.dist && (a.i < b.i || (a.i == b.i && a.j < b.j)));

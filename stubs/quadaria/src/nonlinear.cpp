@@ -329,10 +329,12 @@ void NlSystem::barForces(const BarData& b, const Vec& c, bool geo, Vec12& fg, Ma
     const V3 ea = Ra * b.off_a, eb = Rb * b.off_b;
     // chord = undeformed chord + change; the elongation without cancellation of l - L0
     const V3 d0 = b.Xb + b.off_b - (b.Xa + b.off_a);
-    const V3 dd = st.u.segment<3>(3 * b.b) - st.u.segment<3>(3 * b.a) + (eb - b.off_b) - (ea - b.off_a);
+    const V3 dd = st.u.segment<3>(3 * b.b) - st.u.segment<3>(3 * b.a) + (eb - b.off_b) -
+                  (ea - b.off_a);
     const V3 d = d0 + dd;
     const double l = d.norm();
-    if (l <= 1e-12 * std::max(1.0, b.L0)) throw std::runtime_error("a bar has collapsed to zero length");
+    if (l <= 1e-12 * std::max(1.0, b.L0))
+      throw std::runtime_error("a bar has collapsed to zero length");
     const V3 r1 = d / l;
     // the frame follows the chord and the mean twist of the end nodes
     V3 r3 = r1.cross(0.5 * (Ra * b.E0.col(1) + Rb * b.E0.col(1)));
@@ -622,51 +624,55 @@ bool DeformNonLin::newton(const Combo& c, SolutionInfo& info, bool keep_stable) 
   FreeSolver solver;
   double disp_err = 0, prev_ferr = 0;
   int neg0 = -1;
-  for (int it = 0;; ++it) {
-    Vec fi;
-    SpMat K;
-    S.internal(c, with_ThII, fi, &K);
-    const Vec r = Fe - fi;
-    const Vec un = S.nodalDisp();
-    Vec dc = Vec::Zero(S.n);
-    for (int i = 0; i < S.n; ++i)
-      if (S.status[i] == Fixed) dc[i] = Ut[i] - un[i];
-    const double rn = S.norm(r, true);
-    const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
-    const double ferr = scale > 0 ? rn / scale : 0;
-    info.n_iter = it;
-    info.force_abs = scale;
-    info.force_err = rn;
-    info.force_err_rel = ferr;
-    info.disp_abs = S.norm(un, false);
-    info.disp_err = disp_err * info.disp_abs;
-    info.disp_err_rel = disp_err;
-    info.overall_err = std::max(ferr, disp_err);
-    info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
-    equi_err_ = info.overall_err;
-    const bool prescribed = dc.norm() <= 1e-12 * (1 + Ut.norm());
-    if (prescribed && ferr < equi_tol && disp_err < equi_tol) {
-      if (solver.compute(K, S.status)) n_neg_ = solver.n_neg;
-      return true;
+  try {  // a bar that collapses ends the iterations
+    for (int it = 0;; ++it) {
+      Vec fi;
+      SpMat K;
+      S.internal(c, with_ThII, fi, &K);
+      const Vec r = Fe - fi;
+      const Vec un = S.nodalDisp();
+      Vec dc = Vec::Zero(S.n);
+      for (int i = 0; i < S.n; ++i)
+        if (S.status[i] == Fixed) dc[i] = Ut[i] - un[i];
+      const double rn = S.norm(r, true);
+      const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
+      const double ferr = scale > 0 ? rn / scale : 0;
+      info.n_iter = it;
+      info.force_abs = scale;
+      info.force_err = rn;
+      info.force_err_rel = ferr;
+      info.disp_abs = S.norm(un, false);
+      info.disp_err = disp_err * info.disp_abs;
+      info.disp_err_rel = disp_err;
+      info.overall_err = std::max(ferr, disp_err);
+      info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+      equi_err_ = info.overall_err;
+      const bool prescribed = dc.norm() <= 1e-12 * (1 + Ut.norm());
+      if (prescribed && ferr < equi_tol && disp_err < equi_tol) {
+        if (solver.compute(K, S.status)) n_neg_ = solver.n_neg;
+        return true;
+      }
+      if (it >= max_equi_iter) return false;
+      if (!solver.compute(K, S.status)) return false;
+      if (neg0 < 0) neg0 = solver.n_neg;
+      else if (keep_stable && solver.n_neg > neg0) return false;  // left the stable region
+      int loaded = 0;
+      for (int i : solver.held)
+        if (std::fabs(r[i]) > equi_tol * std::max(scale, 1e-300)) ++loaded;
+      if (loaded > 0) {  // a load on a DOF without stiffness: no equilibrium nearby
+        mechanism_ = true;
+        n_kinematic_modes = loaded;
+        return false;
+      }
+      Vec d = solver.solve(r - K * dc);
+      for (int i = 0; i < S.n; ++i)
+        if (S.status[i] == Fixed) d[i] = dc[i];
+      S.apply(d);
+      disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
+      prev_ferr = ferr;
     }
-    if (it >= max_equi_iter) return false;
-    if (!solver.compute(K, S.status)) return false;
-    if (neg0 < 0) neg0 = solver.n_neg;
-    else if (keep_stable && solver.n_neg > neg0) return false;  // left the stable region
-    int loaded = 0;
-    for (int i : solver.held)
-      if (std::fabs(r[i]) > equi_tol * std::max(scale, 1e-300)) ++loaded;
-    if (loaded > 0) {  // a load on a DOF without stiffness: no equilibrium nearby
-      mechanism_ = true;
-      n_kinematic_modes = loaded;
-      return false;
-    }
-    Vec d = solver.solve(r - K * dc);
-    for (int i = 0; i < S.n; ++i)
-      if (S.status[i] == Fixed) d[i] = dc[i];
-    S.apply(d);
-    disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
-    prev_ferr = ferr;
+  } catch (const std::runtime_error&) {
+    return false;
   }
 }
 
@@ -736,51 +742,55 @@ bool DynamicRelax::equilibrium(const Combo& c, SolutionInfo& info) {
   Vec v = Vec::Zero(S.n), mass;
   bool have_mass = false;
   double ke_prev = 0, disp_err = 0, prev_ferr = 0;
-  for (int it = 0;; ++it) {
-    Vec fi;
-    SpMat K;
-    S.internal(c, with_ThII, fi, have_mass ? nullptr : &K);
-    const Vec r = Fe - fi;
-    const double rn = S.norm(r, true);
-    const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
-    const double ferr = scale > 0 ? rn / scale : 0;
-    info.n_iter = it;
-    info.force_abs = scale;
-    info.force_err = rn;
-    info.force_err_rel = ferr;
-    info.disp_abs = S.norm(S.nodalDisp(), false);
-    info.disp_err = disp_err * info.disp_abs;
-    info.disp_err_rel = disp_err;
-    info.overall_err = std::max(ferr, disp_err);
-    info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
-    equi_err_ = info.overall_err;
-    prev_ferr = ferr;
-    if (ferr < equi_tol && (it == 0 || disp_err < equi_tol)) return true;
-    if (it >= max_equi_iter) return false;
-    if (!have_mass) {
-      mass = S.lumpedMass(K, b);
-      have_mass = true;
-    }
-    Vec vn = Vec::Zero(S.n);
-    double ke = 0;
-    for (int i = 0; i < S.n; ++i)
-      if (mass[i] > 0) {
-        vn[i] = v[i] + r[i] / mass[i];
-        ke += 0.5 * mass[i] * vn[i] * vn[i];
+  try {  // a bar that collapses ends the iterations
+    for (int it = 0;; ++it) {
+      Vec fi;
+      SpMat K;
+      S.internal(c, with_ThII, fi, have_mass ? nullptr : &K);
+      const Vec r = Fe - fi;
+      const double rn = S.norm(r, true);
+      const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
+      const double ferr = scale > 0 ? rn / scale : 0;
+      info.n_iter = it;
+      info.force_abs = scale;
+      info.force_err = rn;
+      info.force_err_rel = ferr;
+      info.disp_abs = S.norm(S.nodalDisp(), false);
+      info.disp_err = disp_err * info.disp_abs;
+      info.disp_err_rel = disp_err;
+      info.overall_err = std::max(ferr, disp_err);
+      info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+      equi_err_ = info.overall_err;
+      prev_ferr = ferr;
+      if (ferr < equi_tol && (it == 0 || disp_err < equi_tol)) return true;
+      if (it >= max_equi_iter) return false;
+      if (!have_mass) {
+        mass = S.lumpedMass(K, b);
+        have_mass = true;
       }
-    if (use_stiffness_scaling) have_mass = false;
-    if (ke < ke_prev) {  // kinetic energy peak passed: step back and restart at rest
-      const Vec d = -back * v;
-      S.apply(d);
-      v.setZero();
-      ke_prev = 0;
-      disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
-      continue;
+      Vec vn = Vec::Zero(S.n);
+      double ke = 0;
+      for (int i = 0; i < S.n; ++i)
+        if (mass[i] > 0) {
+          vn[i] = v[i] + r[i] / mass[i];
+          ke += 0.5 * mass[i] * vn[i] * vn[i];
+        }
+      if (use_stiffness_scaling) have_mass = false;
+      if (ke < ke_prev) {  // kinetic energy peak passed: step back and restart at rest
+        const Vec d = -back * v;
+        S.apply(d);
+        v.setZero();
+        ke_prev = 0;
+        disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
+        continue;
+      }
+      v = vn;
+      ke_prev = ke;
+      S.apply(v);
+      disp_err = S.norm(v, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
     }
-    v = vn;
-    ke_prev = ke;
-    S.apply(v);
-    disp_err = S.norm(v, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
+  } catch (const std::runtime_error&) {
+    return false;
   }
 }
 
@@ -831,57 +841,62 @@ bool ArcLength::path(const Combo& c0, const Combo& dc, int step, double& lambda)
     bool ok = false;
     double lam = lambda;
     Vec Du = Vec::Zero(S.n);
-    S.internal(c0 + lambda * dc, with_ThII, fi, &K);
-    if (solver.compute(K, S.status)) {
-      uF = refSolve(solver, K, refLoad(c0 + lambda * dc));
-      const double nF = S.norm(uF, false);
-      if (nF > 0) {  // predictor along the tangent, in the direction of the last increment
-        const double dlam = (S.dot(uF, du_prev) < 0 ? -1 : 1) * arc / nF;
-        Du = dlam * uF;
-        S.apply(Du);
-        lam += dlam;
-        double disp_err = 0, prev_ferr = 0;
-        for (int it = 1;; ++it) {  // corrector on the cylinder |Du| = arc
-          const Combo c = c0 + lam * dc;
-          S.internal(c, with_ThII, fi, &K);
-          const Vec Fe = S.F * c, r = Fe - fi;
-          const double rn = S.norm(r, true);
-          const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
-          const double ferr = scale > 0 ? rn / scale : 0;
-          info.n_iter = it;
-          info.force_abs = scale;
-          info.force_err = rn;
-          info.force_err_rel = ferr;
-          info.disp_abs = S.norm(S.nodalDisp(), false);
-          info.disp_err = disp_err * info.disp_abs;
-          info.disp_err_rel = disp_err;
-          info.overall_err = std::max(ferr, disp_err);
-          info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
-          equi_err_ = info.overall_err;
-          prev_ferr = ferr;
-          if (ferr < equi_tol && disp_err < equi_tol) { ok = true; break; }
-          if (it > max_equi_iter || !solver.compute(K, S.status)) break;
-          const Vec dR = solver.solve(r);
-          const Vec dF = refSolve(solver, K, refLoad(c));
-          const Vec w = Du + dR;
-          const double qa = S.dot(dF, dF), qb = 2 * S.dot(dF, w),
-                       qc = S.dot(w, w) - arc * arc;
-          double x;
-          const double disc = qb * qb - 4 * qa * qc;
-          if (qa <= 0) break;
-          if (disc < 0) {
-            x = -qb / (2 * qa);  // closest point to the cylinder
-          } else {
-            const double x1 = (-qb + std::sqrt(disc)) / (2 * qa), x2 = (-qb - std::sqrt(disc)) / (2 * qa);
-            x = S.dot(w + x1 * dF, Du) >= S.dot(w + x2 * dF, Du) ? x1 : x2;
+    try {  // a bar that collapses ends the iterations
+      S.internal(c0 + lambda * dc, with_ThII, fi, &K);
+      if (solver.compute(K, S.status)) {
+        uF = refSolve(solver, K, refLoad(c0 + lambda * dc));
+        const double nF = S.norm(uF, false);
+        if (nF > 0) {  // predictor along the tangent, in the direction of the last increment
+          const double dlam = (S.dot(uF, du_prev) < 0 ? -1 : 1) * arc / nF;
+          Du = dlam * uF;
+          S.apply(Du);
+          lam += dlam;
+          double disp_err = 0, prev_ferr = 0;
+          for (int it = 1;; ++it) {  // corrector on the cylinder |Du| = arc
+            const Combo c = c0 + lam * dc;
+            S.internal(c, with_ThII, fi, &K);
+            const Vec Fe = S.F * c, r = Fe - fi;
+            const double rn = S.norm(r, true);
+            const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
+            const double ferr = scale > 0 ? rn / scale : 0;
+            info.n_iter = it;
+            info.force_abs = scale;
+            info.force_err = rn;
+            info.force_err_rel = ferr;
+            info.disp_abs = S.norm(S.nodalDisp(), false);
+            info.disp_err = disp_err * info.disp_abs;
+            info.disp_err_rel = disp_err;
+            info.overall_err = std::max(ferr, disp_err);
+            info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+            equi_err_ = info.overall_err;
+            prev_ferr = ferr;
+            if (ferr < equi_tol && disp_err < equi_tol) { ok = true; break; }
+            if (it > max_equi_iter || !solver.compute(K, S.status)) break;
+            const Vec dR = solver.solve(r);
+            const Vec dF = refSolve(solver, K, refLoad(c));
+            const Vec w = Du + dR;
+            const double qa = S.dot(dF, dF), qb = 2 * S.dot(dF, w),
+                         qc = S.dot(w, w) - arc * arc;
+            double x;
+            const double disc = qb * qb - 4 * qa * qc;
+            if (qa <= 0) break;
+            if (disc < 0) {
+              x = -qb / (2 * qa);  // closest point to the cylinder
+            } else {
+              const double x1 = (-qb + std::sqrt(disc)) / (2 * qa),
+                           x2 = (-qb - std::sqrt(disc)) / (2 * qa);
+              x = S.dot(w + x1 * dF, Du) >= S.dot(w + x2 * dF, Du) ? x1 : x2;
+            }
+            const Vec d = dR + x * dF;
+            S.apply(d);
+            Du += d;
+            lam += x;
+            disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
           }
-          const Vec d = dR + x * dF;
-          S.apply(d);
-          Du += d;
-          lam += x;
-          disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
         }
       }
+    } catch (const std::runtime_error&) {
+      ok = false;
     }
     info.load_fac = lam;
     infos_.push_back(info);
@@ -908,7 +923,8 @@ bool ArcLength::path(const Combo& c0, const Combo& dc, int step, double& lambda)
     lambda = lam;
     load_factors_.push_back(lam);
     du_prev = Du;
-    const double ratio = std::sqrt(double(std::max(1, target_equi_iter)) / std::max(1, info.n_iter));
+    const double ratio =
+        std::sqrt(double(std::max(1, target_equi_iter)) / std::max(1, info.n_iter));
     arc *= std::max(0.5, std::min(2.0, ratio));
   }
   return false;  // the increments are spent before the full load is reached
@@ -930,7 +946,8 @@ int DeformThII::analyze() {
   bool any_active = false;
   for (const Element* e : m.elements) any_active |= e->active && !e->soft_killed;
   if (!any_active) return NO_ACTIVE_ELEM;
-  if (lc >= m.nlc) throw std::out_of_range("load case index " + std::to_string(lc) + " out of range");
+  if (lc >= m.nlc)
+    throw std::out_of_range("load case index " + std::to_string(lc) + " out of range");
 
   sys_.reset(new NlSystem(m));
   NlSystem& S = *sys_;
@@ -994,7 +1011,8 @@ int DeformThII::analyze() {
     KGs.setFromTriplets(trip.begin(), trip.end());
     K = K0 + KGs;
     FreeSolver solver;
-    if (!solver.compute(K, S.status)) throw std::runtime_error("the stiffness matrix could not be factorised");
+    if (!solver.compute(K, S.status))
+      throw std::runtime_error("the stiffness matrix could not be factorised");
     n_neg_ = solver.n_neg;
     n_kinematic_modes = static_cast<int>(solver.held.size());
     loaded = false;
@@ -1045,7 +1063,8 @@ int DeformThII::analyze() {
   for (int l = 0; l < nlc; ++l) {
     ModelState& ms = m.state(l);
     for (int k = 0; k < S.nn; ++k) {
-      const V3 t = S.frame[k] * Ug.block<3, 1>(6 * k, l), r = S.frame[k] * Ug.block<3, 1>(6 * k + 3, l);
+      const V3 t = S.frame[k] * Ug.block<3, 1>(6 * k, l),
+               r = S.frame[k] * Ug.block<3, 1>(6 * k + 3, l);
       NodeState& ns = ms.node(k);
       for (int j = 0; j < 3; ++j) {
         ns.u[j] = t[j];
@@ -1055,7 +1074,8 @@ int DeformThII::analyze() {
     const Vec res = K * Ug.col(l) - R.col(l);  // forces of the supports on the structure
     for (BoundaryCondition* bc : m.bcs) {
       if (static_cast<int>(bc->reactions.size()) != nlc) bc->reactions.assign(nlc, 0.0);
-      if (bc->active && bc->type == BoundaryCondition::Disp) bc->reactions[l] = res[6 * bc->node + bc->dof];
+      if (bc->active && bc->type == BoundaryCondition::Disp)
+        bc->reactions[l] = res[6 * bc->node + bc->dof];
     }
     for (size_t b = 0; b < S.bars.size(); ++b) {
       ElementStraightLine* bar = S.bars[b].bar;

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Grasshopper.Kernel;
+using Quadaria.CrossSections;
+using Quadaria.Elements;
+using Quadaria.GHopper.Results;
+using Quadaria.GHopper.Results.Deprecated;
+using Quadaria.Geometry;
+using Quadaria.Loads;
+using Quadaria.Materials;
+using Quadaria.Models;
+using Quadaria.Supports;
+using Quadaria.Utilities;
+using SynoRo;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+    /// <summary>
+    /// Design jobs (utilisation, cross-section and reinforcement optimisation, natural vibrations)
+    /// on small models, against hand-computed values.
+    /// </summary>
+    public class DesignTests
+    {
+        static readonly Toolkit K = new Toolkit();
+
+        static CroSec_Beam Section(string name)
+        {
+            string info;
+            return (CroSec_Beam)K.CroSec.ReadCrossSectionTable(TestData.Path("crosecs.csv"), out info).crosecs.First(c => c.name == name);
+        }
+
+        static List<BuilderElement> Beams(CroSec crosec, params (string id, Point3 a, Point3 b)[] lines)
+        {
+            List<Point3> nodes;
+            return K.Part.LineToBeam(lines.Select(l => new Line3(l.a, l.b)).ToList(), lines.Select(l => l.id).ToList(),
+                new List<CroSec> { crosec }, new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
+        }
+
+        static Model Analyze(List<BuilderElement> elems, List<Support> supports, List<Load> loads)
+        {
+            string info, msg, warning;
+            double mass;
+            Point3 cog;
+            bool runtimeWarning;
+            Model model = K.Model.AssembleModel(elems, supports, loads, out info, out mass, out cog, out msg, out runtimeWarning);
+            List<double> disp, gravity, energy;
+            return K.Algorithms.AnalyzeThI(model, out disp, out gravity, out energy, out warning);
+        }
+
+        /// <summary>
+        /// Output Util of a utilisation component solved for the model; unit inputs follow.
+        /// </summary>
+        static List<double> Utilization(GH_Component component, Model model, params object[] unitInputs)
+        {
+            GhHost.Solve(component, new object[] { model, null, null }.Concat(unitInputs).ToArray());
+            Assert.Equal("", GhHost.Messages(component, GH_RuntimeMessageLevel.Error));
+            return GhHost.Out(component, 1).Cast<double>().ToList();
+        }
+
+        /// <summary>
+        /// A strip of lx by ly in the XY-plane, nx quads long, each split into two triangles; as
+        /// shells clamped at x = 0 and bent by the moment M about the Y-axis at x = lx.
+        /// </summary>
+        static Model BentStrip(CroSec crosec, double lx, double ly, int nx, double M)
+        {
+            var mesh = new Mesh3();
+            for (int j = 0; j <= 1; ++j)
+                for (int i = 0; i <= nx; ++i)
+                    mesh.AddVertex(new Point3(lx * i / nx, ly * j, 0));
+            for (int i = 0; i < nx; ++i)
+            {
+                mesh.AddFace(i, i + 1, i + nx + 2);
+                mesh.AddFace(i, i + nx + 2, i + nx + 1);
+            }
+            List<Point3> nodes;
+            var elems = K.Part.MeshToShell(new List<Mesh3> { mesh }, new List<string> { "S" }, new List<CroSec> { crosec },
+                new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
+            var supports = mesh.Vertices.Where(v => v.X == 0).Select(v => K.Support.Support(v, K.Support.SupportFixedConditions)).ToList();
+            var loads = mesh.Vertices.Where(v => v.X == lx).Select(v => (Load)K.Load.PointLoad(v, new Vector3(), new Vector3(0, M / 2, 0))).ToList();
+            return Analyze(elems, supports, loads);
+        }
+
+        /// <summary>
+        /// The material with G = E/2 (Poisson's ratio 0), so that a plate strip bends like a beam.
+        /// </summary>
+        static FemMaterial NoPoisson(FemMaterial m) =>
+            new FemMaterial_Isotrop("Test", "NoPoisson", m.E(), m.E() / 2, m.E() / 2, m.gamma(), m.fy(0), 0, null);
+
+        /// <summary>
+        /// A support that holds the translations and the twist.
+        /// </summary>
+        static Support Pinned(Point3 p) =>
+            K.Support.Support(p, new List<bool> { true, true, true, true, false, false });
+
+        [Fact]
+        public void SteelColumn_UtilisationIsCompressionOverFlexuralBucklingResistance()
+        {
+            CroSec_Beam hea = Section("HEA100");
+            Point3 foot = new Point3(0, 0, 0), head = new Point3(0, 0, 3);
+            var model = Analyze(Beams(hea, ("C", foot, head)),
+                new List<Support> { Pinned(foot), K.Support.Support(head, new List<bool> { true, true, false, false, false, false }) },
+                new List<Load> { K.Load.PointLoad(head, new Vector3(0, 0, -100)) });
+
+            // EN 1993-1-1 6.3.1: buckling about the weak axis, curve alpha_z, Lcr = 3 m
+            double fy = hea.material.fy(0), NRk = hea.A * fy;
+            double Ncr = Math.PI * Math.PI * hea.material.E(0) * hea.Izz / 9;
+            double lambda = Math.Sqrt(NRk / Ncr);
+            double phi = 0.5 * (1 + hea.alpha_z * (lambda - 0.2) + lambda * lambda);
+            double chi = 1 / (phi + Math.Sqrt(phi * phi - lambda * lambda));
+
+            var component = new Component_ElementUtilization_GUI_1_OBSOLETE();  // the older unit
+            Assert.Equal(100 / (chi * NRk), Utilization(component, model).Single(), 4);
+            Assert.Equal(100 / (chi * NRk), GhHost.Out<double>(component, 2), 4);  // Util-N
+        }
+
+        [Fact]
+        public void BentBeam_ElasticAndPlasticUtilisationUseTheElasticAndPlasticModulus()
+        {
+            CroSec_Beam rhs = Section("SHS100/50/4");
+            Point3 root = new Point3(0, 0, 0), tip = new Point3(2, 0, 0);
+            var model = Analyze(Beams(rhs, ("B", root, tip)),
+                new List<Support> { K.Support.Support(root, K.Support.SupportFixedConditions) },
+                new List<Load> { K.Load.PointLoad(tip, new Vector3(0, 0, -2)) });
+
+            double M = 2 * 2, fy = rhs.material.fy(0);
+            Assert.Equal(M / (rhs.Wely_z_pos * fy), Utilization(new Component_Utilization(), model, null, true).Single(), 6);
+            Assert.Equal(M / (rhs.Wply * fy), Utilization(new Component_Utilization(), model, null, false).Single(), 6);
+        }
+
+        [Fact]
+        public void BentShell_UtilisationIsTheBendingStressOverTheYieldStress()
+        {
+            const double h = 0.02, b = 0.5, M = 1;
+            var steel = NoPoisson(Material_Default.Instance().steel);
+            var model = BentStrip(K.CroSec.ShellConst(100 * h, 0, steel), 2, b, 4, M);  // height in cm
+
+            var component = new Component_Utilization();
+            component.SwitchUnit("Shells");
+            var util = Utilization(component, model);
+
+            double sigma = 6 * (M / b) / (h * h);
+            Assert.Equal(8, util.Count);
+            Assert.All(util, u => Assert.Equal(sigma / steel.fy(0), u, 6));
+        }
+
+        [Fact]
+        public void OptiReinf_PlateStripGetsMOverLeverArmTimesYieldStrength()
+        {
+            const double b = 0.5, M = 10, gammaS = 1.15;
+            var concrete = NoPoisson(Material_Default.Instance().concr);
+            var reinf = Material_Default.Instance().reinf_steel;
+            // 20 cm of concrete; reinforcement in x 3.5 cm, in y 4.5 cm inside the faces
+            var rcLayers = new List<ShellLayer> { new ShellLayer(0.2, 0, concrete, 0, true) };
+            foreach (var (z, dir) in new[] { (0.065, 0.0), (0.055, Math.PI / 2), (-0.055, Math.PI / 2), (-0.065, 0.0) })
+                rcLayers.Add(new ShellLayer(0, z, reinf, dir, false));
+            var rc = new CroSec_Shell("RC", "RC", "", null, new List<CroSec_Shell_ElemData> { new CroSec_Shell_ElemData(rcLayers) });
+            var model = BentStrip(rc, 2, b, 4, M);
+
+            List<double> disp, energy;
+            string message;
+            double mass;
+            Model opti = K.Algorithms.OptiReinf(model, out disp, out energy, out message, out mass,
+                elemIds: new List<string> { "S" }, gammaMS: gammaS);
+
+            double d = 0.2 / 2 + 0.065, As = (M / b) / (0.9 * d * reinf.fy(0) / gammaS);
+            var layers = ((CroSec_Shell)opti.elems[0].crosec).elem_crosecs.Items.Select(e => e.layers).ToList();
+            Assert.Equal(8, layers.Count);
+            Assert.All(layers, l => Assert.Equal(As, Math.Max(l[1].height, l[4].height), 9));
+            Assert.All(layers, l => Assert.Equal(0, Math.Min(l[1].height, l[4].height), 12));
+            Assert.True(mass > 0);
+        }
+
+        [Fact]
+        public void OptiCroSec_PicksTheLightestSectionOfTheFamilyThatHolds()
+        {
+            string info;
+            var family = K.CroSec.ReadCrossSectionTable(TestData.Path("crosecs_family.csv"), out info).crosecs;
+            var shs = family.Cast<CroSec_Beam>().ToList();
+            Point3 root = new Point3(0, 0, 0), tip = new Point3(2, 0, 0);
+            const double P = 2.5;
+            var model = Analyze(Beams(shs[3], ("B", root, tip)),
+                new List<Support> { K.Support.Support(root, K.Support.SupportFixedConditions) },
+                new List<Load> { K.Load.PointLoad(tip, new Vector3(0, 0, -P)) });
+            // elastic resistance to the bending moment at the root decides
+            double fy = shs[0].material.fy(0);
+            Assert.True(P * 2 > shs[0].Wely_z_pos * fy && P * 2 < shs[1].Wely_z_pos * fy);
+
+            List<double> disp, energy;
+            string message;
+            Model opti = K.Algorithms.OptiCroSec(model, family, out disp, out energy, out message, elemIds: new List<string> { "B" });
+
+            Assert.Equal("SHS80/4", opti.elems[0].crosec.name);
+            Assert.Equal("", message);
+        }
+
+        [Fact]
+        public void SimplySupportedBeam_FirstNaturalFrequencyMatchesClosedForm()
+        {
+            CroSec_Beam chs = Section("RO114.3/4");
+            const double L = 6;
+            var lines = Enumerable.Range(0, 8).Select(i => ("B", new Point3(i * L / 8, 0, 0), new Point3((i + 1) * L / 8, 0, 0))).ToArray();
+            Point3 a = new Point3(0, 0, 0), b = new Point3(L, 0, 0);
+            var model = Analyze(Beams(chs, lines),
+                new List<Support> { Pinned(a), K.Support.Support(b, new List<bool> { false, true, true, false, false, false }) },
+                new List<Load>());
+
+            List<double> freqs, masses, partDisp;
+            List<Vector3> parts;
+            Model modes;
+            K.Algorithms.NaturalVibes(model, 1, 3, 60, 1e-8, new List<double>(), Quadaria.Algorithms.EigenShapesScalingType.unit,
+                out freqs, out masses, out parts, out partDisp, out modes);
+
+            double rhoA = chs.material.gamma() * chs.A / INIReader.Instance().asDouble("gravity", 10.0);
+            double f1 = Math.PI / (2 * L * L) * Math.Sqrt(chs.material.E(0) * chs.Iyy / rhoA);
+            Assert.InRange(freqs[0] / f1, 1, 1.0001);
+            Assert.Equal(3, modes.numLC);
+        }
+    }
+}
