@@ -42,7 +42,6 @@ namespace Rhino.Geometry
 
     public Point3d Center { get { return 0.5 * (min + max); } }
     public Vector3d Diagonal { get { return max - min; } }
-    public double Volume { get { Vector3d d = Diagonal; return IsValid ? d.X * d.Y * d.Z : 0.0; } }
 
     /// <summary>Grows the box by <paramref name="amount"/> on every side; invalid boxes are left as they are.</summary>
     public void Inflate(double amount) { Inflate(amount, amount, amount); }
@@ -67,14 +66,6 @@ namespace Rhino.Geometry
     {
       if (!point.IsValid) return;
       Union(new BoundingBox(point, point));
-    }
-
-    public static BoundingBox Union(BoundingBox a, BoundingBox b) { a.Union(b); return a; }
-
-    public bool Contains(Point3d point)
-    {
-      return IsValid && point.X >= min.X && point.X <= max.X && point.Y >= min.Y && point.Y <= max.Y
-        && point.Z >= min.Z && point.Z <= max.Z;
     }
 
     /// <summary>The 8 corners: bottom (z = min) counter-clockwise from Min, then top.</summary>

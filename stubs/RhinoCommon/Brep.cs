@@ -1,6 +1,6 @@
 // Stand-in for RhinoCommon (the CAD host's SDK): Brep as a faceted (triangulated) solid, with the two Brep
 // queries the plug-in calls (point-inside test, curve/brep intersection) computed for real. There is no NURBS
-// kernel: a Brep is made from a box or a closed mesh, and its faces are planar triangles. Not the real library.
+// kernel: a Brep is made from a closed mesh, and its faces are planar triangles. Not the real library.
 using System;
 using System.Collections.Generic;
 
@@ -12,25 +12,6 @@ namespace Rhino.Geometry
     internal readonly List<Point3d[]> triangles = new List<Point3d[]>();
 
     public Brep() { }
-
-    /// <summary>The closed box, 6 faces split into 12 outward-oriented triangles.</summary>
-    public static Brep CreateFromBox(BoundingBox box)
-    {
-      Point3d[] c = box.GetCorners();
-      if (c == null) return null;
-      int[][] quads =
-      {
-        new[] { 0, 3, 2, 1 }, new[] { 4, 5, 6, 7 }, // bottom, top
-        new[] { 0, 1, 5, 4 }, new[] { 1, 2, 6, 5 }, new[] { 2, 3, 7, 6 }, new[] { 3, 0, 4, 7 },
-      };
-      Brep b = new Brep();
-      foreach (int[] q in quads)
-      {
-        b.triangles.Add(new[] { c[q[0]], c[q[1]], c[q[2]] });
-        b.triangles.Add(new[] { c[q[0]], c[q[2]], c[q[3]] });
-      }
-      return b;
-    }
 
     /// <summary>A Brep whose faces are the mesh faces (quads are split along A-C).</summary>
     public static Brep CreateFromMesh(Mesh mesh, bool trimmedTriangles)

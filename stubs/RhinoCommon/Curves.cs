@@ -23,8 +23,6 @@ namespace Rhino.Geometry
       if (copy == null || !copy.Transform(xform)) return BoundingBox.Empty;
       return copy.GetBoundingBox(true);
     }
-
-    public bool Translate(Vector3d translationVector) { return Transform(Geometry.Transform.Translation(translationVector)); }
   }
 
   /// <summary>Abstract base of the curves. Only straight-segment curves exist in this stand-in.</summary>
@@ -34,7 +32,6 @@ namespace Rhino.Geometry
 
     public abstract Point3d PointAtStart { get; }
     public abstract Point3d PointAtEnd { get; }
-    public bool IsClosed { get { return PointAtStart == PointAtEnd && GetSegmentsInternal().Count > 1; } }
 
     /// <summary>Total length of the curve.</summary>
     public double GetLength()
@@ -102,12 +99,10 @@ namespace Rhino.Geometry
   {
     private readonly List<Point3d> points;
 
-    public PolylineCurve() { points = new List<Point3d>(); }
     public PolylineCurve(IEnumerable<Point3d> points) { this.points = new List<Point3d>(points); }
 
     public int PointCount { get { return points.Count; } }
     public Point3d Point(int index) { return points[index]; }
-    public void SetPoint(int index, Point3d point) { points[index] = point; }
 
     public override Point3d PointAtStart { get { return points.Count > 0 ? points[0] : Point3d.Unset; } }
     public override Point3d PointAtEnd { get { return points.Count > 0 ? points[points.Count - 1] : Point3d.Unset; } }
@@ -143,18 +138,6 @@ namespace Rhino.Geometry
     public Polyline(IEnumerable<Point3d> collection) : base(collection) { }
 
     public int SegmentCount { get { return Math.Max(0, Count - 1); } }
-    public bool IsClosed { get { return Count > 2 && this[0] == this[Count - 1]; } }
-    public bool IsValid { get { return Count >= 2 && Length > 0.0; } }
-
-    public double Length
-    {
-      get
-      {
-        double len = 0.0;
-        for (int i = 1; i < Count; i++) len += this[i].DistanceTo(this[i - 1]);
-        return len;
-      }
-    }
 
     public Line[] GetSegments()
     {
@@ -162,14 +145,11 @@ namespace Rhino.Geometry
       for (int i = 1; i < Count; i++) segs[i - 1] = new Line(this[i - 1], this[i]);
       return segs;
     }
-
-    public PolylineCurve ToPolylineCurve() { return new PolylineCurve(this); }
   }
 
   /// <summary>A point-by-point space deformation (only named by the plug-in as a parameter type).</summary>
   public abstract class SpaceMorph
   {
-    protected SpaceMorph() { }
     public abstract Point3d MorphPoint(Point3d point);
   }
 }

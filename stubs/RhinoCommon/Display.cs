@@ -9,8 +9,6 @@ namespace Rhino.Display
   /// <summary>Inert display pipeline: drawing does nothing.</summary>
   public class DisplayPipeline
   {
-    public DisplayPipeline() { }
-
     public void DrawLine(Line line, Color color) { }
     public void DrawLine(Line line, Color color, int thickness) { }
     public void DrawLine(Point3d from, Point3d to, Color color) { }
@@ -24,8 +22,6 @@ namespace Rhino.Display
   /// <summary>Inert viewport: it has no camera, so every coordinate change is the identity.</summary>
   public class RhinoViewport
   {
-    public RhinoViewport() { }
-
     public Transform GetTransform(CoordinateSystem sourceSystem, CoordinateSystem destinationSystem)
     {
       return Transform.Identity;

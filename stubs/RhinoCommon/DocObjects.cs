@@ -8,8 +8,6 @@ namespace Rhino.DocObjects
   {
     World = 0,
     Camera = 1,
-    Clip = 2,
-    Screen = 3,
   }
 
   public class ObjectAttributes : Rhino.Runtime.CommonObject
@@ -29,10 +27,7 @@ namespace Rhino.DocObjects.Tables
   /// <summary>Inert object table: nothing is added, so every id is Guid.Empty and Find returns null.</summary>
   public sealed class ObjectTable
   {
-    private readonly RhinoDoc doc;
-    internal ObjectTable(RhinoDoc doc) { this.doc = doc; }
-
-    public RhinoDoc Document { get { return doc; } }
+    internal ObjectTable() { }
 
     public Guid AddLine(Point3d from, Point3d to, ObjectAttributes attributes) { return Guid.Empty; }
     public Guid AddMesh(Mesh mesh, ObjectAttributes attributes) { return Guid.Empty; }

@@ -24,11 +24,6 @@ namespace Rhino.Geometry
     public double Length { get { return Direction.Length; } }
     public bool IsValid { get { return from.IsValid && to.IsValid && from != to; } }
 
-    public Vector3d UnitTangent
-    {
-      get { Vector3d d = Direction; return d.Unitize() ? d : Vector3d.Zero; }
-    }
-
     /// <summary>Point at normalised parameter t (0 = From, 1 = To).</summary>
     public Point3d PointAt(double t) { return from + t * (to - from); }
 
@@ -52,8 +47,6 @@ namespace Rhino.Geometry
     {
       return ClosestPoint(testPoint, limitToFiniteSegment).DistanceTo(testPoint);
     }
-
-    public void Flip() { Point3d t = from; from = to; to = t; }
 
     public bool Transform(Transform xform) { from.Transform(xform); to.Transform(xform); return true; }
 

@@ -56,12 +56,7 @@ namespace Rhino.Geometry
       zaxis.Unitize();
     }
 
-    /// <summary>Plane through three points: origin at the first, X towards the second, the third on the +Y side.</summary>
-    public Plane(Point3d origin, Point3d xPoint, Point3d yPoint) : this(origin, xPoint - origin, yPoint - origin) { }
-
     public static Plane WorldXY { get { return new Plane(Point3d.Origin, Vector3d.XAxis, Vector3d.YAxis); } }
-    public static Plane WorldYZ { get { return new Plane(Point3d.Origin, Vector3d.YAxis, Vector3d.ZAxis); } }
-    public static Plane WorldZX { get { return new Plane(Point3d.Origin, Vector3d.ZAxis, Vector3d.XAxis); } }
 
     public static Plane Unset
     {
@@ -77,7 +72,6 @@ namespace Rhino.Geometry
     public Vector3d XAxis { get { return xaxis; } set { xaxis = value; } }
     public Vector3d YAxis { get { return yaxis; } set { yaxis = value; } }
     public Vector3d ZAxis { get { return zaxis; } set { zaxis = value; } }
-    public Vector3d Normal { get { return zaxis; } }
 
     public bool IsValid
     {
@@ -88,24 +82,6 @@ namespace Rhino.Geometry
         return Math.Abs(xaxis.Length - 1) < tol && Math.Abs(yaxis.Length - 1) < tol && Math.Abs(zaxis.Length - 1) < tol
           && Math.Abs(xaxis * yaxis) < tol && (Vector3d.CrossProduct(xaxis, yaxis) - zaxis).Length < 1e-6;
       }
-    }
-
-    public Point3d PointAt(double u, double v) { return origin + u * xaxis + v * yaxis; }
-    public Point3d PointAt(double u, double v, double w) { return origin + u * xaxis + v * yaxis + w * zaxis; }
-
-    public bool ClosestParameter(Point3d testPoint, out double s, out double t)
-    {
-      Vector3d d = testPoint - origin;
-      s = d * xaxis;
-      t = d * yaxis;
-      return true;
-    }
-
-    public Point3d ClosestPoint(Point3d testPoint)
-    {
-      double s, t;
-      ClosestParameter(testPoint, out s, out t);
-      return PointAt(s, t);
     }
 
     /// <summary>Signed distance (positive on the normal's side).</summary>
@@ -144,14 +120,6 @@ namespace Rhino.Geometry
 
     public Circle(Plane plane, double radius) { this.plane = plane; this.radius = radius; }
 
-    /// <summary>Circle in the world-XY-parallel plane through <paramref name="center"/>.</summary>
-    public Circle(Point3d center, double radius)
-    {
-      plane = Plane.WorldXY;
-      plane.Origin = center;
-      this.radius = radius;
-    }
-
     /// <summary>Circle through three points (circumcircle). The plane has its origin at the centre, X towards
     /// <paramref name="point1"/> and normal (point2 - point1) x (point3 - point1). Collinear points give an invalid circle.</summary>
     public Circle(Point3d point1, Point3d point2, Point3d point3)
@@ -175,20 +143,6 @@ namespace Rhino.Geometry
       radius = x.Length;
       plane = new Plane(center, x, Vector3d.CrossProduct(normal, x));
     }
-
-    public Plane Plane { get { return plane; } set { plane = value; } }
-    public double Radius { get { return radius; } set { radius = value; } }
-    public double Diameter { get { return 2.0 * radius; } set { radius = 0.5 * value; } }
-    public Point3d Center { get { return plane.Origin; } set { plane.Origin = value; } }
-    public Vector3d Normal { get { return plane.ZAxis; } }
-    public double Circumference { get { return 2.0 * Math.PI * radius; } }
-    public bool IsValid { get { return radius > 0.0 && RhinoMath.IsValidDouble(radius) && plane.IsValid; } }
-
-    /// <summary>Point at angle <paramref name="t"/> (radians) from the plane's X axis.</summary>
-    public Point3d PointAt(double t)
-    {
-      return plane.Origin + radius * Math.Cos(t) * plane.XAxis + radius * Math.Sin(t) * plane.YAxis;
-    }
   }
 
   [Serializable]
@@ -198,19 +152,5 @@ namespace Rhino.Geometry
     private double radius;
 
     public Sphere(Point3d center, double radius) { this.center = center; this.radius = radius; }
-
-    public Point3d Center { get { return center; } set { center = value; } }
-    public double Radius { get { return radius; } set { radius = value; } }
-    public double Diameter { get { return 2.0 * radius; } }
-    public bool IsValid { get { return center.IsValid && radius > 0.0 && RhinoMath.IsValidDouble(radius); } }
-
-    public BoundingBox BoundingBox
-    {
-      get
-      {
-        Vector3d r = new Vector3d(radius, radius, radius);
-        return new BoundingBox(center - r, center + r);
-      }
-    }
   }
 }

@@ -51,20 +51,15 @@ namespace Rhino.Geometry
     }
 
     public static Point3d operator +(Point3d p, Vector3d v) { return new Point3d(p.x + v.X, p.y + v.Y, p.z + v.Z); }
-    public static Point3d operator +(Vector3d v, Point3d p) { return new Point3d(p.x + v.X, p.y + v.Y, p.z + v.Z); }
     public static Point3d operator +(Point3d a, Point3d b) { return new Point3d(a.x + b.x, a.y + b.y, a.z + b.z); }
     public static Point3d operator -(Point3d p, Vector3d v) { return new Point3d(p.x - v.X, p.y - v.Y, p.z - v.Z); }
     public static Vector3d operator -(Point3d a, Point3d b) { return new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z); }
-    public static Point3d operator -(Point3d p) { return new Point3d(-p.x, -p.y, -p.z); }
-    public static Point3d operator *(Point3d p, double t) { return new Point3d(p.x * t, p.y * t, p.z * t); }
     public static Point3d operator *(double t, Point3d p) { return new Point3d(p.x * t, p.y * t, p.z * t); }
     public static Point3d operator /(Point3d p, double t) { return new Point3d(p.x / t, p.y / t, p.z / t); }
     public static bool operator ==(Point3d a, Point3d b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
     public static bool operator !=(Point3d a, Point3d b) { return !(a == b); }
 
     public static implicit operator Point3d(Point3f p) { return new Point3d(p.X, p.Y, p.Z); }
-    public static explicit operator Vector3d(Point3d p) { return new Vector3d(p.x, p.y, p.z); }
-    public static explicit operator Point3d(Vector3d v) { return new Point3d(v.X, v.Y, v.Z); }
 
     public bool Equals(Point3d other) { return this == other; }
     public override bool Equals(object obj) { return obj is Point3d && this == (Point3d)obj; }
@@ -83,10 +78,6 @@ namespace Rhino.Geometry
     public float Y { get { return y; } set { y = value; } }
     public float Z { get { return z; } set { z = value; } }
 
-    public static Point3f Origin { get { return new Point3f(0, 0, 0); } }
-
-    public double DistanceTo(Point3f other) { return ((Point3d)this).DistanceTo(other); }
-
     public static bool operator ==(Point3f a, Point3f b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
     public static bool operator !=(Point3f a, Point3f b) { return !(a == b); }
 
@@ -102,9 +93,6 @@ namespace Rhino.Geometry
     private double x, y;
 
     public Point2d(double x, double y) { this.x = x; this.y = y; }
-
-    public double X { get { return x; } set { x = value; } }
-    public double Y { get { return y; } set { y = value; } }
 
     public static bool operator ==(Point2d a, Point2d b) { return a.x == b.x && a.y == b.y; }
     public static bool operator !=(Point2d a, Point2d b) { return !(a == b); }

@@ -9,16 +9,11 @@ namespace Rhino
   public static class RhinoMath
   {
     public const double UnsetValue = -1.23432101234321e+308;
-    public const double ZeroTolerance = 2.3283064365386963e-10;
-    public const double SqrtEpsilon = 1.490116119385000000e-8;
 
     public static bool IsValidDouble(double x)
     {
       return x != UnsetValue && !double.IsNaN(x) && !double.IsInfinity(x);
     }
-
-    public static double ToRadians(double degrees) { return degrees * Math.PI / 180.0; }
-    public static double ToDegrees(double radians) { return radians * 180.0 / Math.PI; }
   }
 
   /// <summary>The host application: only the command-line output, sent to the console.</summary>
@@ -32,10 +27,7 @@ namespace Rhino
   {
     private readonly ObjectTable objects;
 
-    private RhinoDoc() { objects = new ObjectTable(this); }
-
-    /// <summary>Makes an empty inert document (the template name is ignored).</summary>
-    public static RhinoDoc Create(string modelTemplateFileName) { return new RhinoDoc(); }
+    private RhinoDoc() { objects = new ObjectTable(); }
 
     public ObjectTable Objects { get { return objects; } }
 
@@ -54,11 +46,5 @@ namespace Rhino.Runtime
 namespace Rhino.Commands
 {
   /// <summary>Placeholder so that `using Rhino.Commands;` resolves; the plug-in uses no command type.</summary>
-  public enum Result
-  {
-    Success = 0,
-    Cancel = 1,
-    Nothing = 2,
-    Failure = 3,
-  }
+  public enum Result { }
 }

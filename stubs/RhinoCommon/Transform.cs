@@ -20,7 +20,6 @@ namespace Rhino.Geometry
     }
 
     public static Transform Identity { get { return new Transform(1.0); } }
-    public static Transform ZeroTransformation { get { return new Transform(); } }
 
     public double this[int row, int column]
     {
@@ -35,30 +34,6 @@ namespace Rhino.Geometry
         }
         throw new IndexOutOfRangeException();
       }
-      set
-      {
-        if (row < 0 || row > 3 || column < 0 || column > 3) throw new IndexOutOfRangeException();
-        switch (row * 4 + column)
-        {
-          case 0: M00 = value; break; case 1: M01 = value; break; case 2: M02 = value; break; case 3: M03 = value; break;
-          case 4: M10 = value; break; case 5: M11 = value; break; case 6: M12 = value; break; case 7: M13 = value; break;
-          case 8: M20 = value; break; case 9: M21 = value; break; case 10: M22 = value; break; case 11: M23 = value; break;
-          case 12: M30 = value; break; case 13: M31 = value; break; case 14: M32 = value; break; case 15: M33 = value; break;
-        }
-      }
-    }
-
-    public bool IsIdentity { get { return this == Identity; } }
-
-    public bool IsValid
-    {
-      get
-      {
-        for (int r = 0; r < 4; r++)
-          for (int c = 0; c < 4; c++)
-            if (!RhinoMath.IsValidDouble(this[r, c])) return false;
-        return true;
-      }
     }
 
     /// <summary>Uniform scale by <paramref name="scaleFactor"/> about <paramref name="anchor"/>: p' = anchor + s (p - anchor).</summary>
@@ -71,53 +46,6 @@ namespace Rhino.Geometry
       t.M23 = (1.0 - scaleFactor) * anchor.Z;
       return t;
     }
-
-    public static Transform Translation(Vector3d motion) { return Translation(motion.X, motion.Y, motion.Z); }
-
-    public static Transform Translation(double dx, double dy, double dz)
-    {
-      Transform t = Identity;
-      t.M03 = dx; t.M13 = dy; t.M23 = dz;
-      return t;
-    }
-
-    /// <summary>Right-handed rotation by <paramref name="angleRadians"/> about the axis through <paramref name="rotationCenter"/> (Rodrigues' formula).</summary>
-    public static Transform Rotation(double angleRadians, Vector3d rotationAxis, Point3d rotationCenter)
-    {
-      Vector3d a = rotationAxis;
-      if (!a.Unitize()) return Identity;
-      double c = Math.Cos(angleRadians), s = Math.Sin(angleRadians), k = 1.0 - c;
-      double x = a.X, y = a.Y, z = a.Z;
-      Transform t = Identity;
-      t.M00 = c + x * x * k; t.M01 = x * y * k - z * s; t.M02 = x * z * k + y * s;
-      t.M10 = y * x * k + z * s; t.M11 = c + y * y * k; t.M12 = y * z * k - x * s;
-      t.M20 = z * x * k - y * s; t.M21 = z * y * k + x * s; t.M22 = c + z * z * k;
-      // keep the center fixed: translation = center - R * center
-      Point3d rc = rotationCenter;
-      t.M03 = rc.X - (t.M00 * rc.X + t.M01 * rc.Y + t.M02 * rc.Z);
-      t.M13 = rc.Y - (t.M10 * rc.X + t.M11 * rc.Y + t.M12 * rc.Z);
-      t.M23 = rc.Z - (t.M20 * rc.X + t.M21 * rc.Y + t.M22 * rc.Z);
-      return t;
-    }
-
-    public static Transform Multiply(Transform a, Transform b) { return a * b; }
-
-    /// <summary>Matrix product: (a * b) applies b first, then a.</summary>
-    public static Transform operator *(Transform a, Transform b)
-    {
-      Transform r = new Transform();
-      for (int i = 0; i < 4; i++)
-        for (int j = 0; j < 4; j++)
-        {
-          double s = 0.0;
-          for (int k = 0; k < 4; k++) s += a[i, k] * b[k, j];
-          r[i, j] = s;
-        }
-      return r;
-    }
-
-    public static Point3d operator *(Transform m, Point3d p) { p.Transform(m); return p; }
-    public static Vector3d operator *(Transform m, Vector3d v) { v.Transform(m); return v; }
 
     /// <summary>The 16 entries; row by row (M00, M01, ...) when rowDominant, else column by column (M00, M10, ...).</summary>
     public float[] ToFloatArray(bool rowDominant)

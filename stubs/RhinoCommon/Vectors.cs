@@ -39,7 +39,6 @@ namespace Rhino.Geometry
     public static Vector3d Unset { get { return new Vector3d(RhinoMath.UnsetValue, RhinoMath.UnsetValue, RhinoMath.UnsetValue); } }
 
     public bool IsValid { get { return RhinoMath.IsValidDouble(x) && RhinoMath.IsValidDouble(y) && RhinoMath.IsValidDouble(z); } }
-    public bool IsZero { get { return x == 0.0 && y == 0.0 && z == 0.0; } }
 
     /// <summary>Euclidean length, scaled to avoid overflow.</summary>
     public double Length
@@ -54,8 +53,6 @@ namespace Rhino.Geometry
       }
     }
 
-    public double SquareLength { get { return x * x + y * y + z * z; } }
-
     /// <summary>Scales the vector to length 1; returns false (vector unchanged) when it has no length.</summary>
     public bool Unitize()
     {
@@ -64,8 +61,6 @@ namespace Rhino.Geometry
       x /= len; y /= len; z /= len;
       return true;
     }
-
-    public void Reverse() { x = -x; y = -y; z = -z; }
 
     /// <summary>Applies the upper 3x3 part of the matrix (a direction has no translation).</summary>
     public void Transform(Transform xform)
@@ -81,26 +76,13 @@ namespace Rhino.Geometry
       return new Vector3d(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
     }
 
-    public static double Multiply(Vector3d a, Vector3d b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
-
-    /// <summary>Angle in radians between two vectors, in [0, pi].</summary>
-    public static double VectorAngle(Vector3d a, Vector3d b)
-    {
-      if (!a.Unitize() || !b.Unitize()) return RhinoMath.UnsetValue;
-      return Math.Atan2(CrossProduct(a, b).Length, a * b);
-    }
-
-    public static Vector3d operator +(Vector3d a, Vector3d b) { return new Vector3d(a.x + b.x, a.y + b.y, a.z + b.z); }
     public static Vector3d operator -(Vector3d a, Vector3d b) { return new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z); }
-    public static Vector3d operator -(Vector3d v) { return new Vector3d(-v.x, -v.y, -v.z); }
     public static Vector3d operator *(Vector3d v, double t) { return new Vector3d(v.x * t, v.y * t, v.z * t); }
     public static Vector3d operator *(double t, Vector3d v) { return new Vector3d(v.x * t, v.y * t, v.z * t); }
     public static double operator *(Vector3d a, Vector3d b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
     public static Vector3d operator /(Vector3d v, double t) { return new Vector3d(v.x / t, v.y / t, v.z / t); }
     public static bool operator ==(Vector3d a, Vector3d b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
     public static bool operator !=(Vector3d a, Vector3d b) { return !(a == b); }
-
-    public static implicit operator Vector3d(Vector3f v) { return new Vector3d(v.X, v.Y, v.Z); }
 
     public bool Equals(Vector3d other) { return this == other; }
     public override bool Equals(object obj) { return obj is Vector3d && this == (Vector3d)obj; }
@@ -113,21 +95,9 @@ namespace Rhino.Geometry
   {
     private float x, y, z;
 
-    public Vector3f(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-
     public float X { get { return x; } set { x = value; } }
     public float Y { get { return y; } set { y = value; } }
     public float Z { get { return z; } set { z = value; } }
-
-    public double Length { get { return ((Vector3d)this).Length; } }
-
-    public bool Unitize()
-    {
-      Vector3d v = this;
-      if (!v.Unitize()) return false;
-      x = (float)v.X; y = (float)v.Y; z = (float)v.Z;
-      return true;
-    }
 
     public static bool operator ==(Vector3f a, Vector3f b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
     public static bool operator !=(Vector3f a, Vector3f b) { return !(a == b); }

@@ -24,9 +24,6 @@ namespace GH_IO.Serialization
   public interface GH_IChunk
   {
     string Name { get; }
-    int Index { get; }
-    int ItemCount { get; }
-    int ChunkCount { get; }
   }
 
   public interface GH_IWriter : GH_IChunk
@@ -34,18 +31,11 @@ namespace GH_IO.Serialization
     void SetString(string itemName, string itemValue);
     void SetString(string itemName, int itemIndex, string itemValue);
     void SetInt32(string itemName, int itemValue);
-    void SetInt32(string itemName, int itemIndex, int itemValue);
-    void SetInt64(string itemName, long itemValue);
     void SetDouble(string itemName, double itemValue);
-    void SetDouble(string itemName, int itemIndex, double itemValue);
-    void SetSingle(string itemName, float itemValue);
     void SetBoolean(string itemName, bool itemValue);
-    void SetBoolean(string itemName, int itemIndex, bool itemValue);
     void SetGuid(string itemName, Guid itemValue);
-    void SetByteArray(string itemName, byte[] itemValue);
     void SetDoubleArray(string itemName, double[] itemValue);
     void SetDrawingColor(string itemName, Color itemValue);
-    bool RemoveItem(string itemName);
     GH_IWriter CreateChunk(string chunkName);
     GH_IWriter CreateChunk(string chunkName, int chunkIndex);
   }
@@ -57,15 +47,6 @@ namespace GH_IO.Serialization
     string GetString(string itemName);
     string GetString(string itemName, int itemIndex);
     int GetInt32(string itemName);
-    int GetInt32(string itemName, int itemIndex);
-    long GetInt64(string itemName);
-    double GetDouble(string itemName);
-    double GetDouble(string itemName, int itemIndex);
-    float GetSingle(string itemName);
-    bool GetBoolean(string itemName);
-    bool GetBoolean(string itemName, int itemIndex);
-    Guid GetGuid(string itemName);
-    byte[] GetByteArray(string itemName);
     double[] GetDoubleArray(string itemName);
     Color GetDrawingColor(string itemName);
     bool TryGetString(string itemName, ref string value);
@@ -73,8 +54,6 @@ namespace GH_IO.Serialization
     bool TryGetDouble(string itemName, ref double value);
     bool TryGetBoolean(string itemName, ref bool value);
     bool TryGetGuid(string itemName, ref Guid value);
-    bool ChunkExists(string chunkName);
-    bool ChunkExists(string chunkName, int chunkIndex);
     GH_IReader FindChunk(string chunkName);
     GH_IReader FindChunk(string chunkName, int chunkIndex);
     List<GH_IReader> Chunks { get; }
@@ -104,7 +83,6 @@ namespace GH_IO.Serialization
     public int Index { get; }
     public int ItemCount => m_items.Count;
     public int ChunkCount => m_chunks.Count;
-    public IList<GH_Item> Items => m_items.AsReadOnly();
     public List<GH_IReader> Chunks => m_chunks.Cast<GH_IReader>().ToList();
 
     // ---- writing
@@ -117,18 +95,11 @@ namespace GH_IO.Serialization
     public void SetString(string itemName, string itemValue) => SetItem(itemName, -1, itemValue);
     public void SetString(string itemName, int itemIndex, string itemValue) => SetItem(itemName, itemIndex, itemValue);
     public void SetInt32(string itemName, int itemValue) => SetItem(itemName, -1, itemValue);
-    public void SetInt32(string itemName, int itemIndex, int itemValue) => SetItem(itemName, itemIndex, itemValue);
-    public void SetInt64(string itemName, long itemValue) => SetItem(itemName, -1, itemValue);
     public void SetDouble(string itemName, double itemValue) => SetItem(itemName, -1, itemValue);
-    public void SetDouble(string itemName, int itemIndex, double itemValue) => SetItem(itemName, itemIndex, itemValue);
-    public void SetSingle(string itemName, float itemValue) => SetItem(itemName, -1, itemValue);
     public void SetBoolean(string itemName, bool itemValue) => SetItem(itemName, -1, itemValue);
-    public void SetBoolean(string itemName, int itemIndex, bool itemValue) => SetItem(itemName, itemIndex, itemValue);
     public void SetGuid(string itemName, Guid itemValue) => SetItem(itemName, -1, itemValue);
-    public void SetByteArray(string itemName, byte[] itemValue) => SetItem(itemName, -1, itemValue?.ToArray());
     public void SetDoubleArray(string itemName, double[] itemValue) => SetItem(itemName, -1, itemValue?.ToArray());
     public void SetDrawingColor(string itemName, Color itemValue) => SetItem(itemName, -1, itemValue);
-    public bool RemoveItem(string itemName) => m_items.RemoveAll(i => i.Name == itemName) > 0;
 
     public GH_IWriter CreateChunk(string chunkName) => CreateChunk(chunkName, -1);
     public GH_IWriter CreateChunk(string chunkName, int chunkIndex)
@@ -160,15 +131,6 @@ namespace GH_IO.Serialization
     public string GetString(string itemName) => Get<string>(itemName, -1);
     public string GetString(string itemName, int itemIndex) => Get<string>(itemName, itemIndex);
     public int GetInt32(string itemName) => Get<int>(itemName, -1);
-    public int GetInt32(string itemName, int itemIndex) => Get<int>(itemName, itemIndex);
-    public long GetInt64(string itemName) => Get<long>(itemName, -1);
-    public double GetDouble(string itemName) => Get<double>(itemName, -1);
-    public double GetDouble(string itemName, int itemIndex) => Get<double>(itemName, itemIndex);
-    public float GetSingle(string itemName) => Get<float>(itemName, -1);
-    public bool GetBoolean(string itemName) => Get<bool>(itemName, -1);
-    public bool GetBoolean(string itemName, int itemIndex) => Get<bool>(itemName, itemIndex);
-    public Guid GetGuid(string itemName) => Get<Guid>(itemName, -1);
-    public byte[] GetByteArray(string itemName) => Get<byte[]>(itemName, -1);
     public double[] GetDoubleArray(string itemName) => Get<double[]>(itemName, -1);
     public Color GetDrawingColor(string itemName) => Get<Color>(itemName, -1);
     public bool TryGetString(string itemName, ref string value) => TryGet(itemName, ref value);
@@ -177,8 +139,6 @@ namespace GH_IO.Serialization
     public bool TryGetBoolean(string itemName, ref bool value) => TryGet(itemName, ref value);
     public bool TryGetGuid(string itemName, ref Guid value) => TryGet(itemName, ref value);
 
-    public bool ChunkExists(string chunkName) => FindChunk(chunkName) != null;
-    public bool ChunkExists(string chunkName, int chunkIndex) => FindChunk(chunkName, chunkIndex) != null;
     public GH_IReader FindChunk(string chunkName) => m_chunks.FirstOrDefault(c => c.Name == chunkName);
     public GH_IReader FindChunk(string chunkName, int chunkIndex) =>
       m_chunks.FirstOrDefault(c => c.Name == chunkName && c.Index == chunkIndex);
@@ -226,12 +186,9 @@ namespace GH_IO.Serialization
         case null: return "null";
         case string _: return "string";
         case int _: return "int";
-        case long _: return "long";
         case double _: return "double";
-        case float _: return "single";
         case bool _: return "bool";
         case Guid _: return "guid";
-        case byte[] _: return "bytes";
         case double[] _: return "doubles";
         case Color _: return "color";
         default: return "string";
@@ -244,8 +201,6 @@ namespace GH_IO.Serialization
       {
         case null: return "";
         case double d: return d.ToString("R", ci);
-        case float f: return f.ToString("R", ci);
-        case byte[] b: return Convert.ToBase64String(b);
         case double[] a: return string.Join(" ", a.Select(x => x.ToString("R", ci)));
         case Color col: return col.ToArgb().ToString(ci);
         case IFormattable f: return f.ToString(null, ci);
@@ -259,12 +214,9 @@ namespace GH_IO.Serialization
       {
         case "null": return null;
         case "int": return int.Parse(s, ci);
-        case "long": return long.Parse(s, ci);
         case "double": return double.Parse(s, ci);
-        case "single": return float.Parse(s, ci);
         case "bool": return bool.Parse(s);
         case "guid": return new Guid(s);
-        case "bytes": return Convert.FromBase64String(s);
         case "doubles": return s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(x => double.Parse(x, ci)).ToArray();
         case "color": return Color.FromArgb(int.Parse(s, ci));
         default: return s;
@@ -276,10 +228,6 @@ namespace GH_IO.Serialization
   public class GH_Archive
   {
     private GH_Chunk m_root = new GH_Chunk("Archive");
-
-    public GH_Chunk GetRootNode => m_root;
-
-    public GH_IWriter CreateTopLevelNode(string name) => m_root.CreateChunk(name);
 
     /// <summary>Writes the object into a new top-level chunk called <paramref name="name"/>.</summary>
     public bool AppendObject(GH_ISerializable obj, string name)
@@ -295,8 +243,6 @@ namespace GH_IO.Serialization
       var c = m_root.FindChunk(name);
       return c != null && obj.Read(c);
     }
-
-    public void Clear() => m_root = new GH_Chunk("Archive");
 
     public string Serialize_Xml()
     {

@@ -23,42 +23,19 @@ namespace Grasshopper.Kernel
   public interface IGH_Component : IGH_ActiveObject
   {
     GH_ComponentParamServer Params { get; }
-    string Message { get; set; }
-  }
-
-  public enum GH_ParameterSide { Input = 0, Output = 1 }
-
-  /// <summary>Components whose params the user may add or remove.</summary>
-  public interface IGH_VariableParameterComponent
-  {
-    bool CanInsertParameter(GH_ParameterSide side, int index);
-    bool CanRemoveParameter(GH_ParameterSide side, int index);
-    IGH_Param CreateParameter(GH_ParameterSide side, int index);
-    bool DestroyParameter(GH_ParameterSide side, int index);
-    void VariableParameterMaintenance();
   }
 
   public interface IGH_DataAccess
   {
     int Iteration { get; }
     GH_Path ParameterTargetPath(int paramIndex);
-    int ParameterTargetIndex(int paramIndex);
     bool GetData<T>(int index, ref T destination);
-    bool GetData<T>(string name, ref T destination);
     bool GetDataList<T>(int index, List<T> list);
-    bool GetDataList<T>(string name, List<T> list);
     bool GetDataTree<T>(int index, out GH_Structure<T> tree) where T : IGH_Goo;
     bool GetDataTree<T>(string name, out GH_Structure<T> tree) where T : IGH_Goo;
     bool SetData(int paramIndex, object data);
-    bool SetData(string paramName, object data);
     bool SetDataList(int paramIndex, IEnumerable data);
-    bool SetDataList(string paramName, IEnumerable data);
     bool SetDataTree(int paramIndex, IGH_DataTree tree);
-    bool SetDataTree(int paramIndex, IGH_Structure tree);
-    void AbortComponentSolution();
-    void DisableGapLogic();
-    void DisableGapLogic(int paramIndex);
-    bool BlitData<Q>(int paramIndex, GH_Structure<Q> tree, bool overwrite) where Q : IGH_Goo;
   }
 
   /// <summary>Base of all components. Params are built on construction.</summary>
@@ -66,7 +43,6 @@ namespace Grasshopper.Kernel
   {
     protected GH_Component(string name, string nickname, string description, string category, string subCategory)
       : base(name, nickname, description, category, subCategory) { PostConstructor(); }
-    protected GH_Component(IGH_InstanceDescription tag) : base(tag) { PostConstructor(); }
 
     private void PostConstructor()
     {
@@ -78,10 +54,6 @@ namespace Grasshopper.Kernel
     public GH_ComponentParamServer Params { get; private set; }
     public string Message { get; set; }
     public bool Hidden { get; set; }
-    /// <summary>The last exception SolveInstance threw (also reported as an Error message).</summary>
-    public Exception LastSolutionException { get; private set; }
-    /// <summary>How many SolveInstance calls the last ComputeData made.</summary>
-    public int IterationCount { get; private set; }
 
     protected virtual void RegisterInputParams(GH_InputParamManager pManager) { }
     protected virtual void RegisterOutputParams(GH_OutputParamManager pManager) { }
@@ -110,12 +82,6 @@ namespace Grasshopper.Kernel
     public virtual void BakeGeometry(RhinoDoc doc, ObjectAttributes att, List<Guid> obj_ids) { }
 
     protected virtual void AppendAdditionalComponentMenuItems(ToolStripDropDown menu) { }
-    public override bool AppendMenuItems(ToolStripDropDown menu)
-    {
-      Menu_AppendObjectName(menu);
-      AppendAdditionalComponentMenuItems(menu);
-      return true;
-    }
 
     public override void CreateAttributes() => Attributes = new GH_ComponentAttributes(this);
 
@@ -138,8 +104,6 @@ namespace Grasshopper.Kernel
     public override void ComputeData()
     {
       ClearData();
-      LastSolutionException = null;
-      IterationCount = 0;
       Phase = GH_SolutionPhase.Collecting;
       CollectData();
       Phase = GH_SolutionPhase.Collected;
@@ -157,7 +121,6 @@ namespace Grasshopper.Kernel
       BeforeSolveInstance();
       var da = new GH_ComponentDataAccess(this);
       da.Run(SolveInstanceGuarded);
-      IterationCount = da.Iteration;
       AfterSolveInstance();
       Finish(RuntimeMessageLevel == GH_RuntimeMessageLevel.Error ? GH_SolutionPhase.Failed : GH_SolutionPhase.Computed);
     }
@@ -172,11 +135,7 @@ namespace Grasshopper.Kernel
     private void SolveInstanceGuarded(IGH_DataAccess da)
     {
       try { SolveInstance(da); }
-      catch (Exception ex)
-      {
-        LastSolutionException = ex;
-        AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Solution exception:" + ex.Message);
-      }
+      catch (Exception ex) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Solution exception:" + ex.Message); }
     }
 
     protected override void ExpireDownStreamObjects()
@@ -245,20 +204,14 @@ namespace Grasshopper.Kernel
       public int AddBooleanParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Boolean>(name, nickname, description, access, false, null);
       public int AddBooleanParameter(string name, string nickname, string description, GH_ParamAccess access, bool @default) => Add<Param_Boolean>(name, nickname, description, access, true, @default);
       public int AddColourParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Colour>(name, nickname, description, access, false, null);
-      public int AddColourParameter(string name, string nickname, string description, GH_ParamAccess access, Color @default) => Add<Param_Colour>(name, nickname, description, access, true, @default);
       public int AddGenericParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_GenericObject>(name, nickname, description, access, false, null);
       public int AddPointParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Point>(name, nickname, description, access, false, null);
-      public int AddPointParameter(string name, string nickname, string description, GH_ParamAccess access, Point3d @default) => Add<Param_Point>(name, nickname, description, access, true, @default);
       public int AddVectorParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Vector>(name, nickname, description, access, false, null);
       public int AddVectorParameter(string name, string nickname, string description, GH_ParamAccess access, Vector3d @default) => Add<Param_Vector>(name, nickname, description, access, true, @default);
       public int AddLineParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Line>(name, nickname, description, access, false, null);
       public int AddPlaneParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Plane>(name, nickname, description, access, false, null);
-      public int AddPlaneParameter(string name, string nickname, string description, GH_ParamAccess access, Plane @default) => Add<Param_Plane>(name, nickname, description, access, true, @default);
       public int AddCurveParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Curve>(name, nickname, description, access, false, null);
       public int AddMeshParameter(string name, string nickname, string description, GH_ParamAccess access) => Add<Param_Mesh>(name, nickname, description, access, false, null);
-
-      /// <summary>Inert: no preview.</summary>
-      public void HideParameter(int index) { }
     }
 
     public class GH_OutputParamManager
@@ -266,7 +219,6 @@ namespace Grasshopper.Kernel
       private readonly GH_Component m_owner;
       public GH_OutputParamManager(GH_Component owner) { m_owner = owner; }
 
-      public IGH_Param this[int index] => m_owner.Params.Output[index];
       public int ParamCount => m_owner.Params.Output.Count;
 
       public int AddParameter(IGH_Param parameter)
@@ -281,21 +233,6 @@ namespace Grasshopper.Kernel
       }
       public void RegisterParam(IGH_Param parameter, string name, string nickname, string description) =>
         AddParameter(parameter, name, nickname, description, GH_ParamAccess.item);
-      public void RegisterParam(IGH_Param parameter, string name, string nickname, string description, GH_ParamAccess access) =>
-        AddParameter(parameter, name, nickname, description, access);
-
-      public int AddNumberParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Number(), name, nickname, description, access);
-      public int AddIntegerParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Integer(), name, nickname, description, access);
-      public int AddTextParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_String(), name, nickname, description, access);
-      public int AddBooleanParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Boolean(), name, nickname, description, access);
-      public int AddColourParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Colour(), name, nickname, description, access);
-      public int AddGenericParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_GenericObject(), name, nickname, description, access);
-      public int AddPointParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Point(), name, nickname, description, access);
-      public int AddVectorParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Vector(), name, nickname, description, access);
-      public int AddLineParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Line(), name, nickname, description, access);
-      public int AddPlaneParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Plane(), name, nickname, description, access);
-      public int AddCurveParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Curve(), name, nickname, description, access);
-      public int AddMeshParameter(string name, string nickname, string description, GH_ParamAccess access) => AddParameter(new Param_Mesh(), name, nickname, description, access);
 
       // The older registration family (still used by the plug-in).
       public void Register_DoubleParam(string name, string nickname, string description) => RegisterParam(new Param_Number(), name, nickname, description);
@@ -303,16 +240,12 @@ namespace Grasshopper.Kernel
       public void Register_StringParam(string name, string nickname, string description) => RegisterParam(new Param_String(), name, nickname, description);
       public void Register_BooleanParam(string name, string nickname, string description) => RegisterParam(new Param_Boolean(), name, nickname, description);
       public void Register_ColourParam(string name, string nickname, string description) => RegisterParam(new Param_Colour(), name, nickname, description);
-      public void Register_GenericParam(string name, string nickname, string description) => RegisterParam(new Param_GenericObject(), name, nickname, description);
       public void Register_PointParam(string name, string nickname, string description) => RegisterParam(new Param_Point(), name, nickname, description);
       public void Register_VectorParam(string name, string nickname, string description) => RegisterParam(new Param_Vector(), name, nickname, description);
       public void Register_LineParam(string name, string nickname, string description) => RegisterParam(new Param_Line(), name, nickname, description);
       public void Register_PlaneParam(string name, string nickname, string description) => RegisterParam(new Param_Plane(), name, nickname, description);
       public void Register_CurveParam(string name, string nickname, string description) => RegisterParam(new Param_Curve(), name, nickname, description);
       public void Register_MeshParam(string name, string nickname, string description) => RegisterParam(new Param_Mesh(), name, nickname, description);
-
-      /// <summary>Inert: no preview.</summary>
-      public void HideParameter(int index) { }
     }
   }
 
@@ -343,14 +276,12 @@ namespace Grasshopper.Kernel
       return true;
     }
 
-    public bool UnregisterInputParameter(IGH_Param param) => UnregisterInputParameter(param, true);
     public bool UnregisterInputParameter(IGH_Param param, bool isolate)
     {
       if (!Input.Remove(param)) return false;
       if (isolate) param.RemoveAllSources();
       return true;
     }
-    public bool UnregisterOutputParameter(IGH_Param param) => UnregisterOutputParameter(param, true);
     public bool UnregisterOutputParameter(IGH_Param param, bool isolate)
     {
       if (!Output.Remove(param)) return false;
@@ -359,14 +290,8 @@ namespace Grasshopper.Kernel
     }
 
     public int IndexOfInputParam(string name) => Input.FindIndex(p => p.Name == name || p.NickName == name);
-    public int IndexOfInputParam(Guid id) => Input.FindIndex(p => p.InstanceGuid == id);
-    public int IndexOfOutputParam(string name) => Output.FindIndex(p => p.Name == name || p.NickName == name);
-    public int IndexOfOutputParam(Guid id) => Output.FindIndex(p => p.InstanceGuid == id);
-    public bool IsInputParam(IGH_Param p) => Input.Contains(p);
-    public bool IsOutputParam(IGH_Param p) => Output.Contains(p);
 
     public void OnParametersChanged() => ParametersChangedCount++;
-    public void RepairParamAssociations() { }
 
     public IEnumerator<IGH_Param> GetEnumerator() => Input.Concat(Output).GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

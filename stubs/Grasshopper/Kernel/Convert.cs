@@ -9,7 +9,7 @@ using Rhino.Geometry;
 
 namespace Grasshopper.Kernel
 {
-  public enum GH_Conversion { Primary, Secondary, Both }
+  public enum GH_Conversion { Primary, Both }
 
   public static class GH_Convert
   {

@@ -46,7 +46,6 @@ namespace Grasshopper.Kernel
     private int m_branch;              // current branch (of the lead input)
     private int m_item;                // current item within the branch
     private bool m_appendIndex;        // list/tree outputs go to {path;item} when items iterate
-    private bool m_abort;
     private GH_Path m_leadPath = new GH_Path(0);
     private readonly int[] m_lastSetIteration;
 
@@ -78,11 +77,11 @@ namespace Grasshopper.Kernel
         perBranch[b] = Math.Max(1, items.Count == 0 ? 1 : items.Max(p => ItemCount(p.VolatileData, b)));
       m_appendIndex = perBranch.Max() > 1;
 
-      for (int b = 0; b < branches && !m_abort; b++)
+      for (int b = 0; b < branches; b++)
       {
         m_branch = b;
         m_leadPath = lead != null && lead.VolatileData.PathCount > 0 ? lead.VolatileData.get_Path(BranchIndex(lead.VolatileData, b)) : new GH_Path(0);
-        for (int k = 0; k < perBranch[b] && !m_abort; k++)
+        for (int k = 0; k < perBranch[b]; k++)
         {
           m_item = k;
           solve(this);
@@ -133,7 +132,6 @@ namespace Grasshopper.Kernel
       destination = value;
       return true;
     }
-    public bool GetData<T>(string name, ref T destination) => GetData(InputIndex(name), ref destination);
 
     public bool GetDataList<T>(int index, List<T> list)
     {
@@ -151,7 +149,6 @@ namespace Grasshopper.Kernel
       }
       return ok;
     }
-    public bool GetDataList<T>(string name, List<T> list) => GetDataList(InputIndex(name), list);
 
     public bool GetDataTree<T>(int index, out GH_Structure<T> tree) where T : IGH_Goo
     {
@@ -176,20 +173,12 @@ namespace Grasshopper.Kernel
     // ------------------------------------------------------------ outputs
 
     public GH_Path ParameterTargetPath(int paramIndex) => m_appendIndex ? m_leadPath.AppendElement(m_item) : m_leadPath;
-    public int ParameterTargetIndex(int paramIndex) => m_item;
 
     private bool CheckOutput(int index)
     {
       if (index >= 0 && index < m_out.Count) return true;
       m_owner.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"Output parameter index [{index}] too high or too low for Component {m_owner.Name}");
       return false;
-    }
-
-    private int OutputIndex(string name)
-    {
-      int i = m_owner.Params.IndexOfOutputParam(name);
-      if (i < 0) m_owner.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"No output parameter named {name}");
-      return i;
     }
 
     private bool Put(int paramIndex, GH_Path path, object data, bool replaceLast)
@@ -213,7 +202,6 @@ namespace Grasshopper.Kernel
       m_lastSetIteration[paramIndex] = Iteration;
       return Put(paramIndex, m_leadPath, data, again);
     }
-    public bool SetData(string paramName, object data) => SetData(OutputIndex(paramName), data);
 
     public bool SetDataList(int paramIndex, IEnumerable data)
     {
@@ -225,7 +213,6 @@ namespace Grasshopper.Kernel
       if (!any) EnsureBranch(paramIndex, path);
       return ok;
     }
-    public bool SetDataList(string paramName, IEnumerable data) => SetDataList(OutputIndex(paramName), data);
 
     private void EnsureBranch(int paramIndex, GH_Path path)
     {
@@ -244,27 +231,5 @@ namespace Grasshopper.Kernel
       }
       return ok;
     }
-    public bool SetDataTree(int paramIndex, IGH_Structure tree)
-    {
-      if (!CheckOutput(paramIndex) || tree == null) return false;
-      bool ok = true;
-      for (int b = 0; b < tree.PathCount; b++)
-      {
-        EnsureBranch(paramIndex, tree.get_Path(b));
-        foreach (var o in tree.get_Branch(b)) ok &= Put(paramIndex, tree.get_Path(b), o, false);
-      }
-      return ok;
-    }
-
-    public bool BlitData<Q>(int paramIndex, GH_Structure<Q> tree, bool overwrite) where Q : IGH_Goo
-    {
-      if (!CheckOutput(paramIndex) || tree == null) return false;
-      if (overwrite) m_out[paramIndex].VolatileData.Clear();
-      return SetDataTree(paramIndex, (IGH_Structure)tree);
-    }
-
-    public void AbortComponentSolution() => m_abort = true;
-    public void DisableGapLogic() { }
-    public void DisableGapLogic(int paramIndex) { }
   }
 }

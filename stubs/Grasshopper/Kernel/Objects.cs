@@ -13,15 +13,14 @@ namespace Grasshopper.Kernel
 {
   public enum GH_Exposure
   {
-    hidden = -1, primary = 2, secondary = 4, tertiary = 8, quarternary = 16, quinternary = 32,
-    senary = 64, septenary = 128, octonary = 256, obscure = 65536
+    hidden = -1, primary = 2, secondary = 4, tertiary = 8, quarternary = 16, obscure = 65536
   }
 
   public enum GH_RuntimeMessageLevel { Blank = 0, Remark = 1, Warning = 10, Error = 20 }
 
   public enum GH_ParamAccess { item = 0, list = 1, tree = 2 }
 
-  public enum GH_GetterResult { success = 0, cancel = 1, accept = 2 }
+  public enum GH_GetterResult { cancel = 1 }
 
   public enum GH_SolutionPhase { Blank = 0, Collecting = 1, Collected = 2, Computing = 3, Computed = 4, Failed = 5 }
 
@@ -32,15 +31,10 @@ namespace Grasshopper.Kernel
     string Description { get; set; }
     string Category { get; set; }
     string SubCategory { get; set; }
-    Guid InstanceGuid { get; }
-    bool HasCategory { get; }
-    bool HasSubCategory { get; }
-    void NewInstanceGuid();
   }
 
   public class GH_InstanceDescription : IGH_InstanceDescription
   {
-    public GH_InstanceDescription() : this("", "", "", "", "") { }
     public GH_InstanceDescription(IGH_InstanceDescription other)
       : this(other.Name, other.NickName, other.Description, other.Category, other.SubCategory) { }
     public GH_InstanceDescription(string name, string nickname, string description, string category, string subcategory)
@@ -55,10 +49,6 @@ namespace Grasshopper.Kernel
     public string Category { get; set; }
     public string SubCategory { get; set; }
     public Guid InstanceGuid { get; protected set; }
-    public bool HasCategory => !string.IsNullOrEmpty(Category);
-    public bool HasSubCategory => !string.IsNullOrEmpty(SubCategory);
-    public void NewInstanceGuid() => InstanceGuid = Guid.NewGuid();
-    public void NewInstanceGuid(Guid id) => InstanceGuid = id;
 
     /// <summary>Writes the names and the instance id.</summary>
     public virtual bool Write(GH_IWriter writer)
@@ -88,27 +78,16 @@ namespace Grasshopper.Kernel
   {
     Guid ComponentGuid { get; }
     GH_Exposure Exposure { get; }
-    Bitmap Icon_24x24 { get; }
     IGH_Attributes Attributes { get; set; }
     void CreateAttributes();
-    GH_Document OnPingDocument();
     void AddedToDocument(GH_Document document);
     void RemovedFromDocument(GH_Document document);
-    void ExpirePreview(bool redraw);
-    bool AppendMenuItems(ToolStripDropDown menu);
   }
 
   public interface IGH_ActiveObject : IGH_DocumentObject
   {
-    bool Locked { get; set; }
-    GH_SolutionPhase Phase { get; set; }
-    GH_RuntimeMessageLevel RuntimeMessageLevel { get; }
-    IList<string> RuntimeMessages(GH_RuntimeMessageLevel level);
-    void AddRuntimeMessage(GH_RuntimeMessageLevel level, string text);
-    void ClearRuntimeMessages();
     void ClearData();
     void CollectData();
-    void ComputeData();
     void ExpireSolution(bool recompute);
   }
 
@@ -126,11 +105,8 @@ namespace Grasshopper.Kernel
     protected virtual Bitmap Icon => Internal_Icon_24x24;
     /// <summary>The older icon member (kept by the host for old components).</summary>
     protected virtual Bitmap Internal_Icon_24x24 => null;
-    public Bitmap Icon_24x24 => Icon;
 
     protected virtual string HtmlHelp_Source() => null;
-    /// <summary>The help text a component reports (what HtmlHelp_Source makes).</summary>
-    public string HtmlHelp => HtmlHelp_Source();
 
     public IGH_Attributes Attributes
     {
@@ -142,38 +118,13 @@ namespace Grasshopper.Kernel
     public GH_Document OnPingDocument() => m_document;
     public virtual void AddedToDocument(GH_Document document) => m_document = document;
     public virtual void RemovedFromDocument(GH_Document document) { if (m_document == document) m_document = null; }
-    public virtual void MovedBetweenDocuments(GH_Document oldDocument, GH_Document newDocument) => m_document = newDocument;
 
     /// <summary>Inert (no viewport): only counts the calls.</summary>
     public virtual void ExpirePreview(bool redraw) => PreviewExpiredCount++;
     public int PreviewExpiredCount { get; private set; }
 
-    /// <summary>Fills a context menu the way the host does before showing it (nothing is shown).</summary>
-    public virtual bool AppendMenuItems(ToolStripDropDown menu)
-    {
-      Menu_AppendObjectName(menu);
-      AppendAdditionalMenuItems(menu);
-      return true;
-    }
-    public virtual bool AppendAdditionalMenuItems(ToolStripDropDown menu) => false;
-    public void Menu_AppendObjectName(ToolStripDropDown menu) => Menu_AppendItem(menu, NickName);
-
-    public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text) =>
-      Menu_AppendItem(menu, text, null, null, true, false);
-    public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click) =>
-      Menu_AppendItem(menu, text, click, null, true, false);
-    public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click, bool enabled) =>
-      Menu_AppendItem(menu, text, click, null, enabled, false);
-    public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click, bool enabled, bool @checked) =>
-      Menu_AppendItem(menu, text, click, null, enabled, @checked);
     public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click, Image icon) =>
       Menu_AppendItem(menu, text, click, icon, true, false);
-    public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click, Image icon, object tag)
-    {
-      var item = Menu_AppendItem(menu, text, click, icon, true, false);
-      item.Tag = tag;
-      return item;
-    }
     public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click, Image icon, bool enabled, bool @checked)
     {
       var item = new ToolStripMenuItem(text);
@@ -183,12 +134,6 @@ namespace Grasshopper.Kernel
       item.Checked = @checked;
       menu?.Items.Add(item);
       return item;
-    }
-    public static ToolStripSeparator Menu_AppendSeparator(ToolStrip menu)
-    {
-      var sep = new ToolStripSeparator();
-      menu?.Items.Add(sep);
-      return sep;
     }
 
     public override bool Write(GH_IWriter writer) => base.Write(writer);
@@ -205,7 +150,6 @@ namespace Grasshopper.Kernel
     protected GH_ActiveObject(string name, string nickname, string description, string category, string subCategory)
       : base(name, nickname, description, category, subCategory) { }
 
-    public virtual bool Locked { get; set; }
     public GH_SolutionPhase Phase { get; set; } = GH_SolutionPhase.Blank;
     /// <summary>True until the object has been solved, and again after ExpireSolution.</summary>
     public bool IsExpired { get; protected set; } = true;
@@ -233,8 +177,8 @@ namespace Grasshopper.Kernel
     public virtual void ComputeData() { }
 
     /// <summary>Marks the object (and what it feeds) expired and clears its data; the next
-    /// ComputeData (or a solve of something downstream) computes it again. With recompute, an
-    /// object that is in a GH_Document has the document solve its expired objects at once.</summary>
+    /// ComputeData (or a solve of something downstream) computes it again. With recompute, the
+    /// object's document (if any) is asked for a new solution.</summary>
     public virtual void ExpireSolution(bool recompute)
     {
       ExpireCount++;
@@ -252,45 +196,9 @@ namespace Grasshopper.Kernel
     protected internal void MarkSolved() { IsExpired = false; }
   }
 
-  /// <summary>A plain document: a list of objects that can be solved in order.</summary>
+  /// <summary>An inert document: the stand-in puts no objects in it, so a new solution has nothing to solve.</summary>
   public class GH_Document
   {
-    private readonly List<IGH_DocumentObject> m_objects = new List<IGH_DocumentObject>();
-
-    public GH_Document() { DocumentID = Guid.NewGuid(); }
-    public Guid DocumentID { get; }
-    public IList<IGH_DocumentObject> Objects => m_objects.AsReadOnly();
-    public int ObjectCount => m_objects.Count;
-    public bool Enabled { get; set; } = true;
-
-    public bool AddObject(IGH_DocumentObject docObject, bool update)
-    {
-      if (docObject == null || m_objects.Contains(docObject)) return false;
-      m_objects.Add(docObject);
-      docObject.AddedToDocument(this);
-      return true;
-    }
-    public bool RemoveObject(IGH_DocumentObject docObject, bool update)
-    {
-      if (!m_objects.Remove(docObject)) return false;
-      docObject.RemovedFromDocument(this);
-      return true;
-    }
-    public IGH_DocumentObject FindObject(Guid id, bool topLevelOnly) => m_objects.FirstOrDefault(o => o.InstanceGuid == id);
-
-    /// <summary>Solves every expired active object (or all when <paramref name="expireAllObjects"/>).</summary>
-    public void NewSolution(bool expireAllObjects)
-    {
-      if (m_solving) return;
-      m_solving = true;
-      try
-      {
-        var active = m_objects.OfType<GH_ActiveObject>().ToList();
-        if (expireAllObjects) foreach (var o in active) o.ExpireSolution(false);
-        foreach (var o in active) if (o.IsExpired) o.ComputeData();
-      }
-      finally { m_solving = false; }
-    }
-    private bool m_solving;
+    public void NewSolution(bool expireAllObjects) { }
   }
 }

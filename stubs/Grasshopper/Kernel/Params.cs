@@ -16,27 +16,22 @@ using Rhino.Geometry;
 
 namespace Grasshopper.Kernel
 {
-  public enum GH_ParamKind { unknown = 0, floating = 1, input = 2, output = 3 }
+  public enum GH_ParamKind { floating = 1, input = 2, output = 3 }
 
   public interface IGH_Param : IGH_ActiveObject
   {
-    GH_ParamKind Kind { get; }
     GH_ParamAccess Access { get; set; }
     bool Optional { get; set; }
     Type Type { get; }
     string TypeName { get; }
-    IList<IGH_Param> Sources { get; }
     IList<IGH_Param> Recipients { get; }
-    int SourceCount { get; }
     void AddSource(IGH_Param source);
-    void AddSource(IGH_Param source, int index);
     void RemoveSource(IGH_Param source);
     void RemoveAllSources();
     IGH_Structure VolatileData { get; }
     int VolatileDataCount { get; }
     void AddVolatileData(GH_Path path, int index, object data);
     void AddVolatileDataList(GH_Path path, IEnumerable list);
-    void AddVolatileDataTree(IGH_Structure tree);
   }
 
   /// <summary>Base of all parameters.</summary>
@@ -48,7 +43,6 @@ namespace Grasshopper.Kernel
     private bool m_needsCollect = true;
 
     protected GH_Param(IGH_InstanceDescription tag) : base(tag) { }
-    protected GH_Param(IGH_InstanceDescription tag, GH_ParamAccess access) : base(tag) { Access = access; }
     protected GH_Param(string name, string nickname, string description, string category, string subcategory, GH_ParamAccess access)
       : base(name, nickname, description, category, subcategory) { Access = access; }
 
@@ -60,7 +54,6 @@ namespace Grasshopper.Kernel
     public Type Type => typeof(T);
     public virtual string TypeName => InstantiateT()?.TypeName ?? typeof(T).Name;
 
-    public IList<IGH_Param> Sources => m_sources.AsReadOnly();
     public IList<IGH_Param> Recipients => m_recipients.AsReadOnly();
     public int SourceCount => m_sources.Count;
 
@@ -152,15 +145,6 @@ namespace Grasshopper.Kernel
       if (list != null) foreach (var o in list) branch.Add(CastOrReport(o));
       m_needsCollect = false;
       Phase = GH_SolutionPhase.Collected;
-    }
-    public void AddVolatileDataTree(IGH_Structure tree)
-    {
-      for (int i = 0; i < tree.PathCount; i++) AddVolatileDataList(tree.get_Path(i), tree.get_Branch(i));
-    }
-    /// <summary>Puts a whole tree of plain values or goo in (used by SetDataTree).</summary>
-    internal void AddVolatileDataTree(IGH_DataTree tree)
-    {
-      for (int i = 0; i < tree.BranchCount; i++) AddVolatileDataList(tree.Paths[i], tree.get_Branch(i));
     }
 
     public override void ClearData()
@@ -276,12 +260,8 @@ namespace Grasshopper.Kernel
     private readonly GH_Structure<T> m_persistent = new GH_Structure<T>();
 
     protected GH_PersistentParam(IGH_InstanceDescription tag) : base(tag) { }
-    protected GH_PersistentParam(IGH_InstanceDescription tag, GH_ParamAccess access) : base(tag, access) { }
     protected GH_PersistentParam(string name, string nickname, string description, string category, string subcategory)
       : base(name, nickname, description, category, subcategory, GH_ParamAccess.item) { }
-
-    public GH_Structure<T> PersistentData => m_persistent;
-    public int PersistentDataCount => m_persistent.DataCount;
 
     /// <summary>Replaces the persistent data by the values (cast to T) in branch {0}.</summary>
     public void SetPersistentData(params object[] values)
@@ -301,15 +281,7 @@ namespace Grasshopper.Kernel
         else AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Persistent data could not be converted to " + TypeName);
       }
     }
-    public void SetPersistentData(GH_Structure<T> data)
-    {
-      m_persistent.Clear();
-      if (data != null)
-        for (int i = 0; i < data.PathCount; i++) m_persistent.AppendRange(data[i], data.get_Path(i));
-      PersistentDataChanged();
-    }
     void IPersistentDefault.SetDefault(object value) => SetPersistentData(value);
-    public void ClearPersistentData() { m_persistent.Clear(); PersistentDataChanged(); }
 
     private void PersistentDataChanged()
     {
@@ -387,7 +359,6 @@ namespace Grasshopper.Kernel
     where T : class, IGH_GeometricGoo
   {
     protected GH_PersistentGeometryParam(IGH_InstanceDescription tag) : base(tag) { }
-    protected GH_PersistentGeometryParam(IGH_InstanceDescription tag, GH_ParamAccess access) : base(tag, access) { }
     protected GH_PersistentGeometryParam(string name, string nickname, string description, string category, string subcategory)
       : base(name, nickname, description, category, subcategory) { }
 

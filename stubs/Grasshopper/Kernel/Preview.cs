@@ -2,7 +2,6 @@
 // their argument types. Nothing is drawn or baked by the stand-in itself; not the real library.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using Rhino;
 using Rhino.Display;
 using Rhino.DocObjects;
@@ -14,21 +13,6 @@ namespace Grasshopper.Kernel
   {
     DisplayPipeline Display { get; }
     RhinoViewport Viewport { get; }
-    Color WireColour { get; }
-    Color WireColour_Selected { get; }
-    int DefaultCurveThickness { get; }
-  }
-
-  /// <summary>Preview arguments a test can build around the inert display of the RhinoCommon stand-in.</summary>
-  public class GH_PreviewArgs : IGH_PreviewArgs
-  {
-    public GH_PreviewArgs() : this(new DisplayPipeline(), new RhinoViewport()) { }
-    public GH_PreviewArgs(DisplayPipeline display, RhinoViewport viewport) { Display = display; Viewport = viewport; }
-    public DisplayPipeline Display { get; }
-    public RhinoViewport Viewport { get; }
-    public Color WireColour { get; set; } = Color.FromArgb(150, 0, 0);
-    public Color WireColour_Selected { get; set; } = Color.FromArgb(0, 150, 0);
-    public int DefaultCurveThickness { get; set; } = 2;
   }
 
   public interface IGH_PreviewObject
@@ -40,24 +24,11 @@ namespace Grasshopper.Kernel
     void DrawViewportMeshes(IGH_PreviewArgs args);
   }
 
-  public class GH_PreviewWireArgs
-  {
-    public GH_PreviewWireArgs(RhinoViewport viewport, DisplayPipeline pipeline, Color color, int thickness)
-    { Viewport = viewport; Pipeline = pipeline; Color = color; Thickness = thickness; }
-    public RhinoViewport Viewport { get; }
-    public DisplayPipeline Pipeline { get; }
-    public Color Color { get; }
-    public int Thickness { get; }
-  }
+  /// <summary>Only named by the plug-in's IGH_PreviewData members; nothing in it is called.</summary>
+  public class GH_PreviewWireArgs { }
 
-  public class GH_PreviewMeshArgs
-  {
-    public GH_PreviewMeshArgs(RhinoViewport viewport, DisplayPipeline pipeline, Color color)
-    { Viewport = viewport; Pipeline = pipeline; Color = color; }
-    public RhinoViewport Viewport { get; }
-    public DisplayPipeline Pipeline { get; }
-    public Color Color { get; }
-  }
+  /// <summary>Only named by the plug-in's IGH_PreviewData members; nothing in it is called.</summary>
+  public class GH_PreviewMeshArgs { }
 
   public interface IGH_PreviewData
   {

@@ -14,7 +14,6 @@ namespace Grasshopper.Kernel.Types
   public interface IGH_Goo : GH_ISerializable
   {
     bool IsValid { get; }
-    string IsValidWhyNot { get; }
     string TypeName { get; }
     string TypeDescription { get; }
     IGH_Goo Duplicate();
@@ -30,7 +29,6 @@ namespace Grasshopper.Kernel.Types
     BoundingBox Boundingbox { get; }
     BoundingBox GetBoundingBox(Transform xform);
     Guid ReferenceID { get; set; }
-    bool IsReferencedGeometry { get; }
     bool IsGeometryLoaded { get; }
     bool LoadGeometry();
     bool LoadGeometry(RhinoDoc doc);
@@ -40,16 +38,7 @@ namespace Grasshopper.Kernel.Types
     IGH_GeometricGoo Morph(SpaceMorph xmorph);
   }
 
-  public interface IGH_GooProxy
-  {
-    IGH_Goo ProxyOwner { get; }
-    bool Valid { get; }
-    string TypeName { get; }
-    string UserString { get; set; }
-    bool IsParsable();
-    bool FromString(string @in);
-    void Construct();
-  }
+  public interface IGH_GooProxy { }
 
   /// <summary>Base of all goo: a value of type T in the protected field m_value.</summary>
   public abstract class GH_Goo<T> : IGH_Goo
@@ -58,12 +47,10 @@ namespace Grasshopper.Kernel.Types
 
     protected GH_Goo() { m_value = default(T); }
     protected GH_Goo(T internal_data) { m_value = internal_data; }
-    protected GH_Goo(GH_Goo<T> other) { if (other == null) throw new ArgumentNullException(nameof(other)); m_value = other.m_value; }
 
     public virtual T Value { get => m_value; set => m_value = value; }
 
     public abstract bool IsValid { get; }
-    public virtual string IsValidWhyNot => IsValid ? string.Empty : "Invalid " + TypeName;
     public abstract string TypeName { get; }
     public abstract string TypeDescription { get; }
     public abstract IGH_Goo Duplicate();
@@ -118,13 +105,7 @@ namespace Grasshopper.Kernel.Types
   {
     protected GH_GooProxy(T owner) { Owner = owner; }
     public T Owner { get; set; }
-    public IGH_Goo ProxyOwner => Owner;
-    public virtual bool Valid => Owner != null && Owner.IsValid;
-    public virtual string TypeName => Owner?.TypeName;
-    public virtual string UserString { get => Owner?.ToString(); set => FromString(value); }
-    public virtual bool IsParsable() => false;
-    public virtual bool FromString(string @in) => false;
-    public virtual void Construct() { }
+    public virtual string UserString => Owner?.ToString();
     public override string ToString() => UserString;
   }
 
@@ -134,7 +115,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Number() { }
     public GH_Number(double number) : base(number) { }
-    public GH_Number(GH_Number other) : base(other.m_value) { }
     public override bool IsValid => RhinoMath.IsValidDouble(m_value);
     public override string TypeName => "Number";
     public override string TypeDescription => "A double precision floating point number";
@@ -152,7 +132,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Integer() { }
     public GH_Integer(int number) : base(number) { }
-    public GH_Integer(GH_Integer other) : base(other.m_value) { }
     public override bool IsValid => true;
     public override string TypeName => "Integer";
     public override string TypeDescription => "A 32-bit signed integer";
@@ -172,7 +151,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_String() : base(string.Empty) { }
     public GH_String(string text) : base(text) { }
-    public GH_String(GH_String other) : base(other.m_value) { }
     public override bool IsValid => m_value != null;
     public override string TypeName => "Text";
     public override string TypeDescription => "A collection of characters";
@@ -192,7 +170,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Boolean() { }
     public GH_Boolean(bool value) : base(value) { }
-    public GH_Boolean(GH_Boolean other) : base(other.m_value) { }
     public override bool IsValid => true;
     public override string TypeName => "Boolean";
     public override string TypeDescription => "A boolean (True or False)";
@@ -212,7 +189,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Colour() : base(Color.Black) { }
     public GH_Colour(Color colour) : base(colour) { }
-    public GH_Colour(GH_Colour other) : base(other.m_value) { }
     public override bool IsValid => true;
     public override string TypeName => "Colour";
     public override string TypeDescription => "An ARGB colour";
@@ -257,7 +233,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Point() : base(Point3d.Origin) { }
     public GH_Point(Point3d point) : base(point) { }
-    public GH_Point(GH_Point other) : base(other.m_value) { }
     public override bool IsValid => m_value.IsValid;
     public override string TypeName => "Point";
     public override string TypeDescription => "A 3D point";
@@ -290,7 +265,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Vector() : base(Vector3d.Zero) { }
     public GH_Vector(Vector3d vector) : base(vector) { }
-    public GH_Vector(GH_Vector other) : base(other.m_value) { }
     public override bool IsValid => m_value.IsValid;
     public override string TypeName => "Vector";
     public override string TypeDescription => "A 3D vector";
@@ -323,7 +297,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Line() { }
     public GH_Line(Line line) : base(line) { }
-    public GH_Line(GH_Line other) : base(other.m_value) { }
     public override bool IsValid => m_value.IsValid;
     public override string TypeName => "Line";
     public override string TypeDescription => "A finite line segment";
@@ -367,7 +340,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Plane() : base(Plane.WorldXY) { }
     public GH_Plane(Plane plane) : base(plane) { }
-    public GH_Plane(GH_Plane other) : base(other.m_value) { }
     public override bool IsValid => m_value.IsValid;
     public override string TypeName => "Plane";
     public override string TypeDescription => "A 3D plane";
@@ -398,7 +370,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Curve() { }
     public GH_Curve(Curve curve) : base(curve) { }
-    public GH_Curve(GH_Curve other) : base(other.m_value) { }
     public override bool IsValid => m_value != null && m_value.IsValid;
     public override string TypeName => "Curve";
     public override string TypeDescription => "Contains a collection of generic curves";
@@ -435,7 +406,6 @@ namespace Grasshopper.Kernel.Types
   {
     public GH_Mesh() { }
     public GH_Mesh(Mesh mesh) : base(mesh) { }
-    public GH_Mesh(GH_Mesh other) : base(other.m_value) { }
     public override bool IsValid => m_value != null && m_value.IsValid;
     public override string TypeName => "Mesh";
     public override string TypeDescription => "Contains a collection of polygon meshes";

@@ -192,22 +192,11 @@ QX_FN(void, CSFamily_setBisectionSearchIterator)(void* self) { ref<CSFamily>(sel
 
 // ---------------------------------------------------------------- element vectors
 
-#define QX_ELEM_VECTOR(Name, T)                                                                \
-  QX_FN(void*, new_##Name##__SWIG_0)() { return new std::vector<T*>(); }                      \
-  QX_FN(void*, new_##Name##__SWIG_2)(int capacity) {                                          \
-    QX_TRY if (capacity < 0) throw std::out_of_range("negative capacity");                    \
-    auto* v = new std::vector<T*>();                                                           \
-    v->reserve(capacity);                                                                      \
-    return v;                                                                                  \
-    QX_CATCH(nullptr)                                                                          \
-  }                                                                                            \
-  QX_FN(void, delete_##Name)(void* p) { delete static_cast<std::vector<T*>*>(p); }            \
-  QX_FN(int, Name##_size)(void* self) { return static_cast<int>(static_cast<std::vector<T*>*>(self)->size()); } \
-  QX_FN(void, Name##_Add)(void* self, void* x) {                                              \
-    QX_TRY ref<std::vector<T*>>(self).push_back(static_cast<T*>(x)); QX_CATCH()                \
-  }
-QX_ELEM_VECTOR(VectElemStraightLine, ElementStraightLine)
-QX_ELEM_VECTOR(VectTriShell3D, TriShell3D)
+QX_VECTOR(VectElemStraightLine, std::vector<ElementStraightLine*>)
+QX_VECTOR_ADD(VectElemStraightLine, std::vector<ElementStraightLine*>, void*, static_cast<ElementStraightLine*>)
+QX_VECTOR(VectTriShell3D, std::vector<TriShell3D*>)
+QX_VECTOR_ADD(VectTriShell3D, std::vector<TriShell3D*>, void*, static_cast<TriShell3D*>)
+QX_VECTOR_RESERVE(VectTriShell3D, std::vector<TriShell3D*>)
 
 // ---------------------------------------------------------------- optimisation
 

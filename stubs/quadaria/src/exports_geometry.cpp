@@ -10,89 +10,35 @@ using namespace qx;
 
 // ---------------------------------------------------------------- std::vector proxies
 
-#define QX_VECTOR_COMMON(Name, V)                                                              \
-  QX_FN(void*, new_##Name##__SWIG_0)() { return new V(); }                                    \
-  QX_FN(void*, new_##Name##__SWIG_2)(int capacity) {                                          \
-    QX_TRY if (capacity < 0) throw std::out_of_range("negative capacity");                    \
-    V* v = new V();                                                                            \
-    v->reserve(capacity);                                                                      \
-    return v;                                                                                  \
-    QX_CATCH(nullptr)                                                                          \
-  }                                                                                            \
-  QX_FN(void, delete_##Name)(void* p) { delete static_cast<V*>(p); }                          \
-  QX_FN(int, Name##_size)(void* self) { return static_cast<int>(static_cast<V*>(self)->size()); }
-
-namespace {
-template <class V>
-void checkInsert(const V& v, int i) {
-  if (i < 0 || i > static_cast<int>(v.size())) throw std::out_of_range("index out of range");
+QX_VECTOR(VectReal, std::vector<double>)
+QX_VECTOR_GET(VectReal, std::vector<double>, double, )
+QX_VECTOR_ADD(VectReal, std::vector<double>, double, )
+QX_VECTOR_RESERVE(VectReal, std::vector<double>)
+QX_FN(void, VectReal_setitem)(void* self, int i, double x) {
+  QX_TRY ref<std::vector<double>>(self).at(i) = x; QX_CATCH()
 }
-}  // namespace
-
-// Vectors of numbers: elements passed and returned by value.
-#define QX_NUMBER_VECTOR(Name, T)                                                              \
-  QX_VECTOR_COMMON(Name, std::vector<T>)                                                       \
-  QX_FN(void, Name##_Add)(void* self, T x) {                                                  \
-    QX_TRY ref<std::vector<T>>(self).push_back(x); QX_CATCH()                                  \
-  }                                                                                            \
-  QX_FN(T, Name##_getitem)(void* self, int i) {                                               \
-    QX_TRY return ref<std::vector<T>>(self).at(i); QX_CATCH(T())                               \
-  }                                                                                            \
-  QX_FN(void, Name##_setitem)(void* self, int i, T x) {                                       \
-    QX_TRY ref<std::vector<T>>(self).at(i) = x; QX_CATCH()                                     \
-  }                                                                                            \
-  QX_FN(void, Name##_Insert)(void* self, int i, T x) {                                        \
-    QX_TRY auto& v = ref<std::vector<T>>(self);                                                \
-    checkInsert(v, i);                                                                         \
-    v.insert(v.begin() + i, x);                                                                \
-    QX_CATCH()                                                                                 \
-  }
-
-// Vectors of value classes: elements are copied in; getitem hands out a new copy.
-#define QX_VALUE_VECTOR(Name, T)                                                               \
-  QX_VECTOR_COMMON(Name, std::vector<T>)                                                       \
-  QX_FN(void, Name##_Add)(void* self, void* x) {                                              \
-    QX_TRY ref<std::vector<T>>(self).push_back(ref<T>(x)); QX_CATCH()                          \
-  }                                                                                            \
-  QX_FN(void*, Name##_getitem)(void* self, int i) {                                           \
-    QX_TRY return new T(ref<std::vector<T>>(self).at(i)); QX_CATCH(nullptr)                    \
-  }                                                                                            \
-  QX_FN(void, Name##_setitem)(void* self, int i, void* x) {                                   \
-    QX_TRY ref<std::vector<T>>(self).at(i) = ref<T>(x); QX_CATCH()                             \
-  }                                                                                            \
-  QX_FN(void, Name##_Insert)(void* self, int i, void* x) {                                    \
-    QX_TRY auto& v = ref<std::vector<T>>(self);                                                \
-    checkInsert(v, i);                                                                         \
-    v.insert(v.begin() + i, ref<T>(x));                                                        \
-    QX_CATCH()                                                                                 \
-  }
-
-// Vectors of object pointers: the pointers are stored, getitem does not hand out ownership.
-#define QX_POINTER_VECTOR(Name, T)                                                             \
-  QX_VECTOR_COMMON(Name, std::vector<T*>)                                                      \
-  QX_FN(void, Name##_Add)(void* self, void* x) {                                              \
-    QX_TRY ref<std::vector<T*>>(self).push_back(static_cast<T*>(x)); QX_CATCH()                \
-  }                                                                                            \
-  QX_FN(void*, Name##_getitem)(void* self, int i) {                                           \
-    QX_TRY return ref<std::vector<T*>>(self).at(i); QX_CATCH(nullptr)                          \
-  }                                                                                            \
-  QX_FN(void, Name##_setitem)(void* self, int i, void* x) {                                   \
-    QX_TRY ref<std::vector<T*>>(self).at(i) = static_cast<T*>(x); QX_CATCH()                   \
-  }                                                                                            \
-  QX_FN(void, Name##_Insert)(void* self, int i, void* x) {                                    \
-    QX_TRY auto& v = ref<std::vector<T*>>(self);                                               \
-    checkInsert(v, i);                                                                         \
-    v.insert(v.begin() + i, static_cast<T*>(x));                                               \
-    QX_CATCH()                                                                                 \
-  }
-
-QX_NUMBER_VECTOR(VectReal, double)
-QX_NUMBER_VECTOR(VectInt, int)
-QX_NUMBER_VECTOR(VectLong, int64_t)
-QX_VALUE_VECTOR(VectVec3d, Vec3d)
-QX_VALUE_VECTOR(VectStrain, CroSecStrain)
-QX_POINTER_VECTOR(VectNode, Node)
-QX_POINTER_VECTOR(VectElem, Element)
+QX_VECTOR(VectInt, std::vector<int>)
+QX_VECTOR_GET(VectInt, std::vector<int>, int, )
+QX_VECTOR_ADD(VectInt, std::vector<int>, int, )
+QX_FN(void, VectInt_Insert)(void* self, int i, int x) {
+  QX_TRY auto& v = ref<std::vector<int>>(self);
+  if (i < 0 || i > static_cast<int>(v.size())) throw std::out_of_range("index out of range");
+  v.insert(v.begin() + i, x);
+  QX_CATCH()
+}
+QX_VECTOR(VectLong, std::vector<int64_t>)
+QX_VECTOR_GET(VectLong, std::vector<int64_t>, int64_t, )
+QX_VECTOR(VectVec3d, std::vector<Vec3d>)
+QX_VECTOR_GET(VectVec3d, std::vector<Vec3d>, void*, new Vec3d)
+QX_VECTOR_ADD(VectVec3d, std::vector<Vec3d>, void*, ref<Vec3d>)
+QX_VECTOR_RESERVE(VectVec3d, std::vector<Vec3d>)
+QX_VECTOR(VectStrain, std::vector<CroSecStrain>)
+QX_VECTOR_GET(VectStrain, std::vector<CroSecStrain>, void*, new CroSecStrain)
+QX_VECTOR(VectNode, std::vector<Node*>)
+QX_VECTOR_GET(VectNode, std::vector<Node*>, void*, )
+QX_VECTOR(VectElem, std::vector<Element*>)
+QX_VECTOR_GET(VectElem, std::vector<Element*>, void*, )
+QX_VECTOR_ADD(VectElem, std::vector<Element*>, void*, static_cast<Element*>)
 
 // ---------------------------------------------------------------- Vec3d
 
@@ -124,9 +70,6 @@ QX_FN(void*, CooSysConst_getInstance)() { return &CooSysConst::instance(); }
 QX_FN(void, CooSysConst_limit_parallel_set)(void* self, double v) {
   static_cast<CooSysConst*>(self)->limit_parallel = v;
 }
-QX_FN(double, CooSysConst_limit_parallel_get)(void* self) {
-  return static_cast<CooSysConst*>(self)->limit_parallel;
-}
 QX_FN(void, delete_CooSysConst)(void* p) {  // the singleton is never deleted
   if (p != &CooSysConst::instance()) delete static_cast<CooSysConst*>(p);
 }
@@ -153,23 +96,11 @@ QX_FN(void, Vertex_coosys)(void* self, void* cs) {  // the vertex takes over the
 QX_FN(void*, Vertex_clone__SWIG_1)(void* self) {
   QX_TRY return static_cast<DeepCloneable*>(ref<Vertex>(self).clone()); QX_CATCH(nullptr)
 }
-QX_FN(void, Vertex_copy__SWIG_1)(void* self, void* orig) {
-  QX_TRY ref<Vertex>(self).copy(ref<Vertex>(orig, "orig")); QX_CATCH()
-}
 
 QX_UPCAST(VertexSet, DeepCloneable)
 QX_DELETE(VertexSet)
 QX_FN(void*, VertexSet_vertex)(void* self, int i) {
   QX_TRY return ref<VertexSet>(self).v.at(i); QX_CATCH(nullptr)
-}
-QX_FN(void*, VertexSet_direction__SWIG_0)(void* self, int i) {
-  QX_TRY return new Vec3d(ref<VertexSet>(self).direction(i)); QX_CATCH(nullptr)
-}
-QX_FN(void*, VertexSet_direction__SWIG_1)(void* self) {
-  QX_TRY return new Vec3d(ref<VertexSet>(self).direction()); QX_CATCH(nullptr)
-}
-QX_FN(bool, VertexSet_openTopology)(void* self) {
-  return static_cast<VertexSet*>(self)->openTopology();
 }
 QX_FN(void*, VertexSet_clone__SWIG_1)(void* self) {
   QX_TRY return static_cast<DeepCloneable*>(ref<VertexSet>(self).clone()); QX_CATCH(nullptr)

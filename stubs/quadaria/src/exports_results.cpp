@@ -12,9 +12,6 @@ QX_DELETE(Deform)
 QX_FN(void*, new_Deform__SWIG_1)(void* model) {
   QX_TRY return new Deform(&ref<Model>(model, "model")); QX_CATCH(nullptr)
 }
-QX_FN(void*, new_Deform__SWIG_2)(void* other) {
-  QX_TRY return new Deform(ref<Deform>(other, "deform")); QX_CATCH(nullptr)
-}
 QX_FN(double, Deform_deadWeight)(void* self, int lc) {
   QX_TRY return ref<Deform>(self).deadWeight(lc); QX_CATCH(0.0)
 }
@@ -122,9 +119,6 @@ QX_UPCAST(ParallelElementVisitor, ElementVisitor)
 QX_DELETE(ParallelElementVisitor)
 QX_UPCAST(EnergyVisitor, ParallelElementVisitor)
 QX_DELETE(EnergyVisitor)
-QX_FN(void*, new_EnergyVisitor__SWIG_0)(void* model, void* state, int lc, double lambda) {
-  QX_TRY return new EnergyVisitor(&ref<Model>(model, "model"), lc); QX_CATCH(nullptr)
-}
 QX_FN(void*, new_EnergyVisitor__SWIG_1)(void* model, void* state, int lc) {
   QX_TRY return new EnergyVisitor(&ref<Model>(model, "model"), lc); QX_CATCH(nullptr)
 }
@@ -163,9 +157,6 @@ QX_FN(void*, new_BucklingLength__SWIG_1)(void* model) {
   QX_TRY return new BucklingLength(ref<Model>(model, "model")); QX_CATCH(nullptr)
 }
 #define QX_BKL(Name, member)                                                                   \
-  QX_FN(void*, BucklingLength_##Name##__SWIG_0)(void* self) {                                 \
-    return new std::vector<double>(static_cast<BucklingLength*>(self)->member);               \
-  }                                                                                            \
   QX_FN(double, BucklingLength_##Name##__SWIG_1)(void* self, int i) {                         \
     QX_TRY return ref<BucklingLength>(self).member.at(i); QX_CATCH(0.0)                        \
   }

@@ -39,16 +39,4 @@ Vertex::Vertex(const Vertex& o) : DeepCloneable(o), p(o.p), ind(o.ind) {
   if (o.cs) cs.reset(new CooSys(*o.cs));
 }
 
-void Vertex::copy(const Vertex& o) {
-  p = o.p;
-  cs.reset(o.cs ? new CooSys(*o.cs) : nullptr);
-}
-
-Vec3d VertexSet::direction(int i) const {
-  if (v.size() < 2) return {};
-  const int n = static_cast<int>(v.size());
-  const int a = ((i % n) + n) % n, b = (a + 1) % n;
-  return (v[b]->p - v[a]->p).normalized();
-}
-
 }  // namespace qx

@@ -65,7 +65,6 @@ class Vertex : public DeepCloneable {
   explicit Vertex(const Vec3d& pos) : p(pos) {}
   Vertex(const Vertex& o);
   virtual Vertex* clone() const { return new Vertex(*this); }
-  virtual void copy(const Vertex& o);
 };
 
 class VertexSet : public DeepCloneable {
@@ -74,9 +73,6 @@ class VertexSet : public DeepCloneable {
   VertexSet() = default;
   explicit VertexSet(std::vector<Vertex*> vs) : v(std::move(vs)) {}
   virtual VertexSet* clone() const { return new VertexSet(*this); }
-  virtual Vec3d direction(int i) const;  // from vertex i to vertex i+1 (cyclic), unit length
-  virtual Vec3d direction() const { return direction(0); }
-  virtual bool openTopology() const { return true; }
 };
 
 class Edge : public VertexSet {

@@ -63,7 +63,6 @@ class TriFace : public VertexSet {
  public:
   TriFace(Vertex* a, Vertex* b, Vertex* c) : VertexSet({a, b, c}) {}
   VertexSet* clone() const override { return new TriFace(*this); }
-  bool openTopology() const override { return false; }
 };
 
 // Triangle mesh over vertices held elsewhere (the nodes of a model).

@@ -16,6 +16,28 @@
 #define QX_DELETE(T) \
   QX_FN(void, delete_##T)(void* p) { delete static_cast<T*>(p); }
 
+// std::vector proxies (V: the vector type). QX_VECTOR: deletion and size; QX_VECTOR_GET: getitem,
+// which returns OUT(element) as R; QX_VECTOR_ADD: construction and Add, which stores IN(argument
+// of type A); QX_VECTOR_RESERVE: construction with a capacity. An empty OUT or IN passes the
+// value as it is; `new T` hands out a copy the caller owns; ref<T> copies the referenced value in;
+// static_cast<T*> stores a pointer that the vector does not own.
+#define QX_VECTOR(Name, V)                                                                      \
+  QX_FN(void, delete_##Name)(void* p) { delete static_cast<V*>(p); }                           \
+  QX_FN(int, Name##_size)(void* self) { return static_cast<int>(static_cast<V*>(self)->size()); }
+#define QX_VECTOR_GET(Name, V, R, OUT)                                                          \
+  QX_FN(R, Name##_getitem)(void* self, int i) { QX_TRY return OUT(qx::ref<V>(self).at(i)); QX_CATCH({}) }
+#define QX_VECTOR_ADD(Name, V, A, IN)                                                           \
+  QX_FN(void*, new_##Name##__SWIG_0)() { return new V(); }                                     \
+  QX_FN(void, Name##_Add)(void* self, A x) { QX_TRY qx::ref<V>(self).push_back(IN(x)); QX_CATCH() }
+#define QX_VECTOR_RESERVE(Name, V)                                                              \
+  QX_FN(void*, new_##Name##__SWIG_2)(int capacity) {                                           \
+    QX_TRY if (capacity < 0) throw std::out_of_range("negative capacity");                     \
+    V* v = new V();                                                                             \
+    v->reserve(capacity);                                                                       \
+    return v;                                                                                   \
+    QX_CATCH(nullptr)                                                                           \
+  }
+
 #define QX_TRY try {
 #define QX_CATCH(...)                                                          \
   } catch (const std::exception& e) { qx::setPendingException(e); return __VA_ARGS__; } \
