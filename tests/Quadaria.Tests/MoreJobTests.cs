@@ -35,13 +35,13 @@ namespace Quadaria.Tests
         static FemMaterial NoPoisson(double E_kN_cm2) =>
             new FemMaterial_Isotrop("Test", "NoPoisson", E_kN_cm2 * 1e4, E_kN_cm2 * 0.5e4, E_kN_cm2 * 0.5e4, 0, 1, 0, null);
 
-        static Model Analyze(List<BuilderElement> elems, List<Support> supports, List<Load> loads)
+        static Model Analyze(List<BuilderElement> elems, List<Support> supports, List<Load> loads, List<CroSec> crosecs = null)
         {
             string info, msg, warning;
             double mass;
             Point3 cog;
             bool runtimeWarning;
-            Model model = K.Model.AssembleModel(elems, supports, loads, out info, out mass, out cog, out msg, out runtimeWarning);
+            Model model = K.Model.AssembleModel(elems, supports, loads, out info, out mass, out cog, out msg, out runtimeWarning, crosecs: crosecs);
             List<double> disp, gravity, energy;
             return K.Algorithms.AnalyzeThI(model, out disp, out gravity, out energy, out warning);
         }
@@ -54,7 +54,7 @@ namespace Quadaria.Tests
         }
 
         /// <summary>Extension of the strip of two squares with the shell section.</summary>
-        static double Stretch(CroSec shell)
+        static double Stretch(CroSec shell, List<CroSec> crosecs = null)
         {
             var mesh = new Mesh3();
             for (int j = 0; j <= 1; ++j)
@@ -70,7 +70,7 @@ namespace Quadaria.Tests
                 new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
             var supports = mesh.Vertices.Select(v => K.Support.Support(v, new List<bool> { v.X == 0, v.X == 0 && v.Y == 0, true, false, false, false })).ToList();
             var loads = mesh.Vertices.Where(v => v.X == 2).Select(v => (Load)K.Load.PointLoad(v, new Vector3(F / 2, 0, 0))).ToList();
-            return Displacement(Analyze(elems, supports, loads), 2, 0).X;
+            return Displacement(Analyze(elems, supports, loads, crosecs), 2, 0).X;
         }
 
         static T Unit<T>(T component, string unit) where T : GH_SwitcherComponent
@@ -112,6 +112,15 @@ namespace Quadaria.Tests
                 new GH_CrossSection(K.CroSec.ShellConst(2, 0, NoPoisson(3000))), null, null, null, null, null, new List<double> { 4 }), 0);
 
             Assert.Equal(2 * F / (Ec * 0.04), Stretch(modified), 9);
+        }
+
+        [Fact]
+        public void ModifyCrossSection_ShellUnitWithoutASection_ModifiesTheModelsShellsAtAssembly()
+        {
+            var modifier = GhHost.Out<CroSec>(GhHost.Solve(Unit(new Component_CroSec_Modify(), "Shell"),
+                null, null, null, null, null, null, new List<double> { 4 }), 0);
+
+            Assert.Equal(2 * F / (Ec * 0.04), Stretch(K.CroSec.ShellConst(2, 0, NoPoisson(3000)), new List<CroSec> { modifier }), 9);
         }
 
         [Fact]

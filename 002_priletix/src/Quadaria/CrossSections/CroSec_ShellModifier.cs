@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Quadaria.Models;
 using Quadaria.CrossSections;
@@ -32,6 +33,11 @@ namespace Quadaria.CrossSections
     /// completely.
     /// </summary>
     public override void AddElemId(string id) { base.AddElemId(id); mod_shell_ids_ = true; }
+
+    /// <summary>
+    /// Setting heights marks them for transfer in modify().
+    /// </summary>
+    public override void modifyHeights(List<double> heights) { base.modifyHeights(heights); mod_heights_ = true; }
 
     #endregion
 

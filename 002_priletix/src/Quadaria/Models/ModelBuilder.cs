@@ -128,6 +128,7 @@ namespace Quadaria.Models
 
         List<CroSec> crosecs_ = new List<CroSec>();
         List<CroSec_BeamModifier> crosec_beam_agents_ = new List<CroSec_BeamModifier>();
+        List<CroSec_ShellModifier> crosec_shell_agents_ = new List<CroSec_ShellModifier>();
         protected void Add(IReadOnlyList<CroSec> in_crosecs)
         {
             foreach(var crosec in in_crosecs)
@@ -140,6 +141,12 @@ namespace Quadaria.Models
                 if (beamagent != null)
                 {
                     crosec_beam_agents_.Add(beamagent);
+                    continue;
+                }
+                var shellagent = crosec as CroSec_ShellModifier;
+                if (shellagent != null)
+                {
+                    crosec_shell_agents_.Add(shellagent);
                     continue;
                 }
                 crosecs_.Add(crosec);
@@ -369,6 +376,36 @@ namespace Quadaria.Models
 
                         // The element is cloned before its section is replaced so that other
                         // holders of the original element keep the old section.
+                        in_elems[c] = in_elems[c].Clone();
+                        in_elems[c].crosec = mod_cs;
+                    }
+                }
+            }
+
+            if (crosec_shell_agents_.Count > 0)
+            {
+                // Shell cross section modifiers select like the beam ones above.
+                ItemSelector sh_sel = new ItemSelector();
+                for (int i = 0; i < in_elems.Count; i++)
+                {
+                    if (in_elems[i].crosec is CroSec_Shell)
+                    {
+                        sh_sel.enlist("", i);
+                        sh_sel.enlist(in_elems[i].crosec.name, i);
+                    }
+                }
+
+                foreach (var a in crosec_shell_agents_)
+                {
+                    var done = new Dictionary<Guid, CroSec_Shell>();
+                    foreach (int c in sh_sel.select(a.name))
+                    {
+                        CroSec_Shell mod_cs;
+                        if (!done.TryGetValue(in_elems[c].crosec.guid, out mod_cs))
+                        {
+                            mod_cs = a.modify(in_elems[c].crosec as CroSec_Shell);
+                            done[in_elems[c].crosec.guid] = mod_cs;
+                        }
                         in_elems[c] = in_elems[c].Clone();
                         in_elems[c].crosec = mod_cs;
                     }
