@@ -141,29 +141,13 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
     /// <summary>The first widget with this id in the unit's menus (null if none).</summary>
     public MenuControl FindControl(string id)
     {
-      foreach (GH_ExtendableMenu menu in menus_)
-      {
-        if (menu.Id == id)
-          return menu;
-        MenuControl c = menu.FindControl(id);
-        if (c != null)
-          return c;
-      }
-      return null;
+      return MenuControl.FindInTree<MenuControl>(menus_, id);
     }
 
     /// <summary>The first widget of type T with this id in the unit's menus (null if none).</summary>
     public T FindControl<T>(string id) where T : MenuControl
     {
-      foreach (GH_ExtendableMenu menu in menus_)
-      {
-        if (menu.Id == id && menu is T self)
-          return self;
-        T c = menu.FindControl<T>(id);
-        if (c != null)
-          return c;
-      }
-      return null;
+      return MenuControl.FindInTree<T>(menus_, id);
     }
 
     /// <summary>Writes the state of the unit's menus.</summary>

@@ -102,6 +102,13 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
       return GetType().Name + " " + (Id ?? "") + (Name != null ? " '" + Name + "'" : "");
     }
 
+    /// <summary>The first of these widgets or their descendants of type T with the given id (null if
+    /// none), in order: each widget before the ones below it.</summary>
+    internal static T FindInTree<T>(IEnumerable<MenuControl> controls, string id) where T : MenuControl
+    {
+      return controls.SelectMany(c => new[] { c }.Concat(c.Descendants())).OfType<T>().FirstOrDefault(c => c.Id == id);
+    }
+
     // ----- archive of a widget tree: one chunk per widget, named by its id, indexed by its
     // position among its siblings (ids need not be unique across groups).
 
