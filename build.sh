@@ -17,7 +17,9 @@ case "${1:-test}" in
     runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)
     mkdir -p build
     status=0
-    xvfb-run -a mono "$runner/xunit.console.exe" out/Quadaria.Tests.dll -noshadow -xml build/test-results.xml || status=$?
+    # One test at a time: the host solves one component at a time, and the core shares its default
+    # objects (eccentricity, orientation, unit factors) between models.
+    xvfb-run -a mono "$runner/xunit.console.exe" out/Quadaria.Tests.dll -noshadow -parallel none -xml build/test-results.xml || status=$?
     python3 - build/test-results.xml <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find('assembly')
