@@ -18,7 +18,7 @@ case "${1:-test}" in
     mkdir -p build
     status=0
     # One test at a time: the host solves one component at a time, and the core shares its default
-    # objects (eccentricity, orientation, unit factors) between models.
+    # objects (CroSec_Default, the default eccentricity and orientation) between models.
     xvfb-run -a mono "$runner/xunit.console.exe" out/Quadaria.Tests.dll -noshadow -parallel none -xml build/test-results.xml || status=$?
     python3 - build/test-results.xml <<'PY'
 import sys, xml.etree.ElementTree as ET
