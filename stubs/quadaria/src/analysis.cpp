@@ -12,10 +12,7 @@ namespace qx {
 
 namespace {
 enum DofStatus { Free, Fixed, Void, Kinematic };
-
-// A pivot of the LDL^T factorisation this small relative to the diagonal entry of its DOF marks
-// a rigid-body (kinematic) mode.
-const double kPivotTolerance = 1e-11;
+}  // namespace
 
 Eigen::Matrix3d nodalBasis(const Node& n) {
   Eigen::Matrix3d R = Eigen::Matrix3d::Identity();
@@ -23,7 +20,13 @@ Eigen::Matrix3d nodalBasis(const Node& n) {
     for (int j = 0; j < 3; ++j) R.col(j) << n.cs->ax[j].x, n.cs->ax[j].y, n.cs->ax[j].z;
   return R;
 }
-}  // namespace
+
+void scatter(const Element& e, const Eigen::MatrixXd& Ke, std::vector<Eigen::Triplet<double>>& trip) {
+  for (int r = 0; r < Ke.rows(); ++r)
+    for (int c = 0; c < Ke.cols(); ++c)
+      if (Ke(r, c) != 0)
+        trip.emplace_back(6 * e.nodes[r / 6]->ind + r % 6, 6 * e.nodes[c / 6]->ind + c % 6, Ke(r, c));
+}
 
 int Deform::solveDisplacements() {
   Model& m = *model;
@@ -45,11 +48,7 @@ int Deform::solveDisplacements() {
       const int nd = 6 * static_cast<int>(e->nodes.size());
       Eigen::MatrixXd Ke = Eigen::MatrixXd::Zero(nd, nd);
       e->nodalStiffness(m, Ke);
-      for (int r = 0; r < nd; ++r)
-        for (int c = 0; c < nd; ++c)
-          if (Ke(r, c) != 0)
-            trip.emplace_back(6 * e->nodes[r / 6]->ind + r % 6, 6 * e->nodes[c / 6]->ind + c % 6,
-                              Ke(r, c));
+      scatter(*e, Ke, trip);
       for (int lc = 0; lc < nlc; ++lc) {
         Eigen::VectorXd fe = Eigen::VectorXd::Zero(nd);
         e->nodalLoads(m, lc, fe);

@@ -1,6 +1,7 @@
 // Replacement of the native FEM kernel (libquadaria): linear static analysis (priletix.Deform,
 // Response), element visitors (EnergyVisitor) and the connectivity of a model (ReorderHandler).
 #pragma once
+#include <Eigen/SparseCore>
 #include <vector>
 
 #include "model.h"
@@ -12,6 +13,16 @@ enum FbErr {
   NO_ERROR = 0, RIGID_MODE = 1, BUCKLING = 2, STIFF_EQNR_LIMIT = 3, NO_ACTIVE_ELEM = 4,
   FELIB_LOCKED = 5, VIBRATION_NOT_ASS = 6
 };
+
+// A pivot of an LDL^T factorisation this small relative to the diagonal entry of its DOF marks a
+// DOF without stiffness (a rigid-body or kinematic mode).
+constexpr double kPivotTolerance = 1e-11;
+
+// The axes of a node's own frame as columns (the identity for a node without one).
+Eigen::Matrix3d nodalBasis(const Node& n);
+// Adds an element matrix, 6 DOFs per node in the element's node order, to the triplets of the
+// global matrix.
+void scatter(const Element& e, const Eigen::MatrixXd& Ke, std::vector<Eigen::Triplet<double>>& trip);
 
 // First-order analysis of a model: assembles the stiffness matrix and load vectors in the nodes'
 // frames, solves K u = f for every load case with a sparse LDL^T factorisation and stores the

@@ -19,9 +19,6 @@ using V3 = Eigen::Vector3d;
 
 enum DofStatus { Free = 0, Fixed = 1, Void = 2 };
 
-// A pivot of the tangent this small relative to its diagonal entry marks a DOF without stiffness.
-const double kPivotTolerance = 1e-11;
-
 V3 v3(const Vec3d& v) { return {v.x, v.y, v.z}; }
 M3 skew(const V3& e) {
   M3 S;

@@ -14,21 +14,6 @@ namespace qx {
 namespace {
 using Triplets = std::vector<Eigen::Triplet<double>>;
 const double kPi = 3.14159265358979323846;
-const double kPivotTolerance = 1e-11;  // as in the static analysis: rigid-body modes
-
-Eigen::Matrix3d nodalBasis(const Node& n) {
-  Eigen::Matrix3d R = Eigen::Matrix3d::Identity();
-  if (n.cs)
-    for (int j = 0; j < 3; ++j) R.col(j) << n.cs->ax[j].x, n.cs->ax[j].y, n.cs->ax[j].z;
-  return R;
-}
-
-void scatter(const Element& e, const Eigen::MatrixXd& Ke, Triplets& trip) {
-  for (int r = 0; r < Ke.rows(); ++r)
-    for (int c = 0; c < Ke.cols(); ++c)
-      if (Ke(r, c) != 0)
-        trip.emplace_back(6 * e.nodes[r / 6]->ind + r % 6, 6 * e.nodes[c / 6]->ind + c % 6, Ke(r, c));
-}
 
 // Stiffness in the nodes' frames, as the static analysis assembles it.
 Eigen::SparseMatrix<double> stiffness(const Model& m) {
