@@ -120,9 +120,11 @@ namespace Grasshopper.Kernel.Types
     public override string TypeDescription => "A double precision floating point number";
     public override IGH_Goo Duplicate() => new GH_Number(m_value);
     public override string ToString() => m_value.ToString(CultureInfo.InvariantCulture);
-    public override bool CastFrom(object source) =>
-      GH_Convert.ToDouble(source, out double d, GH_Conversion.Both) && Set(d);
-    private bool Set(double d) { m_value = d; return true; }
+    public override bool CastFrom(object source)
+    {
+      if (!GH_Convert.ToDouble(source, out double d, GH_Conversion.Both)) return false;
+      m_value = d; return true;
+    }
     public override bool CastTo<Q>(out Q target) => GH_Convert.Yield(m_value, out target) || base.CastTo(out target);
     public override bool Write(GH_IWriter writer) { writer.SetDouble("number", m_value); return true; }
     public override bool Read(GH_IReader reader) { reader.TryGetDouble("number", ref m_value); return true; }
