@@ -140,6 +140,42 @@ namespace Quadaria.Tests
             Assert.Equal("", warning);
         }
 
+        // Tip displacement of LargeDeform.solve on a cantilever with a tip load of 0.1 in y and 0.2 in z.
+        static Vector3 LargeDeformTip(double target, out Model model, out double maxDisp)
+        {
+            model = Cantilever(4, ei => new Vector3(0, 0.1, 0.2));
+            Model result;
+            LargeDeform.solve(model, target, 5, out maxDisp, out result);
+            int tip = model.nodes.FindIndex(nd => Math.Abs(nd.pos.X - L) < 1e-9);
+            return result.nodes[tip].pos - model.nodes[tip].pos;
+        }
+
+        [Fact]
+        public void LargeDeform_SmallTipLoadBendsTheCantileverAsLinearTheory()
+        {
+            Model model;
+            double maxDisp;
+            Vector3 tip = LargeDeformTip(-1, out model, out maxDisp);
+
+            // P L^3 / 3 EI about each axis
+            var cs = (CroSec_Beam)model.crosecs[0];
+            double e = model.materials[0].E(), l3 = L * L * L;
+            Assert.Equal(1, tip.Y / (0.1 * l3 / (3 * e * cs.Izz)), 4);
+            Assert.Equal(1, tip.Z / (0.2 * l3 / (3 * e * cs.Iyy)), 4);
+            Assert.Equal(tip.Length, maxDisp, 9);
+        }
+
+        [Fact]
+        public void LargeDeform_TargetDeflectionScalesTheLoad()
+        {
+            Model model;
+            double maxDisp;
+            Vector3 tip = LargeDeformTip(0.3, out model, out maxDisp);
+
+            Assert.Equal(0.3, maxDisp, 3);
+            Assert.Equal(maxDisp, tip.Length, 9);
+        }
+
         // The nonlinear analysis component with one of its units, as the host solves it.
         static GH_Component Nonlinear(string unit, Model model, params object[] settings)
         {

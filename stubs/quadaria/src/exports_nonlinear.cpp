@@ -1,5 +1,6 @@
 // Part of the replacement of the native FEM kernel (libquadaria): entry points of the nonlinear
-// solvers (DeformNonLin, DeformBisec, DynamicRelax, ArcLength), SolutionInfo and VectSolutionInfo.
+// solvers (DeformNonLin, DeformBisec, DynamicRelax, ArcLength), SolutionInfo, VectSolutionInfo and
+// FormFinder.
 #include "nonlinear.h"
 #include "swig_glue.h"
 
@@ -84,4 +85,27 @@ QX_FN(void*, new_DeformThII__SWIG_1)(void* m, int lc, double equi_tol, int max_e
 }
 QX_FN(void*, new_DeformThII__SWIG_5)(void* m) {
   QX_TRY return new DeformThII(model(m)); QX_CATCH(nullptr)
+}
+
+// ---------------------------------------------------------------- FormFinder
+
+QX_DELETE(FormFinder)
+QX_FN(void*, new_FormFinder__SWIG_0)(void* m, int n_load_inc) {
+  QX_TRY return new FormFinder(model(m), n_load_inc); QX_CATCH(nullptr)
+}
+QX_FN(void, FormFinder_targetDeflection)(void* self, double max_def) {
+  ref<FormFinder>(self).target = max_def;
+}
+// The deformed model is handed over: the caller's proxy keeps it as its model's FE model.
+QX_FN(void*, FormFinder_findForm)(void* self) {
+  QX_TRY return ref<FormFinder>(self).findForm(); QX_CATCH(nullptr)
+}
+QX_FN(double, FormFinder_maxTotDeflection)(void* self) {
+  return ref<FormFinder>(self).maxTotDeflection();
+}
+QX_FN(void*, FormFinder_transformToGlobal)(void* self, void* m, int node, double x, double y,
+                                           double z) {
+  QX_TRY return new Vec3d(ref<FormFinder>(self).transformToGlobal(ref<Model>(m, "model"), node,
+                                                                  {x, y, z}));
+  QX_CATCH(nullptr)
 }

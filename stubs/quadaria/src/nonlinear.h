@@ -1,5 +1,6 @@
 // Part of the replacement of the native FEM kernel (libquadaria): geometrically nonlinear analysis
-// of bar models (priletix.DeformNonLin, DeformBisec, DynamicRelax, ArcLength, SolutionInfo).
+// of bar models (priletix.DeformNonLin, DeformBisec, DynamicRelax, ArcLength, SolutionInfo,
+// FormFinder).
 //
 // Beams and trusses are corotational: each bar carries a frame that follows its chord and the
 // mean twist of its end nodes; in that frame the small-strain bar stiffness gives the end forces,
@@ -136,6 +137,30 @@ class ArcLength : public DeformNonLin {
 
  protected:
   bool path(const Combo& c0, const Combo& dc, int step, double& lambda) override;
+};
+
+// Large deformations by geometry updates (FormFinder): load case zero is applied in n_load_inc
+// linear increments, each solved on the geometry that the previous ones left, whose displacements
+// move the nodes. An increment is 1/n_load_inc of the load, or, with a target deflection
+// (target >= 0), the load whose largest nodal displacement is target/n_load_inc.
+class FormFinder {
+ public:
+  FormFinder(Model* m, int n_inc) : model(m), n_load_inc(n_inc) {}
+  // A deep clone of the model with the nodes at their deformed positions and no results; the
+  // caller takes it over.
+  Model* findForm();
+  // Largest total displacement of a node in the last findForm.
+  double maxTotDeflection() const { return max_tot; }
+  // A vector in a node's own frame as turned by the node's rotations, in global coordinates.
+  Vec3d transformToGlobal(const Model& m, int node, const Vec3d& v) const;
+
+  Model* model;
+  int n_load_inc;
+  double target = -1;
+
+ private:
+  double max_tot = 0;
+  std::vector<Eigen::Matrix3d> rot_;  // accumulated rotation per node
 };
 
 }  // namespace qx
