@@ -16,6 +16,7 @@ using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Supports;
 using Quadaria.GHopper.Utilities;
+using Quadaria.GHopper.Utilities.Mappings;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Joints;
 using Quadaria.Loads;
@@ -24,6 +25,7 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Utilities;
+using Quadaria.Utilities.Mappings;
 using Rhino.Geometry;
 using SynoRo;
 using Xunit;
@@ -205,6 +207,28 @@ namespace Quadaria.Tests
             var plane = GhHost.Out<Plane>(dis, 6);
             Assert.Equal(new Point3d(1, 0, 0), plane.Origin);
             Near(0, 0, 1, plane.XAxis);
+        }
+
+        [Theory]
+        [InlineData(4, 1, 0, 0)]  // Z-Ori (1,0,0): local z, the plane's normal, follows it
+        [InlineData(3, 0, 1, 0)]  // Y-Ori (1,0,0): local y follows it, so z = x × y = (0,1,0)
+        public void DisassembleElement_LocalPlaneFollowsTheOrientationAsTheAnalysisDoes(int input, double nx, double ny, double nz)
+        {
+            var beam = Beams(new[] { L(0, 0, 0, 0, 0, 5) }, new[] { "col" });
+            var orient = new Component_OrientateElem();
+            orient.SwitchUnit("Beam");
+            Wire(beam, 0, orient, 0);
+            orient.Params.Input[input].AddVolatileData(new GH_Path(0), 0, new Vector3d(1, 0, 0));
+            orient.ComputeData();
+            var dis = new Component_DisassembleBeam();
+            Wire(orient, 0, dis, 0);
+            dis.ComputeData();
+
+            Near(nx, ny, nz, GhHost.Out<Plane>(dis, 6).ZAxis);
+            string info, msg; double mass; Point3 cog; bool warn;
+            Model model = K.Model.AssembleModel(new List<BuilderElement> { GhHost.Out<BuilderElement>(orient, 0) }, new List<Support>(),
+                new List<Load>(), out info, out mass, out cog, out msg, out warn);
+            Near(nx, ny, nz, ((ModelElementStraightLine)model.elems[0]).localCoSys(model.nodes)[2]);
         }
 
         [Fact]
@@ -468,6 +492,9 @@ namespace Quadaria.Tests
             var j = Internalised(new Param_Joint(), joint);
             Assert.Equal(joint.c, j.c);
             Assert.Equal(new[] { "x" }, j.elemIds);
+
+            var stitch = Internalised(new Param_Mapping(), new SimpleStitch(3, new List<ElemSet> { new ElemSet("SA"), new ElemSet("SB") }, "S"));
+            Assert.Equal(6, stitch.numberOfParameters());
         }
 
         [Fact]

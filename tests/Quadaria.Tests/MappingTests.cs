@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Grasshopper.Kernel;
+using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Elements;
@@ -13,6 +14,7 @@ using Quadaria.GHopper.Utilities.Mappings;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Loads;
 using Quadaria.Models;
+using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Utilities;
 using Quadaria.Utilities.Mappings;
@@ -151,6 +153,12 @@ namespace Quadaria.Tests
 
             Assert.Equal(new[] { "A: 0,0,0 2,1,0" }, simplified.elems.Select(e => e.id + ": " + string.Join(" ", e.node_inds.Select(i =>
                 string.Format("{0:0.###},{1:0.###},{2:0.###}", simplified.nodes[i].pos.X, simplified.nodes[i].pos.Y, simplified.nodes[i].pos.Z)))));
+
+            // the analysis takes the straight cantilever of length sqrt(5): tip deflection P L^3 / 3EI
+            var analysed = K.Algorithms.AnalyzeThI(simplified, out List<double> disp, out List<double> gravity, out List<double> energy, out string warning);
+            NodalDisp.solve(analysed, 0, out List<Vector3> trans, out List<Vector3> rot);
+            var cs = (CroSec_Beam)simplified.elems[0].crosec;
+            Assert.Equal(-5 * Math.Sqrt(5) / (3 * cs.material.E() * cs.Iyy), trans[3].Z, 9);
         }
 
         [Fact]

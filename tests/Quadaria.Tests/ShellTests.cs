@@ -175,6 +175,19 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void MeshToShell_ReportsTheQuadsItSplits()
+        {
+            var quad = new Rhino.Geometry.Mesh();
+            foreach (Point3 p in Grid(2, 1, 1, 1)) quad.Vertices.Add(p.X, p.Y, p.Z);
+            quad.Faces.AddFace(0, 1, 3, 2);
+
+            var c = GhHost.Solve(new Component_MeshToShell(), new List<Rhino.Geometry.Mesh> { quad });
+
+            Assert.Contains("Number of quads split to triangles: 1", GhHost.Out<string>(c, 2));
+            Assert.Equal(2, GhHost.Out<BuilderShell>(c, 0).mesh.Faces.Count);
+        }
+
+        [Fact]
         public void ShellView_LegendSpansTheChosenResult()
         {
             var view = new Component_ShellView();

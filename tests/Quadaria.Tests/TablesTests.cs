@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Quadaria.CrossSections;
 using Quadaria.Materials;
@@ -52,6 +53,19 @@ namespace Quadaria.Tests
 
             Assert.Single(table.crosecs);
             Assert.Contains("'HEA100': property 'A'", info);
+        }
+
+        [Fact]
+        public void ReadCrossSectionTable_RowWithoutPropertiesKeepsBothCalculatedModuli()
+        {
+            string info;
+            var cs = (CroSec_Beam)new Toolkit().CroSec.ReadCrossSectionTable(TestData.Path("crosecs_dims.csv"), out info).crosecs.Single();
+
+            // cm: upper flange 30 x 2, web 1 x 37, lower flange 15 x 1; zs from the outer face of the upper flange
+            double zs = (60 * 1 + 37 * 20.5 + 15 * 39.5) / 112.0;
+            double I = (30 * 8 + 37 * 37 * 37 + 15) / 12.0 + 60 * Math.Pow(1 - zs, 2) + 37 * Math.Pow(20.5 - zs, 2) + 15 * Math.Pow(39.5 - zs, 2);
+            Assert.Equal(I / zs * 1e-6, cs.Wely_z_pos, 9);
+            Assert.Equal(-I / (40 - zs) * 1e-6, cs.Wely_z_neg, 9);
         }
     }
 }

@@ -135,7 +135,7 @@ namespace Quadaria.GHopper.Elements
             
             // clientInp
 
-            List<Mesh3> meshes       = Quadaria.GHopper.Utilities.FromGH.Values(gh_meshes);
+            List<Mesh3> meshes       = Quadaria.GHopper.Utilities.FromGH.Values(gh_meshes).ConvertAll(m => (Mesh3)m.Triangulated());
 
             List<Point3> pnt3s       = Quadaria.GHopper.Utilities.FromGH.Values(gh_points);
             List<string> ids         = Quadaria.GHopper.Utilities.FromGH.Values(gh_ids);

@@ -150,6 +150,7 @@ namespace Quadaria.GHopper.Utilities
                     }
                 }
                 new_model.elems = filtered_elems;
+                new_model.buildFEModel();
                 DA.SetData(0, new_model);
             }
 

@@ -526,7 +526,7 @@ namespace Quadaria.CrossSections
         // Negative-side moments of resistance are always stored negative and positive-side ones
         // positive; an input of 120 or -120 yields -120 here.
         Wely_z_neg_ = -Math.Abs(value[5] ?? Wely_z_neg);
-        Wely_z_pos_ = Math.Abs(value[6] ?? Wely_z_neg);
+        Wely_z_pos_ = Math.Abs(value[6] ?? Wely_z_pos);
         Wply_ = value[7] ?? Wply;
         iy_ = value[8] ?? iy;
         Izz_ = value[9] ?? Izz;

@@ -438,22 +438,19 @@ namespace Quadaria.Elements
 
     /// <summary>
     /// Calculates alpha being a property of a segment.  If a y- or z-orientation for
-    /// a beam is specified, a respective alpha is subtracted from this value.
+    /// a beam is specified, the angle that turns the reference frame to it is added to this value.
     /// </summary>
     private double ResAlpha(IBuilderElementPosition elemPos, int segmentInd = 0)
     {
-      // A segment without its own alpha gets 0, even when Y or Z orientations exist.
-      if (!(AlphaList.Count > segmentInd))
-        return 0.0;
-
       double limit_parallel = INIReader.Instance ().
         asDouble ("limit_parallel", INIReader.default_limit_parallel);
 
 
-      double alpha = AlphaList[segmentInd];
+      // A segment without its own alpha starts from 0; Y or Z orientations still apply.
+      double alpha = AlphaList.Count > segmentInd ? AlphaList[segmentInd] : 0.0;
 
       // Alpha 0 gives the reference frame; the orientation vector is measured against it, and that
-      // angle is taken off the given alpha.
+      // angle is added to the given alpha.
       var coo = localCoordinateSystem(XDir(elemPos, segmentInd), 0);
 
       bool sbt_y_given = false;
@@ -483,9 +480,9 @@ namespace Quadaria.Elements
         double prodX = coo[1] * vy;
         double prodZ = coo[2] * vy;
         // The angle of vy in the reference local y-z plane. Example: vy equal to the reference z
-        // axis gives atan2(1,0) = π/2, so alpha drops by 90°.
+        // axis gives atan2(1,0) = π/2, so alpha grows by 90° (y turns towards z).
         double angl = Math.Atan2(prodZ, prodX);
-        alpha -= angl;
+        alpha += angl;
       }
       //// else calculate angle from z-orientation
       else if (ZOriGiven)

@@ -8,6 +8,7 @@ namespace Quadaria.Utilities.Mappings
     /// Base mapping. It yields no native mapping and takes no parameters; subclasses override
     /// mapping() and numberOfParameters().
     /// </summary>
+    [Serializable]
     public class Mapping : ICloneable
     {
         public Mapping() { }
