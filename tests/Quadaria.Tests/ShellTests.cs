@@ -288,6 +288,17 @@ namespace Quadaria.Tests
             var c = GhHost.Solve(new Component_UserStreamLines(), new GH_Model(model),
                 model.nodes.Select(n => new Rhino.Geometry.Vector3d(1, 0, 0)).ToList(), new List<GH_Line> { Source(1.1, 0.4) });
             AssertAlongX(Lines(c, 1), 0.4, 0, 2);
+
+            // a field turning about (1.5, 0.5) on a 3 x 1 shell: the stream line is a circle, once round
+            var mesh = Plate(3, 1, 12, 4);
+            string warning;
+            model = Analyze(Shells(mesh, T), SupportsAt(mesh, v => true, true, true, true, true, true, true), new List<Load>(), out warning);
+            c = GhHost.Solve(new Component_UserStreamLines(), new GH_Model(model),
+                model.nodes.Select(n => new Rhino.Geometry.Vector3d(0.5 - n.pos.Y, n.pos.X - 1.5, 0)).ToList(), new List<GH_Line> { Source(1.875, 0.5) });
+            var circle = Lines(c, 1);
+            Assert.Equal(0, circle[0].From.DistanceTo(circle.Last().To), 9);
+            Assert.All(circle, l => Assert.Equal(0.375, l.From.DistanceTo(new RPoint(1.5, 0.5, 0)), 0.00375));
+            Assert.Equal(2 * Math.PI * 0.375, circle.Sum(l => l.Length), 0.01);
         }
 
         [Fact]

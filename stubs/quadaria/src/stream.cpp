@@ -269,17 +269,30 @@ std::vector<FlowPathPos> TriStream::trace(int res, const Seed& s, Vec3d dir, dou
     const Vec3d& c = P_[F_[face][2]];
     const double hf = 0.25 * std::min({(b - a).norm(), (c - b).norm(), (a - c).norm()});
     const double h = std::max(std::min(step, hf), ltol_);
-    double dl[3], t_exit = 1e300;
-    int k_exit = -1;
-    for (int k = 0; k < 3; ++k) {
-      dl[k] = grad_[face][k].dot(d);
-      if (dl[k] < 0 && -l[k] / dl[k] < t_exit) {
-        t_exit = std::max(0.0, -l[k] / dl[k]);
-        k_exit = k;
+    // Midpoint rule: the step takes the direction at its own middle (found in a few passes),
+    // which keeps a closed stream line closed.
+    double dl[3], t_exit, t;
+    int k_exit;
+    for (int pass = 0;; ++pass) {
+      t_exit = 1e300;
+      k_exit = -1;
+      for (int k = 0; k < 3; ++k) {
+        dl[k] = grad_[face][k].dot(d);
+        if (dl[k] < 0 && -l[k] / dl[k] < t_exit) {
+          t_exit = std::max(0.0, -l[k] / dl[k]);
+          k_exit = k;
+        }
       }
+      t = std::min(h, t_exit);
+      if (pass == 3) break;
+      const double lm[3] = {l[0] + t / 2 * dl[0], l[1] + t / 2 * dl[1], l[2] + t / 2 * dl[2]};
+      const Vec3d vm = fieldAt(res, face, lm, d, align) * sgn;
+      if (vm.norm() == 0) break;
+      d = vm.normalized();
     }
-    const double t = std::min(h, t_exit);
     for (int k = 0; k < 3; ++k) l[k] += t * dl[k];
+    // the point of the step nearest the start
+    const Vec3d near = x + d * std::max(0.0, std::min(t, (out[0].pos - x).dot(d)));
     x = x + d * t;
     seg_len += t;
     total += t;
@@ -304,7 +317,7 @@ std::vector<FlowPathPos> TriStream::trace(int res, const Seed& s, Vec3d dir, dou
       }
     }
     const bool bent = atol_ > 0 && std::acos(std::max(-1.0, std::min(1.0, d.dot(seg_dir)))) > atol_;
-    const bool closed = total > 2 * h && face == s.face && (x - out[0].pos).norm() < 0.5 * h;
+    const bool closed = total > 2 * h && (near - out[0].pos).norm() < h;  // passes the start
     if (seg_len >= step * (1 - 1e-9) || bent || stop || closed) {
       out.push_back(closed ? out[0] : at(face, l, boundary));
       seg_dir = d;
@@ -332,7 +345,9 @@ void TriStream::traceNodalDirections(int res, const Vec3d& p1, const Vec3d& p2, 
     const Vec3d d0 = fieldAt(res, s.face, s.l, Vec3d(), align);
     if (d0.norm() == 0) continue;
     std::vector<FlowPathPos> fwd = trace(res, s, d0, step, max_seg, passes, align);
-    std::vector<FlowPathPos> bwd = trace(res, s, -d0, step, max_seg, passes, align);
+    const bool loop = fwd.size() > 2 && (fwd.back().pos - fwd[0].pos).norm() == 0;
+    std::vector<FlowPathPos> bwd =
+        loop ? std::vector<FlowPathPos>{fwd[0]} : trace(res, s, -d0, step, max_seg, passes, align);
     std::vector<FlowPathPos> path(bwd.rbegin(), bwd.rend());
     path.insert(path.end(), fwd.begin() + 1, fwd.end());
     if (path.size() > 1) paths.push_back(path);

@@ -2,9 +2,10 @@
 // FlowPathPos). Fields are given per mesh vertex and interpolated linearly over each triangle:
 //  - iso-lines of a scalar field (marching triangles: one straight piece per triangle, pieces
 //    joined across shared edges);
-//  - stream lines of a vector field, traced with straight steps from triangle to triangle in both
-//    directions from their seeds; a line field (principal directions, whose sign is arbitrary)
-//    is aligned with the direction of travel before it is interpolated.
+//  - stream lines of a vector field, traced with straight midpoint-rule steps from triangle to
+//    triangle in both directions from their seeds, a line that comes back past its seed closing
+//    there; a line field (principal directions, whose sign is arbitrary) is aligned with the
+//    direction of travel before it is interpolated.
 // Seeds are the points where a given segment meets the mesh. Lines are traced on the reference
 // geometry; every point also carries its position on the displaced mesh.
 #pragma once
