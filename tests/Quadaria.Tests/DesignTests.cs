@@ -18,8 +18,8 @@ using Xunit;
 namespace Quadaria.Tests
 {
     /// <summary>
-    /// Design jobs (utilisation, cross-section and reinforcement optimisation, natural vibrations)
-    /// on small models, against hand-computed values.
+    /// Design jobs (utilisation, cross-section and reinforcement optimisation, BESO of bars,
+    /// natural vibrations) on small models, against hand-computed values.
     /// </summary>
     public class DesignTests
     {
@@ -193,6 +193,56 @@ namespace Quadaria.Tests
 
             Assert.Equal("SHS80/4", opti.elems[0].crosec.name);
             Assert.Equal("", message);
+        }
+
+        [Fact]
+        public void BESOBeam_SwitchesTrussBarsOffTowardsTheTargetMassAlongTheLoadPath()
+        {
+            const double F = 10;
+            // a two-panel X-braced cantilever truss (panels 1 m by 1 m in the XZ-plane), pinned at
+            // x = 0, loaded at the bottom of the tip by F
+            Point3 At(double x, double z) => new Point3(x, 0, z);
+            var lines = new List<Line3> {
+                new Line3(At(0, 0), At(1, 0)), new Line3(At(1, 0), At(2, 0)), new Line3(At(0, 1), At(1, 1)), new Line3(At(1, 1), At(2, 1)),
+                new Line3(At(1, 0), At(1, 1)), new Line3(At(2, 0), At(2, 1)),
+                new Line3(At(0, 0), At(1, 1)), new Line3(At(0, 1), At(1, 0)), new Line3(At(1, 0), At(2, 1)), new Line3(At(1, 1), At(2, 0)) };
+            List<Point3> nodes;
+            var bars = K.Part.LineToBeam(lines, new List<string> { "T" }, null, new MessageLogger(), out nodes, false).Cast<BuilderElement>().ToList();
+            string info, msg;
+            double mass;
+            Point3 cog;
+            bool runtimeWarning;
+            Model model = K.Model.AssembleModel(bars,
+                new List<Support> { Pinned(At(0, 0)), Pinned(At(0, 1)) },
+                new List<Load> { K.Load.PointLoad(At(2, 0), new Vector3(0, 0, -F)) },
+                out info, out mass, out cog, out msg, out runtimeWarning);
+
+            // as the component calls it with its defaults and the target ratio 0.6
+            List<List<bool>> history;
+            List<bool> active;
+            List<double> weights;
+            double maxDisp;
+            Model opti;
+            Quadaria.Algorithms.BESOBeam.solve(model, new List<string> { "" }, new List<string> { "" }, new List<int> { 0 },
+                0.6, 10, 30, 1, 1, 0, 0, 0, 0, 0, out history, out active, out weights, out maxDisp, out opti);
+
+            // what stays is the determinate load path, 3 + 2 sqrt2 long: the bottom chords (-F each),
+            // the top chord at the support (2F) and the diagonals (1,0,1)-(2,0,0) (F sqrt2) and
+            // (0,0,0)-(1,0,1) (-F sqrt2); one more bar of length 1 fits into 0.6 of 6 + 4 sqrt2
+            double sqrt2 = Math.Sqrt(2), ratio = Enumerable.Range(0, 10).Where(i => active[i]).Sum(i => lines[i].Length) / (6 + 4 * sqrt2);
+            Assert.All(new[] { 0, 1, 2, 6, 9 }, i => Assert.True(active[i], "bar " + i));
+            Assert.Equal((4 + 2 * sqrt2) / (6 + 4 * sqrt2), ratio, 9);
+            Assert.NotEmpty(history);
+            Assert.All(history, h => Assert.Equal(10, h.Count));
+            Assert.Equal(active, history.Last());
+            Assert.Equal(2 * F, weights[0], 3);
+            // the optimised model still analyses: elastic energy sum N^2 L / 2EA = F^2 (3 + 2 sqrt2) / EA
+            List<double> disp, gravity, energy;
+            string warning;
+            K.Algorithms.AnalyzeThI(opti, out disp, out gravity, out energy, out warning);
+            double EA = model.materials[0].E() * ((CroSec_Beam)model.crosecs[0]).A;
+            Assert.InRange(energy[0] / (F * F * (3 + 2 * sqrt2) / EA), 0.9999, 1.0001);
+            Assert.Equal(maxDisp, disp.Max(), 9);
         }
 
         [Fact]

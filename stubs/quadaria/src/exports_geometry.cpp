@@ -1,5 +1,5 @@
 // Replacement of the native FEM kernel (libquadaria): entry points of the std::vector proxies
-// (VectReal, VectInt, VectLong, VectVec3d, VectStrain, VectNode, VectElem) and of Vec3d, CooSys,
+// (VectReal, VectInt, VectBool, VectLong, VectVec3d, VectStrain, VectNode, VectElem) and of Vec3d, CooSys,
 // CooSysConst, DeepCloneable, Vertex, VertexSet and Edge.
 #include <cstdint>
 
@@ -26,6 +26,8 @@ QX_FN(void, VectInt_Insert)(void* self, int i, int x) {
   v.insert(v.begin() + i, x);
   QX_CATCH()
 }
+QX_VECTOR(VectBool, std::vector<bool>)
+QX_VECTOR_GET(VectBool, std::vector<bool>, bool, )
 QX_VECTOR(VectLong, std::vector<int64_t>)
 QX_VECTOR_GET(VectLong, std::vector<int64_t>, int64_t, )
 QX_VECTOR(VectVec3d, std::vector<Vec3d>)
