@@ -35,7 +35,7 @@ namespace Quadaria.Tests
         {
             List<Point3> nodes;
             return K.Part.LineToBeam(lines.Select(l => new Line3(l.a, l.b)).ToList(), lines.Select(l => l.id).ToList(),
-                new List<CroSec> { crosec }, new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
+                lines.Select(l => crosec).ToList(), new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
         }
 
         static Model Analyze(List<BuilderElement> elems, List<Support> supports, List<Load> loads)
@@ -127,6 +127,30 @@ namespace Quadaria.Tests
             double M = 2 * 2, fy = rhs.material.fy(0);
             Assert.Equal(M / (rhs.Wely_z_pos * fy), Utilization(new Component_Utilization(), model, null, true).Single(), 6);
             Assert.Equal(M / (rhs.Wply * fy), Utilization(new Component_Utilization(), model, null, false).Single(), 6);
+        }
+
+        [Fact]
+        public void SimplySupportedIBeam_LateralTorsionalBucklingUtilisationDoesNotDependOnTheSplit()
+        {
+            var steel = Material_Default.Instance().steel;
+            var ibeam = new CroSec_I("", "", "", null, steel, 30, 15, 15, 1.2, 1.2, 0.8);
+            Point3 a = new Point3(0, 0, 0), mid = new Point3(3, 0, 0), b = new Point3(6, 0, 0);
+            Func<List<BuilderElement>, double> util = elems => Utilization(new Component_Utilization(), Analyze(elems,
+                new List<Support> { Pinned(a), Pinned(b) },
+                new List<Load> { new UniformlyDistLoad("B", new Vector3(0, 0, -5), LoadOrientation.global, 0) })).Max();
+
+            // EN 1993-1-1 6.3.2 over the whole span: Mcr with C1 = 1.12 of the parabolic diagram,
+            // chi_LT,mod with kc = 0.94; without normal force (6.62) governs, kzy = 1 (Table B.2)
+            double L = 6, M = 5 * L * L / 8, MRk = ibeam.Wely_z_pos * steel.fy(0);
+            double Pz = Math.PI * Math.PI * steel.E(0) * ibeam.Izz / (L * L);
+            double lam = Math.Sqrt(MRk / (1.12 * Pz * Math.Sqrt(ibeam.Cw / ibeam.Izz + steel.G12() * ibeam.Ipp / Pz)));
+            double phi = 0.5 * (1 + ibeam.alpha_lt * (lam - 0.4) + 0.75 * lam * lam);
+            double chiLT = 1 / (phi + Math.Sqrt(phi * phi - 0.75 * lam * lam));
+            double f = 1 - 0.5 * (1 - 0.94) * (1 - 2 * Math.Pow(lam - 0.8, 2));
+            double expected = M / (chiLT / f * MRk);
+
+            Assert.Equal(expected, util(Beams(ibeam, ("B", a, b))), 6);
+            Assert.Equal(expected, util(Beams(ibeam, ("B", a, mid), ("B", mid, b))), 6);
         }
 
         [Fact]

@@ -275,6 +275,7 @@ BucklingLength::BucklingLength(const Model& m) {
   y.assign(ne, 0);
   z.assign(ne, 0);
   lt.assign(ne, 0);
+  run.assign(ne, {});
   // bars at each node, and nodes held by supports
   std::vector<std::vector<int>> at_node(m.nodes.size());
   std::vector<bool> supported(m.nodes.size(), false);
@@ -297,6 +298,7 @@ BucklingLength::BucklingLength(const Model& m) {
     if (!bar || dynamic_cast<Spring3D*>(bar)) continue;
     double len = bar->geometry().L;
     const Vec3d dir = axis(static_cast<int>(i));
+    run[i] = {static_cast<int>(i)};
     for (int end = 0; end < 2; ++end) {  // walk along collinear bars through unbraced nodes
       int cur = static_cast<int>(i), node = bar->nodes[end]->ind;
       for (size_t steps = 0; steps < ne; ++steps) {
@@ -306,9 +308,11 @@ BucklingLength::BucklingLength(const Model& m) {
         ElementStraightLine* nb = m.elements[next]->asStraightLine();
         if (!nb || next == static_cast<int>(i) || std::fabs(axis(next).dot(dir)) < lim) break;
         len += nb->geometry().L;
+        run[i].push_back(next);
         cur = next;
         node = nb->nodes[0]->ind == node ? nb->nodes[1]->ind : nb->nodes[0]->ind;
       }
+      if (end == 0) std::reverse(run[i].begin(), run[i].end());  // the bars before it first
     }
     y[i] = z[i] = lt[i] = len;
     if (auto* b = dynamic_cast<Beam3D*>(bar)) {  // values given for the element win

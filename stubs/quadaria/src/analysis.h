@@ -83,6 +83,7 @@ class BucklingLength {
  public:
   explicit BucklingLength(const Model& m);
   std::vector<double> y, z, lt;  // per element
+  std::vector<std::vector<int>> run;  // per element: the bars of its run, in order along it
   void zeroElement(int i);
 };
 

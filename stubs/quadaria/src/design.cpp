@@ -201,7 +201,7 @@ double chi(double lambda, double alpha) {
   return std::min(1.0, 1 / (phi + std::sqrt(std::max(0.0, phi * phi - lambda * lambda))));
 }
 
-// Distribution of a bending moment along the element: ratio psi of the end moments and the
+// Distribution of a bending moment along the member: ratio psi of the end moments and the
 // equivalent uniform moment factor Cm (Table B.3), with the uniform-load shape when the largest
 // moment lies in the span.
 struct MomentShape {
@@ -237,20 +237,29 @@ struct BarCheck {
   CalcDetailsEC3 calc;
 };
 
-BarCheck checkBar(const BarSection& s, const std::vector<ForceSample>& smp, double Lcr_y,
-                  double Lcr_z, double L_lt, bool stability, const CheckSettings& st) {
-  BarCheck best;
-  if (smp.empty()) return best;
-  const double g0 = st.gamma_m0 > 0 ? st.gamma_m0 : 1, g1 = st.gamma_m1 > 0 ? st.gamma_m1 : 1;
-  const double fy = s.fy, tau_y = fy / kSqrt3;
-
-  // the governing state of the member decides the class
-  double Nmin = 0, My_max = 0, Mz_max = 0;
+// Largest compression (the least N) and largest bending moments of the samples.
+void extremes(const std::vector<ForceSample>& smp, double& Nmin, double& My_max, double& Mz_max) {
+  Nmin = My_max = Mz_max = 0;
   for (const auto& p : smp) {
     Nmin = std::min(Nmin, p.f[0]);
     My_max = std::max(My_max, std::fabs(p.f[4]));
     Mz_max = std::max(Mz_max, std::fabs(p.f[5]));
   }
+}
+
+// smp: the samples of the element, for the cross-section checks; mem: those of the member that
+// the buckling lengths span, for the member checks.
+BarCheck checkBar(const BarSection& s, const std::vector<ForceSample>& smp,
+                  const std::vector<ForceSample>& mem, double Lcr_y, double Lcr_z, double L_lt,
+                  bool stability, const CheckSettings& st) {
+  BarCheck best;
+  if (smp.empty()) return best;
+  const double g0 = st.gamma_m0 > 0 ? st.gamma_m0 : 1, g1 = st.gamma_m1 > 0 ? st.gamma_m1 : 1;
+  const double fy = s.fy, tau_y = fy / kSqrt3;
+
+  // the governing state of the element decides the class
+  double Nmin, My_max, Mz_max;
+  extremes(smp, Nmin, My_max, Mz_max);
   const int cls = sectionClass(s, Nmin, My_max, Mz_max);
   const bool plastic = st.plastic && cls <= 2;
   const double Wy = plastic ? s.Wpl_y : s.Wel_y, Wz = plastic ? s.Wpl_z : s.Wel_z;
@@ -299,8 +308,9 @@ BarCheck checkBar(const BarSection& s, const std::vector<ForceSample>& smp, doub
     }
   }
 
-  // ---- stability of the member (6.3)
-  const MomentShape my = momentShape(smp, 4), mz = momentShape(smp, 5);
+  // ---- stability of the member (6.3): its largest forces and its moment diagrams
+  extremes(mem, Nmin, My_max, Mz_max);
+  const MomentShape my = momentShape(mem, 4), mz = momentShape(mem, 5);
   c.psi_y = my.psi;
   c.Cmy = my.Cm;
   c.Cmz = mz.Cm;
@@ -376,6 +386,33 @@ BarCheck checkBar(const BarSection& s, const std::vector<ForceSample>& smp, doub
   return best;
 }
 
+// Per load case, N and the bending moments along the run of bars that the buckling lengths of
+// element e span: the samples of each bar in the run's order, with its moments turned into the
+// axes of e (as acting on the face of the cut that faces e's x-axis).
+std::vector<std::vector<ForceSample>> memberForces(const Element& e, const ForceTable& forces,
+                                                   const BucklingLength& bkl) {
+  const Model& m = *forces.model;
+  const CooSys ce = const_cast<Element&>(e).asStraightLine()->geometry().cs;
+  std::vector<std::vector<ForceSample>> out(forces.lcs.size());
+  for (int k : bkl.run[e.ind]) {
+    const Element& ek = *m.elements[k];
+    const CooSys ck = const_cast<Element&>(ek).asStraightLine()->geometry().cs;
+    const double sgn = ck.ax[0].dot(ce.ax[0]) < 0 ? -1 : 1;
+    const auto& per_lc = forces.forces(ek);
+    for (size_t j = 0; j < out.size(); ++j) {
+      std::vector<ForceSample> smp = per_lc[j];
+      if (sgn < 0) std::reverse(smp.begin(), smp.end());
+      for (auto& p : smp) {
+        const Vec3d M = (ck.ax[1] * p.f[4] + ck.ax[2] * p.f[5]) * sgn;
+        p.f[4] = M.dot(ce.ax[1]);
+        p.f[5] = M.dot(ce.ax[2]);
+      }
+      out[j].insert(out[j].end(), smp.begin(), smp.end());
+    }
+  }
+  return out;
+}
+
 }  // namespace
 
 // ---------------------------------------------------------------- the check of an element
@@ -398,9 +435,10 @@ double designCheck(const Element& e, const ElementCroSec& cs, const ForceTable& 
     Llt = bkl->lt[e.ind];
     stability = Ly > 0 || Lz > 0 || Llt > 0;  // zero lengths switch the member checks off
   }
+  const auto member = stability ? memberForces(e, forces, *bkl) : per_lc;
   bool first = true;
-  for (const auto& smp : per_lc) {
-    BarCheck r = checkBar(sec, smp, Ly, Lz, Llt, stability, s);
+  for (size_t j = 0; j < per_lc.size(); ++j) {
+    BarCheck r = checkBar(sec, per_lc[j], member[j], Ly, Lz, Llt, stability, s);
     if (first || r.util > out.util) {
       out.util = r.util;
       out.details = r.details;
