@@ -6,6 +6,7 @@ using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Joints;
 using Quadaria.Loads;
+using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Supports;
@@ -136,6 +137,30 @@ namespace Quadaria.Tests
             var loaded = new List<Load> { K.Load.PointLoad(new Point3(5, 0, 0), new Vector3(0, 0, -10)) };
             var ex = Assert.ThrowsAny<Exception>(() => Analyze(elems, supports, loaded));
             Assert.Contains("rigid body modes", ex.Message);
+        }
+
+        [Fact]
+        public void SelfWeight_MaximumDisplacementIsTheMidSpanDeflection()
+        {
+            var cs = new CroSec_Trapezoid("Test", "Rectangle", "", null, Material_Default.Instance().steel, 30, 15, 15);
+            List<Point3> nodes;
+            var elems = K.Part.LineToBeam(new List<Line3> { new Line3(new Point3(0, 0, 0), new Point3(6, 0, 0)) }, new List<string> { "B" },
+                new List<CroSec> { cs }, new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
+            var supports = new List<Support> {
+                K.Support.Support(new Point3(0, 0, 0), new List<bool> { true, true, true, true, false, false }),
+                K.Support.Support(new Point3(6, 0, 0), new List<bool> { false, true, true, false, false, false }) };
+
+            string info, msg, warning;
+            double mass;
+            Point3 cog;
+            bool runtimeWarning;
+            Model model = K.Model.AssembleModel(elems, supports, new List<Load> { new GravityLoad(new Vector3(0, 0, -1), 0) },
+                out info, out mass, out cog, out msg, out runtimeWarning);
+            List<double> disp, gravity, energy;
+            K.Algorithms.AnalyzeThI(model, out disp, out gravity, out energy, out warning);
+
+            double q = cs.material.gamma() * cs.A;
+            Assert.Equal(1, disp[0] / (5 * q * Math.Pow(6, 4) / (384 * cs.material.E(0) * cs.Iyy)), 9);
         }
 
         [Fact]

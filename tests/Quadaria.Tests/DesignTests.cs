@@ -18,8 +18,8 @@ using Xunit;
 namespace Quadaria.Tests
 {
     /// <summary>
-    /// Design jobs (utilisation, cross-section and reinforcement optimisation, natural vibrations)
-    /// on small models, against hand-computed values.
+    /// Design jobs (utilisation, cross-section and reinforcement optimisation, natural vibrations,
+    /// eigen and buckling modes) on small models, against hand-computed values.
     /// </summary>
     public class DesignTests
     {
@@ -35,8 +35,12 @@ namespace Quadaria.Tests
         {
             List<Point3> nodes;
             return K.Part.LineToBeam(lines.Select(l => new Line3(l.a, l.b)).ToList(), lines.Select(l => l.id).ToList(),
-                new List<CroSec> { crosec }, new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
+                lines.Select(l => crosec).ToList(), new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
         }
+
+        /// <summary>A steel rectangle h high (local z) and b wide, in cm.</summary>
+        static CroSec_Beam Rectangle(double h, double b) =>
+            new CroSec_Trapezoid("Test", "Rectangle", "", null, Material_Default.Instance().steel, h, b, b);
 
         static Model Analyze(List<BuilderElement> elems, List<Support> supports, List<Load> loads)
         {
@@ -216,6 +220,60 @@ namespace Quadaria.Tests
             double f1 = Math.PI / (2 * L * L) * Math.Sqrt(chs.material.E(0) * chs.Iyy / rhoA);
             Assert.InRange(freqs[0] / f1, 1, 1.0001);
             Assert.Equal(3, modes.numLC);
+        }
+
+        [Fact]
+        public void TwoCantilevers_EigenvaluesAreThoseOfTheSpecialProblemOfTheirStiffness()
+        {
+            CroSec_Beam sq = Rectangle(10, 10);
+            Point3 a = new Point3(0, 0, 0), b = new Point3(0, 5, 0);
+            var model = Analyze(Beams(sq, ("C", a, new Point3(3, 0, 0)), ("C", b, new Point3(2.5, 5, 0))),
+                new List<Support> { K.Support.Support(a, K.Support.SupportFixedConditions), K.Support.Support(b, K.Support.SupportFixedConditions) },
+                new List<Load>());
+
+            List<double> values;
+            Model modes;
+            string msg;
+            Quadaria.Algorithms.EigenModes.solve(model, 1, 3, 300, 1e-10, 0, out values, out modes, out msg);
+
+            // K x = lambda x: the smaller eigenvalue of a one-beam cantilever's tip bending
+            // stiffness EI/L^3 [[12, 6L], [6L, 4L^2]], twice for the 3 m one (square section)
+            double EI = sq.material.E(0) * sq.Iyy;
+            Func<double, double> tip = L => EI / (L * L * L) * (6 + 2 * L * L - Math.Sqrt(Math.Pow(6 + 2 * L * L, 2) - 12 * L * L));
+            Assert.Equal(1, values[0] / tip(3), 6);
+            Assert.Equal(1, values[1] / tip(3), 6);
+            Assert.Equal(1, values[2] / tip(2.5), 6);
+            Assert.Equal(3, modes.numLC);
+            List<Vector3> trans, rot;
+            Quadaria.Results.NodalDisp.solve(modes, 0, out trans, out rot);
+            Assert.Equal(1, trans[modes.nodes.FindIndex(n => n.pos.X == 3)].Length, 9);
+        }
+
+        [Theory]
+        [InlineData(4, 1.0001)]
+        [InlineData(1, 1.008)]  // one cubic beam per column overestimates by 0.75 %; B has a lower rank than the subspace
+        public void TwoClampedColumns_BucklingLoadFactorsAreTheirEulerLoadsOverTheirNormalForces(int beams, double upTo)
+        {
+            // 4 m of 20 x 10 cm under 50 kN and 3 m of 20 x 20 cm under 400 kN
+            CroSec_Beam slim = Rectangle(20, 10), square = Rectangle(20, 20);
+            Func<double, double, (string, Point3, Point3)[]> column = (x, h) =>
+                Enumerable.Range(0, beams).Select(i => ("C", new Point3(x, 0, i * h / beams), new Point3(x, 0, (i + 1) * h / beams))).ToArray();
+            Point3 a = new Point3(0, 0, 0), b = new Point3(5, 0, 0);
+            var model = Analyze(Beams(slim, column(0, 4)).Concat(Beams(square, column(5, 3))).ToList(),
+                new List<Support> { K.Support.Support(a, K.Support.SupportFixedConditions), K.Support.Support(b, K.Support.SupportFixedConditions) },
+                new List<Load> { K.Load.PointLoad(new Point3(0, 0, 4), new Vector3(0, 0, -50)), K.Load.PointLoad(new Point3(5, 0, 3), new Vector3(0, 0, -400)) });
+
+            List<double> factors;
+            Model modes;
+            string msg;
+            Quadaria.Algorithms.Buckling.solve(model, 1, 4, 300, 1e-10, 1, out factors, out modes, out msg);
+
+            // clamped-free: pi^2 EI / (4 L^2), about the weak axis
+            double E = slim.material.E(0);
+            Assert.InRange(factors[0] / (Math.PI * Math.PI * E * slim.Izz / (4 * 4 * 4) / 50), 1, upTo);
+            Assert.InRange(factors[1] / (Math.PI * Math.PI * E * square.Izz / (4 * 3 * 3) / 400), 1, upTo);
+            Assert.Equal(4, modes.numLC);
+            Assert.Equal("BucklingMode", modes.result_type);
         }
     }
 }

@@ -235,6 +235,14 @@ double Response::maxDisplacement(int lc) const {
   if (!m.displacements_ready) return 0;
   double d = 0;
   for (const auto& ns : m.state(lc).nodes) d = std::max(d, ns->trans().norm());
+  for (Element* e : m.elements) {  // and at the mid-points of the bars, with their loads
+    ElementStraightLine* bar = e->asStraightLine();
+    if (!bar || !e->active) continue;
+    const auto g = bar->geometry();
+    double u[6];
+    bar->displacementAt(g, bar->localLoads(m, lc, g), bar->localDisplacements(m, lc, g), 0.5, u);
+    d = std::max(d, Vec3d(u[0], u[1], u[2]).norm());
+  }
   return d;
 }
 

@@ -45,6 +45,7 @@ class Response {
   explicit Response(Deform* d) : deform(d) {}
   int updateNodalDisplacements() { return deform->solveDisplacements(); }
   int updateMemberForces();
+  // Largest translation of load case lc (or of all): at the nodes and the mid-points of the bars.
   double maxDisplacement(int lc) const;
   double maxDisplacement() const;
   Deform* deform;

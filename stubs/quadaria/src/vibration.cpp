@@ -1,5 +1,5 @@
-// Replacement of the native FEM kernel (libquadaria): eigenforms and natural vibrations by
-// subspace iteration (see vibration.h).
+// Replacement of the native FEM kernel (libquadaria): eigenforms, natural vibrations and buckling
+// by subspace iteration (see vibration.h).
 #include "vibration.h"
 
 #include <Eigen/Eigenvalues>
@@ -15,8 +15,9 @@ namespace {
 using Triplets = std::vector<Eigen::Triplet<double>>;
 const double kPi = 3.14159265358979323846;
 
-// Stiffness in the nodes' frames, as the static analysis assembles it.
-Eigen::SparseMatrix<double> stiffness(const Model& m) {
+// Stiffness in the nodes' frames, as the static analysis assembles it, times ke, plus the
+// geometric stiffness of the bars' normal forces NII times kg.
+Eigen::SparseMatrix<double> stiffness(const Model& m, double ke, double kg) {
   const int n = 6 * static_cast<int>(m.nodes.size());
   Triplets trip;
   for (Element* e : m.elements) {
@@ -25,14 +26,14 @@ Eigen::SparseMatrix<double> stiffness(const Model& m) {
     if (!bar) {
       Eigen::MatrixXd Ke = Eigen::MatrixXd::Zero(6 * e->nodes.size(), 6 * e->nodes.size());
       e->nodalStiffness(m, Ke);
-      scatter(*e, Ke, trip);
+      scatter(*e, ke * Ke, trip);
       continue;
     }
     const auto g = bar->geometry();
     Mat12 K;
     bar->localStiffness(g, K);
-    K *= bar->stiffnessFactor(m);
-    if (e->nII != 0 && !dynamic_cast<Spring3D*>(bar)) {  // geometric stiffness of NII (tension > 0)
+    K *= ke * bar->stiffnessFactor(m);
+    if (kg != 0 && e->nII != 0 && !dynamic_cast<Spring3D*>(bar)) {  // geometric stiffness of NII (tension > 0)
       Mat12 KG = Mat12::Zero();
       if (dynamic_cast<Beam3D*>(bar)) {
         beamGeometricStiffness(e->nII, g.L, KG);
@@ -42,7 +43,7 @@ Eigen::SparseMatrix<double> stiffness(const Model& m) {
           KG(d, 6 + d) = KG(6 + d, d) = -e->nII / g.L;
         }
       }
-      K += KG;
+      K += kg * KG;
     }
     const Mat12 T = bar->transformation(g, true);
     scatter(*e, T.transpose() * K * T, trip);
@@ -90,6 +91,10 @@ Eigenform::Eigenform(Model* m, int from_, int to_, int max_iter_, double eps_)
     : DeformThII(m), from(from_), to(to_), max_iter(max_iter_), eps(eps_) {
   if (from < 1) throw std::invalid_argument("the first mode has the index 1");
 }
+
+Eigenform::SpMat Eigenform::stiffnessMatrix(const Model& m) const { return stiffness(m, 1, 1); }
+Eigenform::SpMat Buckling::stiffnessMatrix(const Model& m) const { return stiffness(m, 1, 0); }
+Eigenform::SpMat Buckling::rightHandMatrix(const Model& m) const { return stiffness(m, 0, -1); }
 
 Eigenform::SpMat Eigenform::rightHandMatrix(const Model& m) const {
   const int n = 6 * static_cast<int>(m.nodes.size());
@@ -144,7 +149,7 @@ int Eigenform::analyze() {
   for (const Element* e : m.elements) any_active |= e->active && !e->soft_killed;
   if (!any_active) return NO_ACTIVE_ELEM;
 
-  const SpMat K = stiffness(m), B = rightHandMatrix(m);
+  const SpMat K = stiffnessMatrix(m), B = rightHandMatrix(m);
 
   // free DOFs: not held by a support, and with stiffness or mass
   std::vector<int> pos(n, -1), free_dofs;
@@ -213,15 +218,22 @@ int Eigenform::analyze() {
       const Eigen::MatrixXd Y = Bf * X;
       const Eigen::MatrixXd Xb = ldlt.solve(Y);
       const Eigen::MatrixXd Kr = Xb.transpose() * Y, Br = Xb.transpose() * (Bf * Xb);
-      // Br z = mu Kr z with Kr positive definite: mu = 1/lambda, largest first
-      Eigen::GeneralizedSelfAdjointEigenSolver<Eigen::MatrixXd> es(0.5 * (Br + Br.transpose()),
-                                                                   0.5 * (Kr + Kr.transpose()));
-      if (es.info() != Eigen::Success) throw std::runtime_error("eigen solution failed");
+      // Br z = mu Kr z with Kr positive semi-definite: z = P w on the range of Kr (P^T Kr P = I,
+      // null columns elsewhere), mu = 1/lambda, largest first
+      Eigen::SelfAdjointEigenSolver<Eigen::MatrixXd> ek(0.5 * (Kr + Kr.transpose()));
+      Eigen::MatrixXd P = Eigen::MatrixXd::Zero(q, q);
+      for (int j = 0; j < q; ++j)
+        if (ek.eigenvalues()[j] > 1e-12 * ek.eigenvalues()[q - 1])
+          P.col(j) = ek.eigenvectors().col(j) / std::sqrt(ek.eigenvalues()[j]);
+      const Eigen::MatrixXd Bp = P.transpose() * Br * P;
+      Eigen::SelfAdjointEigenSolver<Eigen::MatrixXd> es(0.5 * (Bp + Bp.transpose()));
+      if (ek.info() != Eigen::Success || es.info() != Eigen::Success)
+        throw std::runtime_error("eigen solution failed");
       Eigen::MatrixXd Q(q, q);
       for (int j = 0; j < q; ++j) {
         const double mu = es.eigenvalues()[q - 1 - j];
         lambda[j] = mu > 0 ? 1 / mu : std::numeric_limits<double>::infinity();
-        Q.col(j) = es.eigenvectors().col(q - 1 - j);
+        Q.col(j) = P * es.eigenvectors().col(q - 1 - j);
       }
       X = Xb * Q;
       bool conv = last.size() == q;
