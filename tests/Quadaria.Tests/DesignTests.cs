@@ -323,6 +323,34 @@ namespace Quadaria.Tests
             Assert.Equal(1, trans[modes.nodes.FindIndex(n => n.pos.X == 3)].Length, 9);
         }
 
+        [Fact]
+        public void BeamHeldAgainstTranslationsOnly_FirstEigenModesAreItsRigidRotations()
+        {
+            CroSec_Beam sq = Rectangle(10, 10);
+            Point3 a = new Point3(0, 0, 0), mid = new Point3(1.5, 0, 0);
+            var model = Analyze(Beams(sq, ("B", a, mid), ("B", mid, new Point3(3, 0, 0))),
+                new List<Support> { K.Support.Support(a, new List<bool> { true, true, true, false, false, false }) },
+                new List<Load>());
+
+            List<double> values;
+            Model modes;
+            string msg;
+            Quadaria.Algorithms.EigenModes.solve(model, 1, 4, 300, 1e-7, 0, out values, out modes, out msg);
+
+            // three rotations about the held node (eigenvalue 0: no elastic energy), then the first elastic mode
+            Assert.Equal(4, values.Count);
+            Assert.Equal(4, modes.numLC);
+            Assert.All(values.Take(3), v => Assert.True(Math.Abs(v) < 1e-9 * values[3], v + " against " + values[3]));
+            for (int lc = 0; lc < 4; ++lc)
+            {
+                List<Vector3> trans, rot;
+                Quadaria.Results.NodalDisp.solve(modes, lc, out trans, out rot);
+                double misfit = modes.nodes.Select((n, i) => (trans[i] - Vector3.CrossProduct(rot[0], new Vector3(n.pos))).Length
+                    + (rot[i] - rot[0]).Length).Max();
+                Assert.True(lc < 3 ? misfit < 1e-6 : misfit > 0.1, "mode " + lc + ": " + misfit);
+            }
+        }
+
         [Theory]
         [InlineData(4, 1.0001)]
         [InlineData(1, 1.008)]  // one cubic beam per column overestimates by 0.75 %; B has a lower rank than the subspace

@@ -180,6 +180,7 @@ int Eigenform::analyze() {
   Eigen::MatrixXd X;
   if (nf > 0 && wanted >= from) {
     Eigen::SimplicialLDLT<SpMat> ldlt(Kf);
+    double shift = 0;
     bool ok = ldlt.info() == Eigen::Success;
     if (ok) {
       const Eigen::VectorXd D = ldlt.vectorD();
@@ -187,6 +188,11 @@ int Eigenform::analyze() {
       for (int f = 0; f < nf; ++f)
         if (D[P[f]] <= kPivotTolerance * Kf.coeff(f, f)) ++n_kinematic_modes;
       ok = n_kinematic_modes == 0;
+    }
+    if (!ok && keepsRigidModes()) {  // K + shift B has the same modes, eigenvalues raised by shift
+      shift = 1e-6 * Kf.diagonal().cwiseAbs().mean();
+      ldlt.compute(SpMat(Kf + shift * Bf));
+      ok = ldlt.info() == Eigen::Success;
     }
     if (!ok) {
       if (n_kinematic_modes == 0) n_kinematic_modes = 1;
@@ -242,7 +248,7 @@ int Eigenform::analyze() {
       last = lambda;
       if (conv) break;
     }
-    for (int j = from - 1; j < wanted; ++j) values.push_back(lambda[j]);
+    for (int j = from - 1; j < wanted; ++j) values.push_back(lambda[j] - shift);
   }
 
   // ---- the modes become the load cases, scaled to a largest nodal translation of 1

@@ -8,11 +8,13 @@
 // mode per load case, loads removed), scaled as EigenShapesScalingType says (0 = unit: largest
 // nodal translation 1). The stiffness includes the geometric stiffness of the bars' initial normal
 // forces NII, as the second-order analysis that Eigenform extends. Eigenform alone takes B = identity
-// (the special eigenvalue problem); NaturalVibe takes the mass matrix (consistent beam and bar
-// masses from gamma A / g, a third of a shell's mass at each corner, point masses of the nodes) and
-// gives frequencies in Hz, modal masses and participation factors. Buckling takes the elastic
-// stiffness for K and the geometric stiffness of NII, negated, for B: its eigenvalues are the load
-// factors of the normal forces at which the model buckles (positive ones; infinite otherwise).
+// (the special eigenvalue problem), where a free motion is a mode with eigenvalue 0 that comes
+// first (K + s I is factorised instead, and s taken off again); NaturalVibe takes the mass matrix
+// (consistent beam and bar masses from gamma A / g, a third of a shell's mass at each corner,
+// point masses of the nodes) and gives frequencies in Hz, modal masses and participation factors.
+// Buckling takes the elastic stiffness for K and the geometric stiffness of NII, negated, for B:
+// its eigenvalues are the load factors of the normal forces at which the model buckles (positive
+// ones; infinite otherwise).
 #pragma once
 #include <Eigen/Sparse>
 #include <vector>
@@ -35,6 +37,8 @@ class Eigenform : public DeformThII {
   using SpMat = Eigen::SparseMatrix<double>;
   virtual SpMat stiffnessMatrix(const Model& m) const;
   virtual SpMat rightHandMatrix(const Model& m) const;
+  // Whether free motions are modes (eigenvalue 0) rather than an error.
+  virtual bool keepsRigidModes() const { return true; }
   // Called with B and the modes (DOFs in the nodes' frames, scaled) once they are found.
   virtual void modesFound(const SpMat& B, const Eigen::MatrixXd& modes) {}
 };
@@ -48,6 +52,7 @@ class NaturalVibe : public Eigenform {
 
  protected:
   SpMat rightHandMatrix(const Model& m) const override;
+  bool keepsRigidModes() const override { return false; }
   void modesFound(const SpMat& M, const Eigen::MatrixXd& modes) override;
 };
 
@@ -58,6 +63,7 @@ class Buckling : public Eigenform {
  protected:
   SpMat stiffnessMatrix(const Model& m) const override;
   SpMat rightHandMatrix(const Model& m) const override;
+  bool keepsRigidModes() const override { return false; }
 };
 
 }  // namespace qx
