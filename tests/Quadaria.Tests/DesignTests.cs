@@ -351,6 +351,30 @@ namespace Quadaria.Tests
             }
         }
 
+        [Fact]
+        public void TwoTrussesInALine_EigenModesAreTheTwoAxialOnes()
+        {
+            // node rotations and the middle node's transverse motions carry no stiffness and are held
+            Point3 a = new Point3(0, 0, 0), mid = new Point3(1, 0, 0), b = new Point3(2, 0, 0);
+            List<Point3> nodes;
+            var trusses = K.Part.LineToBeam(new List<Line3> { new Line3(a, mid), new Line3(mid, b) }, new List<string> { "T", "T" },
+                new List<CroSec> { Rectangle(10, 10), Rectangle(10, 10) }, new MessageLogger(), out nodes, false).Cast<BuilderElement>().ToList();
+            var model = Analyze(trusses, new List<Support> {
+                K.Support.Support(a, new List<bool> { true, true, true, false, false, false }),
+                K.Support.Support(b, new List<bool> { false, true, true, false, false, false }) }, new List<Load>());
+
+            List<double> values;
+            Model modes;
+            string msg;
+            Quadaria.Algorithms.EigenModes.solve(model, 1, 4, 300, 1e-7, 0, out values, out modes, out msg);
+
+            // K = EA/l [[2, -1], [-1, 1]] with EA = 2.1e6 kN, l = 1 m
+            double EA = 2.1e6;
+            Assert.Equal(2, values.Count);
+            Assert.Equal(EA * (3 - Math.Sqrt(5)) / 2, values[0], 1e-6 * EA);
+            Assert.Equal(EA * (3 + Math.Sqrt(5)) / 2, values[1], 1e-6 * EA);
+        }
+
         [Theory]
         [InlineData(4, 1.0001)]
         [InlineData(1, 1.008)]  // one cubic beam per column overestimates by 0.75 %; B has a lower rank than the subspace

@@ -151,7 +151,8 @@ int Eigenform::analyze() {
 
   const SpMat K = stiffnessMatrix(m), B = rightHandMatrix(m);
 
-  // free DOFs: not held by a support, and with stiffness or mass
+  // free DOFs: not held by a support, and with stiffness or mass; B = I of the special problem is
+  // no mass, so there DOFs without stiffness are held, as in the linear analysis
   std::vector<int> pos(n, -1), free_dofs;
   std::vector<bool> fixed(n, false);
   for (const BoundaryCondition* bc : m.bcs)
@@ -160,7 +161,7 @@ int Eigenform::analyze() {
       fixed[6 * bc->node + bc->dof] = true;
   const Eigen::VectorXd dK = K.diagonal(), dB = B.diagonal();
   for (int i = 0; i < n; ++i)
-    if (!fixed[i] && (dK[i] != 0 || dB[i] != 0)) {
+    if (!fixed[i] && (dK[i] != 0 || (dB[i] != 0 && !keepsRigidModes()))) {
       pos[i] = static_cast<int>(free_dofs.size());
       free_dofs.push_back(i);
     }

@@ -9,7 +9,8 @@
 // nodal translation 1). The stiffness includes the geometric stiffness of the bars' initial normal
 // forces NII, as the second-order analysis that Eigenform extends. Eigenform alone takes B = identity
 // (the special eigenvalue problem), where a free motion is a mode with eigenvalue 0 that comes
-// first (K + s I is factorised instead, and s taken off again); NaturalVibe takes the mass matrix
+// first (K + s I is factorised instead, and s taken off again) and DOFs without stiffness are held,
+// as in the linear analysis; NaturalVibe takes the mass matrix
 // (consistent beam and bar masses from gamma A / g, a third of a shell's mass at each corner,
 // point masses of the nodes) and gives frequencies in Hz, modal masses and participation factors.
 // Buckling takes the elastic stiffness for K and the geometric stiffness of NII, negated, for B:
@@ -37,7 +38,8 @@ class Eigenform : public DeformThII {
   using SpMat = Eigen::SparseMatrix<double>;
   virtual SpMat stiffnessMatrix(const Model& m) const;
   virtual SpMat rightHandMatrix(const Model& m) const;
-  // Whether free motions are modes (eigenvalue 0) rather than an error.
+  // Whether free motions are modes (eigenvalue 0) rather than an error: the special problem, whose
+  // B = I is no mass, so that DOFs without stiffness are held.
   virtual bool keepsRigidModes() const { return true; }
   // Called with B and the modes (DOFs in the nodes' frames, scaled) once they are found.
   virtual void modesFound(const SpMat& B, const Eigen::MatrixXd& modes) {}
