@@ -615,6 +615,29 @@ bool DeformNonLin::equilibrium(const Combo& c, SolutionInfo& info) {
   return newton(c, info, true);
 }
 
+// Records iteration it of an equilibrium search at the external forces Fe (internal fi, residual r)
+// in info: relative force error over the larger of |Fe| and |fi|, the relative displacement error
+// of the last correction and the convergence rate against prev_ferr, which becomes this force error.
+namespace {
+double recordIteration(const NlSystem& S, int it, const Vec& Fe, const Vec& fi, const Vec& r,
+                       double disp_err, double& prev_ferr, SolutionInfo& info) {
+  const double rn = S.norm(r, true);
+  const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
+  const double ferr = scale > 0 ? rn / scale : 0;
+  info.n_iter = it;
+  info.force_abs = scale;
+  info.force_err = rn;
+  info.force_err_rel = ferr;
+  info.disp_abs = S.norm(S.nodalDisp(), false);
+  info.disp_err = disp_err * info.disp_abs;
+  info.disp_err_rel = disp_err;
+  info.overall_err = std::max(ferr, disp_err);
+  info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+  prev_ferr = ferr;
+  return ferr;
+}
+}  // namespace
+
 bool DeformNonLin::newton(const Combo& c, SolutionInfo& info, bool keep_stable) {
   NlSystem& S = *sys_;
   const Vec Fe = S.F * c, Ut = S.U * c;
@@ -631,18 +654,7 @@ bool DeformNonLin::newton(const Combo& c, SolutionInfo& info, bool keep_stable) 
       Vec dc = Vec::Zero(S.n);
       for (int i = 0; i < S.n; ++i)
         if (S.status[i] == Fixed) dc[i] = Ut[i] - un[i];
-      const double rn = S.norm(r, true);
-      const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
-      const double ferr = scale > 0 ? rn / scale : 0;
-      info.n_iter = it;
-      info.force_abs = scale;
-      info.force_err = rn;
-      info.force_err_rel = ferr;
-      info.disp_abs = S.norm(un, false);
-      info.disp_err = disp_err * info.disp_abs;
-      info.disp_err_rel = disp_err;
-      info.overall_err = std::max(ferr, disp_err);
-      info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+      const double ferr = recordIteration(S, it, Fe, fi, r, disp_err, prev_ferr, info);
       equi_err_ = info.overall_err;
       const bool prescribed = dc.norm() <= 1e-12 * (1 + Ut.norm());
       if (prescribed && ferr < equi_tol && disp_err < equi_tol) {
@@ -655,7 +667,7 @@ bool DeformNonLin::newton(const Combo& c, SolutionInfo& info, bool keep_stable) 
       else if (keep_stable && solver.n_neg > neg0) return false;  // left the stable region
       int loaded = 0;
       for (int i : solver.held)
-        if (std::fabs(r[i]) > equi_tol * std::max(scale, 1e-300)) ++loaded;
+        if (std::fabs(r[i]) > equi_tol * std::max(info.force_abs, 1e-300)) ++loaded;
       if (loaded > 0) {  // a load on a DOF without stiffness: no equilibrium nearby
         mechanism_ = true;
         n_kinematic_modes = loaded;
@@ -666,7 +678,6 @@ bool DeformNonLin::newton(const Combo& c, SolutionInfo& info, bool keep_stable) 
         if (S.status[i] == Fixed) d[i] = dc[i];
       S.apply(d);
       disp_err = S.norm(d, false) / std::max(S.norm(S.nodalDisp(), false), 1e-300);
-      prev_ferr = ferr;
     }
   } catch (const std::runtime_error&) {
     return false;
@@ -745,20 +756,8 @@ bool DynamicRelax::equilibrium(const Combo& c, SolutionInfo& info) {
       SpMat K;
       S.internal(c, with_ThII, fi, have_mass ? nullptr : &K);
       const Vec r = Fe - fi;
-      const double rn = S.norm(r, true);
-      const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
-      const double ferr = scale > 0 ? rn / scale : 0;
-      info.n_iter = it;
-      info.force_abs = scale;
-      info.force_err = rn;
-      info.force_err_rel = ferr;
-      info.disp_abs = S.norm(S.nodalDisp(), false);
-      info.disp_err = disp_err * info.disp_abs;
-      info.disp_err_rel = disp_err;
-      info.overall_err = std::max(ferr, disp_err);
-      info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+      const double ferr = recordIteration(S, it, Fe, fi, r, disp_err, prev_ferr, info);
       equi_err_ = info.overall_err;
-      prev_ferr = ferr;
       if (ferr < equi_tol && (it == 0 || disp_err < equi_tol)) return true;
       if (it >= max_equi_iter) return false;
       if (!have_mass) {
@@ -853,20 +852,8 @@ bool ArcLength::path(const Combo& c0, const Combo& dc, int step, double& lambda)
             const Combo c = c0 + lam * dc;
             S.internal(c, with_ThII, fi, &K);
             const Vec Fe = S.F * c, r = Fe - fi;
-            const double rn = S.norm(r, true);
-            const double scale = std::max(S.norm(Fe, true), S.norm(fi, false));
-            const double ferr = scale > 0 ? rn / scale : 0;
-            info.n_iter = it;
-            info.force_abs = scale;
-            info.force_err = rn;
-            info.force_err_rel = ferr;
-            info.disp_abs = S.norm(S.nodalDisp(), false);
-            info.disp_err = disp_err * info.disp_abs;
-            info.disp_err_rel = disp_err;
-            info.overall_err = std::max(ferr, disp_err);
-            info.conv_rate = prev_ferr > 0 ? ferr / prev_ferr : 0;
+            const double ferr = recordIteration(S, it, Fe, fi, r, disp_err, prev_ferr, info);
             equi_err_ = info.overall_err;
-            prev_ferr = ferr;
             if (ferr < equi_tol && disp_err < equi_tol) { ok = true; break; }
             if (it > max_equi_iter || !solver.compute(K, S.status)) break;
             const Vec dR = solver.solve(r);
