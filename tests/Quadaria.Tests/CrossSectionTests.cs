@@ -210,6 +210,25 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void CrossSectionRangeSelector_KeepsTheChosenShapeWhenTheCountryReordersTheShapes()
+        {
+            var sections = new List<GH_CrossSection> {
+                new GH_CrossSection(K.CroSec.CircularHollow(20, 1, null, "RO", "DE-O", "DE")),
+                new GH_CrossSection(K.CroSec.Box(20, 10, 10, 1, 1, 1, 0, -1, null, "B", "DE-Box", "DE")),
+                new GH_CrossSection(K.CroSec.Box(20, 10, 10, 1, 1, 1, 0, -1, null, "B", "US-Box", "US")),
+                new GH_CrossSection(K.CroSec.CircularHollow(20, 1, null, "RO", "US-O", "US")) };
+            var range = GhHost.Solve(new Component_CroSec_SelectRange(), sections);
+            range.FindControl<MenuDropDown>("dropdown_shape").Select(K.CroSec.Box().shape());
+            range.FindControl<MenuDropDown>("dropdown_country").Select("US");
+            int expired = range.ExpireCount;
+
+            var selection = GhHost.Out(GhHost.Solve(range, sections), 0).Cast<CroSec>();
+
+            Assert.Equal(new[] { "US-Box" }, selection.Select(c => c.name).ToArray());
+            Assert.Equal(expired, range.ExpireCount);
+        }
+
+        [Fact]
         public void CrossSectionMatcher_FindsTheLightestStrongerSectionOfTheShippedTable()
         {
             var cs = GhHost.Out<CroSec>(GhHost.Solve(new Component_CroSec_Match(), null,

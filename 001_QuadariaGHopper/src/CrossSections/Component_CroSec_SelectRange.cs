@@ -161,9 +161,15 @@ namespace Quadaria.GHopper.CrossSections
       base.OnComponentLoaded();
     }
 
+    private Dictionary<MenuDropDown, List<string>> _prevNames = new Dictionary<MenuDropDown, List<string>>();
+
     void updateDropDownMenu(MenuDropDown _DDList, List<string> _lcs)
     {
         int n = _DDList.Value;
+        List<string> prev;
+        if (_prevNames.TryGetValue(_DDList, out prev) && n > 0 && n <= prev.Count)
+            n = _lcs.IndexOf(prev[n - 1]) + 1;
+        _prevNames[_DDList] = new List<string>(_lcs);
 
         _DDList.Clear();
         if (_lcs.Count > 0)
@@ -174,10 +180,7 @@ namespace Quadaria.GHopper.CrossSections
                 _DDList.AddItem(_lcs[i], _lcs[i]);
             }
 
-            if (_DDList.Items.Count > n)
-            {
-                _DDList.Value = n;
-            }
+            _DDList.Value = _DDList.Items.Count > n ? n : 0;
         }
     }
 
@@ -277,7 +280,7 @@ namespace Quadaria.GHopper.CrossSections
       updateDropDownMenu(_DDList, name_list);
 
       // preselect cross sections according to menu
-      if (_DDList.Value != 0)
+      if (_DDList.Value != 0 && _DDList.Value <= name_list.Count)
       {
         List<CroSec> crosecs2 = new List<CroSec>(crosecs.Count);
         string _name = name_list[_DDList.Value - 1];

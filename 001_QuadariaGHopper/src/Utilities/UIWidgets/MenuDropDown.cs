@@ -30,9 +30,10 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
   /// <summary>
   /// A drop-down list. Value is the index of the selected entry; setting it to a different index
   /// raises ValueChanged. The components refill their lists in each solve (Clear, AddItem...,
-  /// then restore the previous index if it still exists): Clear falls back to entry 0 without an
-  /// event, and putting the previous index back after such a refill is not a change either, so a
-  /// refill during a solve does not expire the component again.
+  /// then restore the previous entry if it still exists): Clear falls back to entry 0 without an
+  /// event, and putting the previous index, or the previous entry at its new index, back after
+  /// such a refill is not a change either, so a refill during a solve does not expire the
+  /// component again.
   /// </summary>
   public class MenuDropDown : MenuControl
   {
@@ -60,8 +61,9 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
           throw new ArgumentOutOfRangeException(nameof(value), "The index of a drop-down entry cannot be negative.");
         if (value == value_)
           return;
-        bool restore = value == restorable_ && value < items_.Count;
+        bool restore = value < items_.Count && (value == restorable_ || items_[value].Name == restorableName_);
         restorable_ = -1;
+        restorableName_ = null;
         value_ = value;
         if (!restore)
           OnValueChanged();
@@ -99,6 +101,7 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
     /// <summary>Removes all entries; the selection falls back to entry 0 (no event).</summary>
     public void Clear()
     {
+      restorableName_ = value_ != 0 ? SelectedItem?.Name : null;
       items_.Clear();
       restorable_ = value_ != 0 ? value_ : -1;
       value_ = 0;
@@ -132,10 +135,12 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
       if (reader.TryGetInt32("Value", ref value) && value >= 0)
         value_ = value;
       restorable_ = -1;
+      restorableName_ = null;
     }
 
     readonly List<MenuDropDownItem> items_ = new List<MenuDropDownItem>();
     int value_;
     int restorable_ = -1;
+    string restorableName_;
   }
 }
