@@ -112,12 +112,12 @@ namespace Quadaria.GHopper.CrossSections
               return;
             }
           }
-          using (TextWriter tw = new StreamWriter(_path))
+          MessageLogger logger = new MessageLogger();
+          List<string> csv = toCSV(crosecs, logger);
+          if( logger.hasMessage() ) System.Windows.Forms.MessageBox.Show(logger.message());
+          else using (TextWriter tw = new StreamWriter(_path))
           {
-            MessageLogger logger = new MessageLogger();
-            List<string> csv = toCSV(crosecs, logger);
-            if( logger.hasMessage() ) System.Windows.Forms.MessageBox.Show(logger.message());
-            else foreach (string line in csv) tw.WriteLine(line);
+            foreach (string line in csv) tw.WriteLine(line);
           }
         }
       }
