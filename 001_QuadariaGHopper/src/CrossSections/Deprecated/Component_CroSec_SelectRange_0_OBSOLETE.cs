@@ -22,6 +22,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 	{
 		private MenuDropDown _countryDrop, _shapeDrop, _familyDrop;
 
+		// trait lists last shown in each drop-down, used to keep a selection by name
+		private Dictionary<MenuDropDown, List<string>> _lastTraits = new Dictionary<MenuDropDown, List<string>>();
+
 		/// <summary>
 		/// A negative default disables the limit. Only values &gt; 0 filter, so 0 also means no
 		/// limit.
@@ -155,13 +158,20 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 		}
 
 		/// <summary>
-		/// Index 0 is "---all---", and trait i is at index i+1. The old index is kept only if it is
-		/// still in range after the rebuild.
+		/// Index 0 is "---all---", and trait i is at index i+1. The old selection is kept by trait
+		/// name if that trait is still listed after the rebuild, else "---all---" is selected.
+		/// Without an earlier list the old index is kept if it is still in range.
 		/// </summary>
 		private void updateDropDownMenu(MenuDropDown _DDList, List<string> _lcs)
 		{
 			// store current selection
 			int oldSelection = _DDList.Value;
+			string oldTrait = null;
+			List<string> prevTraits;
+			if (oldSelection > 0 && _lastTraits.TryGetValue(_DDList, out prevTraits)
+				&& oldSelection - 1 < prevTraits.Count)
+				oldTrait = prevTraits[oldSelection - 1];
+			_lastTraits[_DDList] = _lcs;
 
 			// clear for updating
 			_DDList.Clear();
@@ -174,7 +184,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 					_DDList.AddItem(_lcs[i], _lcs[i]);
 
 				// restore old selection if possible
-				if (_DDList.Items.Count > oldSelection)
+				if (oldTrait != null)
+					_DDList.Value = _lcs.IndexOf(oldTrait) + 1;
+				else if (_DDList.Items.Count > oldSelection)
 					_DDList.Value = oldSelection;
 			}
 		}
