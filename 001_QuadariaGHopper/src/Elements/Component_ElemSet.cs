@@ -46,7 +46,7 @@ namespace Quadaria.GHopper.Elements
           "Identifier of the set. Need not be unique.", GH_ParamAccess.item, default_id);
 
       pManager.AddNumberParameter("Minimum split length " + m.unitB, "MinSLen",
-          "Minimum length " + m.unitB + " of segments that result from splitting the set in meter [m].", GH_ParamAccess.item, default_min_split_len);
+          "Minimum length " + m.unitB + " of segments that result from splitting the set in meter [m].", GH_ParamAccess.item, m.toUnit(default_min_split_len));
 
       pManager.AddColourParameter("Color of the set", "Color", "Color of the set when model is displayed " +
         "with rendered cross section. Overwrites colors which were specified on element level.", GH_ParamAccess.item);
@@ -78,8 +78,7 @@ namespace Quadaria.GHopper.Elements
       GH_String ghSetId = new GH_String(default_id);
       DA.GetData(1, ref ghSetId);
       double minSplitLength = default_min_split_len;
-      // Only user-supplied values are converted from the display unit. The default is already in
-      // base units.
+      // The value, also the parameter's default, is given in the display unit.
       if (DA.GetData(2, ref minSplitLength))
         minSplitLength = m.toBase(minSplitLength);
 
