@@ -98,9 +98,9 @@ namespace Quadaria.GHopper.Elements
             unit.RegisterInputParam(new Param_Boolean(), "Remove", "Remove", "Remove duplicate lines - otherwise there could be two elements on the same spot which is normally not preferred.", GH_ParamAccess.item, new GH_Boolean(Component_LineToBeam.default_remove_dup));
             unit.Inputs[2].Parameter.Optional = true;
 
-            // The shown default is read from the INI file as is, without unit conversion; only a
-            // value the user enters is scaled in SolveInstance.
-            double gd = Quadaria.Utilities.INIReader.Instance().asDouble("limit_dist", default_limit_dist);
+            // The shown default is read from the INI file in base units and expressed in the input
+            // unit, since SolveInstance scales the plug value to base units.
+            double gd = scaling.toUnit(Quadaria.Utilities.INIReader.Instance().asDouble("limit_dist", default_limit_dist));
             unit.RegisterInputParam(new Param_Number(), "Limit distance " + scaling.unitB, "LDist", "Limit distance " + scaling.unitB + " for coincident points.", GH_ParamAccess.item, new GH_Number(gd));
             unit.Inputs[3].Parameter.Optional = true;
 
@@ -166,8 +166,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetData(6, ref remove_dup);
 
             double limit_distance = Quadaria.Utilities.INIReader.Instance().asDouble("limit_dist", default_limit_dist);
-            // Only a value the user enters is converted to base units; the INI value or default is
-            // used as already given in base units.
+            // The plug's value, also its default, is given in the input unit.
             if (DA.GetData(7, ref limit_distance))
                 limit_distance = scaling.toBase(limit_distance);
 
