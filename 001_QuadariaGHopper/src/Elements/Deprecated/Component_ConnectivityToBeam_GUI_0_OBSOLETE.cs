@@ -59,7 +59,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
       pManager.AddIntegerParameter("Connectivity", "C", "input connectivity diagram", GH_ParamAccess.tree);
 
       pManager.AddTextParameter("Identifier", "Id", "Identifier of beam in model. Need not be unique.",
-      GH_ParamAccess.item, default_id);
+      GH_ParamAccess.list, default_id);
       // Make this parameter optional
       pManager[1].Optional = true;
     }
