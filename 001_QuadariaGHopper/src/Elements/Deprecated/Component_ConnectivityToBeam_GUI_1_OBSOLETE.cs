@@ -60,13 +60,13 @@ namespace Quadaria.GHopper.Elements.Deprecated
       // GetDataList calls in SolveInstance rely on these positions.
       pManager.AddIntegerParameter ("Connectivity", "C", "input connectivity diagram", GH_ParamAccess.tree);
       pManager.AddVectorParameter ("Z-Orientation", "Z-Ori", "New orientation of the local Z-axis of beam.",
-        GH_ParamAccess.item);
+        GH_ParamAccess.list);
       // Make GH-Params optional
       pManager [1].Optional = true;
-      pManager.AddColourParameter ("Color", "Color", "Colour of the beam.", GH_ParamAccess.item);
+      pManager.AddColourParameter ("Color", "Color", "Colour of the beam.", GH_ParamAccess.list);
       pManager [2].Optional = true;
       pManager.AddTextParameter ("Identifier", "Id", "Identifier of beam in model. Need not be unique.",
-        GH_ParamAccess.item, default_id);
+        GH_ParamAccess.list, default_id);
       pManager [3].Optional = true;
     }
 
