@@ -854,7 +854,7 @@ namespace Quadaria.GHopper.Elements
                         GHUtils.drawAnnotation(arg.GHPreview, average, arg.Transform,
                           String.Format(l.AnnoTextShortLinear + "=" +
                             arg.Props.Load_number_fmt + "[" + l.AnnoTextUnitLinear + "]",
-                            l.Kappa0 * l.AnnoScaleFactor), l.charColor(),
+                            l.Kappa0), l.charColor(),
                           arg.Props.Annotation_offset + 20);
                     }
                 }
