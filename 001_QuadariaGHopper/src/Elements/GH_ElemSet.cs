@@ -29,6 +29,7 @@ namespace Quadaria.GHopper.Elements{
                 MemoryStream ms = new MemoryStream(Convert.FromBase64String(beamset_str));
                 try{ Value = (ElemSet)formatter.Deserialize(ms); }
                 catch (Exception) {
+                    return false;
                 }
             }
             else if (reader.TryGetString("BeamSet", ref beamset_str)){
@@ -43,7 +44,7 @@ namespace Quadaria.GHopper.Elements{
             bFormatter formatter = ModelSerializer.GetInstance().Formatter;
             MemoryStream ms = new MemoryStream();
             try{ formatter.Serialize(ms, Value); }
-            catch (Exception) { }
+            catch (Exception) { return false; }
 
             string beamset_str = Convert.ToBase64String(ms.ToArray());
             writer.SetString("BeamSet_bin", beamset_str);
