@@ -46,6 +46,7 @@ namespace Quadaria.GHopper.Elements
                     Value = (BuilderElement)formatter.Deserialize(ms);
                 }
                 catch (Exception) {
+                    return false;
                 }
             }
             else if (reader.TryGetString("Element", ref model_str)) {
@@ -63,7 +64,7 @@ namespace Quadaria.GHopper.Elements
             try {
                 formatter.Serialize(ms, Value);
             }
-            catch (Exception) { }
+            catch (Exception) { return false; }
 
             string model_str = Convert.ToBase64String(ms.ToArray());
             writer.SetString("Element_bin", model_str);
