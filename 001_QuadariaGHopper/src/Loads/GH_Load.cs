@@ -117,7 +117,7 @@ namespace Quadaria.GHopper.Loads
           Value = (Load)binFormatter.Deserialize(mms);
         }
         catch (Exception)
-        { }
+        { return false; }
       }
       else if (reader.TryGetString("Load", ref ld_txt))
       {
@@ -140,7 +140,7 @@ namespace Quadaria.GHopper.Loads
                 binFormatter.Serialize(mms, Value);
             }
             catch (Exception)
-            { }
+            { return false; }
             string sld = Convert.ToBase64String(mms.ToArray());
             writer.SetString("Load_bin", sld);
 
