@@ -37,7 +37,7 @@ namespace Quadaria.GHopper.Models
     // models Display properties
     public ShellDisplay displayProperties = new ShellDisplay();
 
-    private static QuadariaGeo.BoundingBox3 bounding_box_ = null;
+    private QuadariaGeo.BoundingBox3 bounding_box_ = null;
 
     public Component_ShellView()
       : base(" Shell View (Quadaria3D)",
@@ -219,7 +219,8 @@ namespace Quadaria.GHopper.Models
       get
       {
         BoundingBox clippingBox = base.ClippingBox;
-        clippingBox.Union(bounding_box_.Convert());
+        if (bounding_box_ != null)
+          clippingBox.Union(bounding_box_.Convert());
         clippingBox.Transform(Transform.Scale(clippingBox.Center, 100.0));
 
         if (clippingBox.Diagonal.Length < 1e-5)
