@@ -141,7 +141,7 @@ namespace Quadaria.GHopper.Models.Deprecated
                 OutLd.Add(new GH_Load(gravity.Value));
             // The output indices must follow the order used in RegisterOutputParams.
             DA.SetData(0, input);
-            DA.SetDataList(1, OutL);
+            DA.SetDataList(1, ToGH.Values(OutL));
             DA.SetDataList(2, OutB);
             DA.SetDataList(3, OutSh);
             DA.SetDataList(4, OutS);
