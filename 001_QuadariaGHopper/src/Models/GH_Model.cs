@@ -130,7 +130,8 @@ namespace Quadaria.GHopper.Models
           Value = (Quadaria.Models.Model)formatter.Deserialize(sr);
         }
         catch (Exception) {
-          // ignore serialization error
+          // model data could not be read
+          return false;
         }
       }
       else if (reader.TryGetString("Model", ref model_serialized)) {
@@ -142,6 +143,7 @@ namespace Quadaria.GHopper.Models
         Value = (Quadaria.Models.Model)serializer.ReadObject(sr);
       }
 
+      if (Value == null) return false;
       Value.buildFEModel();
 
       return base.Read(reader);
@@ -156,7 +158,8 @@ namespace Quadaria.GHopper.Models
         formatter.Serialize(sr, Value);
       }
       catch (Exception) {
-        // ignore serialization error
+        // model could not be written
+        return false;
       }
 
        string model_base64 = System.Convert.ToBase64String(sr.ToArray());
@@ -189,7 +192,7 @@ namespace Quadaria.GHopper.Models
     {
       get
       {
-        if (m_value.IsValid)
+        if (m_value != null && m_value.IsValid)
           return m_value.BoundingBox.Convert();
         else
           return Rhino.Geometry.BoundingBox.Empty;
@@ -207,14 +210,14 @@ namespace Quadaria.GHopper.Models
 
     public override bool IsGeometryLoaded
     {
-      get { return m_value.IsValid; }
+      get { return m_value != null && m_value.IsValid; }
     }
 
     public override bool IsValid
     {
       get
       {
-        return m_value.IsValid;
+        return m_value != null && m_value.IsValid;
       }
     }
 
