@@ -8,6 +8,7 @@ namespace Rhino.DocObjects
   {
     World = 0,
     Camera = 1,
+    Screen = 3,
   }
 
   public class ObjectAttributes : Rhino.Runtime.CommonObject

@@ -188,11 +188,11 @@ namespace Quadaria.GHopper.Models
         /// </summary>
         public void preview(Quadaria.Models.Model m, IGH_PreviewArgs args, bool selected)
         {
-            // This world-to-camera transform maps 3D points to screen pixels, so text labels keep
+            // This world-to-screen transform maps 3D points to screen pixels, so text labels keep
             // a constant size and offset on screen.
             Rhino.Geometry.Transform GH_TransformationMatrice =
                 args.Viewport.GetTransform(Rhino.DocObjects.CoordinateSystem.World,
-                                           Rhino.DocObjects.CoordinateSystem.Camera);
+                                           Rhino.DocObjects.CoordinateSystem.Screen);
 
             ModelDisp d = m.dp;
 
