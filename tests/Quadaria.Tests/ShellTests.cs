@@ -289,6 +289,8 @@ namespace Quadaria.Tests
                 new List<GH_Line> { Source(0.7, 0.3) }, null, true);
 
             Assert.Equal(0.7, GhHost.Out<double>(c, 2), 9);
+            Grasshopper.Kernel.Data.IGH_Structure curves = c.Params.Output[1].VolatileData, values = c.Params.Output[2].VolatileData;
+            Assert.Equal(Enumerable.Range(0, values.PathCount).Select(values.get_Path), Enumerable.Range(0, curves.PathCount).Select(curves.get_Path));
             var line = GhHost.Out<Rhino.Geometry.PolylineCurve>(c, 1).ToPolyline();
             Assert.All(line, p => Assert.Equal(0.7, p.X, 9));
             Assert.Equal(new[] { 0.0, 1.0 }, new[] { line.Min(p => p.Y), line.Max(p => p.Y) });

@@ -158,8 +158,8 @@ namespace Quadaria.GHopper.Results
 
 			GH_Path root_poly = DA.ParameterTargetPath(0);
 			
-			// All curves of source i go into the branch {target path; i}. Their values sit one
-			// level deeper at {target path; i; j}, with one value per entry j.
+			// The curves of entry j of source i go into the branch {target path; i; j}. Their
+			// value sits in the same branch {target path; i; j}, with one value per entry j.
 			for (int i = 0; i < pollines.Count; ++i)
 			{
 				GH_Path pI = root_poly.AppendElement(i);
@@ -167,7 +167,7 @@ namespace Quadaria.GHopper.Results
 				{
 					GH_Path pJ = pI.AppendElement(j);
 					for (int k = 0; k < pollines[i][j].Count; ++ k)
-						tree_polys.Add(new GH_Curve(pollines[i][j][k].Convert()),pI);
+						tree_polys.Add(new GH_Curve(pollines[i][j][k].Convert()),pJ);
 					tree_vals.Add(vals[i][j],pJ);
 				}
 			}
