@@ -123,10 +123,10 @@ namespace Quadaria.GHopper.Results.Deprecated
                     Vector3 sorReac_as_moment = unitConvM.toUnit(supReac_as_moment[i][j]);
                     supportReactionM.Add(new GH_Vector(sorReac_as_moment.Convert()), sourcePath);
                 }
-                // The sums are wrapped without any unit conversion, unlike the per-support
+                // The sums are converted to the display units, like the per-support
                 // reactions.
-                SVF.Add(new GH_Vector(supReacSumForce[i].Convert()));
-                SVM.Add(new GH_Vector(supReacSumMoment[i].Convert()));
+                SVF.Add(new GH_Vector(unitConvF.toUnit(supReacSumForce[i]).Convert()));
+                SVM.Add(new GH_Vector(unitConvM.toUnit(supReacSumMoment[i]).Convert()));
             }
             // Positions are a flat list, one per support, independent of load case.
             foreach (Point3 pt in nodesPosReac)
