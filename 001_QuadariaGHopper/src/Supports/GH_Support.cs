@@ -67,7 +67,9 @@ namespace Quadaria.GHopper.Supports
                     Value = (Support)formatter.Deserialize(stream);
                 }
                 catch (Exception)
-                { }
+                {
+                    return false;
+                }
             }
             else if (reader.TryGetString("Support", ref support))
             {
@@ -87,7 +89,7 @@ namespace Quadaria.GHopper.Supports
                  formatter.Serialize(stream, Value);
             }
             catch (Exception)
-            { }
+            { return false; }
             string support = Convert.ToBase64String(stream.ToArray());
             writer.SetString("Support_bin", support);
             return base.Write(writer);
