@@ -154,6 +154,11 @@ namespace Quadaria.Tests
             Assert.Equal(new[] { "A: 0,0,0 2,1,0" }, simplified.elems.Select(e => e.id + ": " + string.Join(" ", e.node_inds.Select(i =>
                 string.Format("{0:0.###},{1:0.###},{2:0.###}", simplified.nodes[i].pos.X, simplified.nodes[i].pos.Y, simplified.nodes[i].pos.Z)))));
 
+            // begun in the middle of the chain, the lines give the same element
+            var fromTheMiddle = Assemble(new[] { ("A", new Point3(1, 0, 0), new Point3(2, 0, 0)), ("A", new Point3(1, 0, 0), new Point3(0, 0, 0)),
+                ("A", new Point3(2, 0, 0), new Point3(2, 1, 0)) });
+            Assert.Equal(new[] { "A: 0,0,0 2,1,0" }, Elements(GhHost.Out<Model>(GhHost.Solve(new Component_SimplifyModel(), new GH_Model(fromTheMiddle)), 0)));
+
             // the analysis takes the straight cantilever of length sqrt(5): tip deflection P L^3 / 3EI
             var analysed = K.Algorithms.AnalyzeThI(simplified, out List<double> disp, out List<double> gravity, out List<double> energy, out string warning);
             NodalDisp.solve(analysed, 0, out List<Vector3> trans, out List<Vector3> rot);

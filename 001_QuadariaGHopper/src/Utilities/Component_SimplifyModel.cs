@@ -126,6 +126,7 @@ namespace Quadaria.GHopper.Utilities
                                     // the right element.
                                     E[w2[j].id] = 1;
                                     w2[j].id = z.id;
+                                    w2[j].index_to_change = 1 - z.index_to_change;
                                     w2[j].to_vertex = u;
                                     break;
                                 }
