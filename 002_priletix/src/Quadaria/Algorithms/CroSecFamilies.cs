@@ -27,6 +27,7 @@ namespace Quadaria.Algorithms
     {
       // crosecs_ is reset, but the family dictionaries are not, so calling build again adds to the
       // families that already exist.
+      this.bisection_search_ = bisection_search;
       this.crosecs_ = new List<ElementCroSec>(in_crosecs.Count);
       foreach (CroSec inCrosec in (IEnumerable<CroSec>) in_crosecs)
       {
