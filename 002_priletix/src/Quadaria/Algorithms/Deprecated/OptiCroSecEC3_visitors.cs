@@ -216,8 +216,9 @@ namespace Quadaria.Algorithms.Deprecated
           foreach (ModelElement elem in beam_elements)
           {
             priletix.ElementCroSecSpace design_space;
+            ModelTruss truss = (ModelTruss)elem;
             if (_design_spaces.beam_design_space.TryGetValue(elem.crosec.familyID, out design_space))
-              sum_of_added_fe_elems += addElements(elem, design_space, buckling, target_util, max_zg, eps);
+              sum_of_added_fe_elems += addElements(elem, design_space, truss.canBuckle, target_util, truss.zg, System.Math.Sqrt(235000 / truss.crosec.material.fy(0)));
           }
         }
       }
