@@ -139,7 +139,7 @@ namespace Quadaria.Algorithms.Deprecated
         listInd = ind_to_newCroSec[ncsInd];
         model.in_crosecs[listInd].AddElemId(((Int32)i).ToString());
         model.elems[i] = model.elems[i].Clone();
-        model.elems[i].crosec = model.crosecs[listInd];
+        model.elems[i].crosec = model.in_crosecs[listInd];
       }
       model.initMaterialCroSecLists();
 
