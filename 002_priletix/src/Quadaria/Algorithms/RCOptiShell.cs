@@ -112,6 +112,7 @@ namespace Quadaria.Algorithms
         public override void update(Models.Model model)
         {
             reinf_mass_ = 0.0;
+            n_concrete_crushed_ = 0;
 
             // A single entry means group mode, or one single-element shell. Note that a
             // single-element shell in single mode also takes this path.
