@@ -111,7 +111,7 @@ namespace Quadaria.Algorithms
             // With max_iter of 0 or less nothing is removed, but the final analysis still runs.
             for (int step = 0; step < max_iter; ++step)
             {
-                priletix.Deform def_th2 = new priletix.Deform(model.febmodel);
+                priletix.Deform def_th2 = new priletix.DeformThII(model.febmodel);
                 priletix.Response response = new priletix.Response(def_th2);
                 Utils.handleError(response.updateNodalDisplacements(), def_th2);
                 Utils.handleError(response.updateMemberForces(), def_th2);
