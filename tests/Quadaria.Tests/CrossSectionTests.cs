@@ -118,6 +118,7 @@ namespace Quadaria.Tests
         [Theory]
         [InlineData("I", 2049.667, 20.0, 10.0, 10.0, 1.0, 1.0, 0.5, 0.0)]
         [InlineData("Box", 1522.417, 20.0, 10.0, 10.0, 0.5, 0.5, 0.5, 0.0)]
+        [InlineData("Box", 3285.083, 20.0, 10.0, 10.0, 2.0, 1.0, 1.0, 0.0)]
         [InlineData("Circular Hollow", 2701.039, 20.0, 1.0)]
         [InlineData("Trapezoid", 6666.667, 20.0, 10.0, 10.0)]
         public void CrossSection_BeamUnits_GiveTheCantileverTheStiffnessOfTheirDimensions(string unit, double I, params object[] dims)

@@ -398,8 +398,8 @@ namespace Quadaria.CrossSections
             // value calculateProperties_General set.
             Wt = Ipp / (2 * A_avg / U + taver * 0.5);
 
-            // Only hot-finished boxes get 0.21; rolled, cold-formed and any other product get
-            // 0.34.
+            // Hot-finished boxes get 0.21 and cold-formed ones 0.49; rolled and any other product
+            // get 0.34.
             if (product == Production.hot_finished)
             {
                 alpha_y = 0.21;
@@ -407,8 +407,8 @@ namespace Quadaria.CrossSections
             }
             else if (product == Production.cold_formed)
             {
-                alpha_y = 0.34;
-                alpha_z = 0.34;
+                alpha_y = 0.49;
+                alpha_z = 0.49;
             }
             else
             {
@@ -495,9 +495,10 @@ namespace Quadaria.CrossSections
             double nk4i = 0.00755 * Math.Pow(ri, 4);
 
             // Sx is the first moment about the bottom edge, so Sx/A is the centroid height above
-            // it and zs the distance down from the top, e.g. H 0.1 and Sx/A 0.04 give zs 0.06.
+            // it; zs holds that height for the terms below and is turned into the distance down
+            // from the top at the end, e.g. H 0.1 and Sx/A 0.04 give zs 0.06.
             double Sx = Al * Tl * 0.5 + Aw * (H - Tu * 0.5) + Ai * (A_w * 0.5 + Tl) + 2 * Afi * (Tl + H - Tu) - 2 * Af * H;
-            zs = H - Sx / A;
+            zs = Sx / A;
 
             double tIyy1 = Math.Pow(Tl, 3) * Bl / 12.0 + Math.Pow(zs - Tl * 0.5, 2) * Al;
             double tIyy2 = Math.Pow(Tu, 3) * Bu / 12.0 + Math.Pow(H - Tu * 0.5 - zs, 2) * Aw;
@@ -529,6 +530,7 @@ namespace Quadaria.CrossSections
             Wply = 2 * (zs * Al + Math.Pow(zs - Tl, 2) * A_fil - (zs - zc2) * 2 * Af + (zs - Tl - zc3) * 2 * Afi);
             Wplz = (Aw * Bu + Al * Bl) * 0.25 + Ai * (Bl + Bu) * 0.25 - (Bu * 0.5 - zc2) * Af * 2 - (Bl * 0.5 - zc2) * Af * 2
                                   + (Bu * 0.5 - zc3 - Tw) * Afi * 2 + (Bl * 0.5 - zc3 - Tw) * Afi * 2;
+            zs = H - zs;
         }
 
         #region ToString
