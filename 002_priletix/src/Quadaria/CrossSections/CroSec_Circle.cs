@@ -242,9 +242,9 @@ namespace Quadaria.CrossSections
       Welz_y_neg_ = Wely_z_pos;
       Welz_y_pos_ = Wely_z_pos;
 
-      // Torsion and warping values come from the negative modulus and keep its sign.
-      Wt_ = 2.0 * Wely_z_neg;
-      Cw_ = 2.0 * Wely_z_neg;
+      // Torsion and warping values come from the positive modulus.
+      Wt_ = 2.0 * Wely_z_pos;
+      Cw_ = 2.0 * Wely_z_pos;
       double tempFac;
       // Thick-walled sections (bore under a tenth of the diameter) use the closed-form shear
       // factor with Poisson's ratio 0.3; thinner walls use 2/π.
