@@ -117,6 +117,7 @@ namespace Quadaria.Tests
 
         [Theory]
         [InlineData("I", 2049.667, 20.0, 10.0, 10.0, 1.0, 1.0, 0.5, 0.0)]
+        [InlineData("I", 2631.966, 20.0, 10.0, 10.0, 2.0, 1.0, 0.5, 1.0)]
         [InlineData("Box", 1522.417, 20.0, 10.0, 10.0, 0.5, 0.5, 0.5, 0.0)]
         [InlineData("Box", 3285.083, 20.0, 10.0, 10.0, 2.0, 1.0, 1.0, 0.0)]
         [InlineData("Circular Hollow", 2701.039, 20.0, 1.0)]

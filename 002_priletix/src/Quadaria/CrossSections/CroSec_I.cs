@@ -394,8 +394,8 @@ namespace Quadaria.CrossSections {
       }
 
       if (caseLF) {
-        ACutIzs_LF += 2.0 * Asegl * (_height - uf_thick - Slf);
-        ACutIzs_UF += 2.0*Asegl1 * (_height - uf_thick + Slf1);
+        ACutIzs_LF += 2.0 * Asegl * (_height - lf_thick - Slf);
+        ACutIzs_UF += 2.0*Asegl1 * (_height - lf_thick + Slf1);
       }
 
       double ALuf_x_Izs = ALufIzs + ALlfIzs + AStegIzs
@@ -434,10 +434,10 @@ namespace Quadaria.CrossSections {
       if (caseLF) {
         I_ze1_cut_y += 2.0 * Ilf
                        + 2.0 * Asegl
-                         * Math.Pow(_height - uf_thick - Slf - _zs,2)
+                         * Math.Pow(_height - lf_thick - Slf - _zs,2)
                        - 2.0 * Ilf1
                        - 2.0 * Asegl1
-                         * Math.Pow(_height - uf_thick + Slf1 - _zs, 2);
+                         * Math.Pow(_height - lf_thick + Slf1 - _zs, 2);
       }
 
       this.Iyy_ = Iuf_y + Ilf_y + Iw_y + I_ze1_cut_y;
@@ -610,12 +610,12 @@ namespace Quadaria.CrossSections {
       }
       else {
         ANu = (A*0.5 - Auf - Asteg + 2.0*Asegl1 - 4.0*Asegl)
-              / uf_thick
-              + (_height-uf_thick);
+              / lf_width
+              + (_height-lf_thick);
         Wply_ = (ANu-uf_thick*0.5)*Auf
                 +(ANu-uf_thick-Aw*0.5)*Asteg
                 +(Math.Pow(ANu-uf_thick-Aw,2)+Math.Pow(_height-ANu,2))
-                 *0.5*uf_thick;
+                 *0.5*lf_width;
       }
 
       // Fillet spandrels and the inner-radius cut-outs are then added to or removed from the
