@@ -440,6 +440,7 @@ namespace Quadaria.CrossSections
         elem_crosecs_.Items[i] = elem_crosecs_.Items[i].deepClone();
         elem_crosecs_.Items[i].layers[0].height *= fac;
       }
+      elem_crosecs_.DefaultItem.layers[0].height = v;
       calculateProperties();
       renewGuid();
     }
