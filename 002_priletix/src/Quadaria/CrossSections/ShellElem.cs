@@ -53,6 +53,7 @@ namespace Quadaria.CrossSections {
     {
       this.height = other.height;
       this.eccent = other.eccent;
+      this.material_id = other.material_id;
       // The material is shared by reference, not copied.
       this.material_ = other.material_;
       this.direct = other.direct;
