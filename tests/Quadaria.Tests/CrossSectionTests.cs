@@ -300,6 +300,11 @@ namespace Quadaria.Tests
             var elems = Beams(null);
             elems.Add(modifier);
             Assert.Equal(1, Analyze(elems) / Tip(E * 1522.417 * cm4), 3);
+
+            // the modifier sets no buckling length, so the beam keeps its unset ones
+            var beam = (ModelElementStraightLine)K.Model.AssembleModel(elems, new List<Support>(), new List<Load>(),
+                out string info, out double mass, out Point3 cog, out string msg, out bool warning).elems[0];
+            Assert.Equal(-1, beam.buckling_length(BuilderElementStraightLine.BucklingDir.bklY));
         }
 
         [Fact]

@@ -134,7 +134,8 @@ namespace Quadaria.Elements
 
       // cast to BuilderElementStraightLine and access there BucklingLength_Set!
       foreach (BuilderElementStraightLine.BucklingDir _dir in (BuilderElementStraightLine.BucklingDir[])System.Enum.GetValues(typeof(BuilderElementStraightLine.BucklingDir)))
-        e.BucklingLength_Set(_dir, BucklingLength(_dir));
+        if (BucklingLength_IsUserValue(_dir))
+          e.BucklingLength_Set(_dir, BucklingLength(_dir));
 
       return e;
     }
@@ -210,8 +211,7 @@ namespace Quadaria.Elements
         s += " buckling:"; if (canBuckle) s += "on;"; else s += "off;";
       }
 
-      // Buckling lengths are listed only when they are user values, even though modify copies them
-      // in every direction.
+      // Buckling lengths are listed only when they are user values, matching the ones modify copies.
       if (BucklingLength_IsUserValue(BuilderElementStraightLine.BucklingDir.bklY))
       {
         s += " BklLenY:" + m.toUnit(BucklingLength(BuilderElementStraightLine.BucklingDir.bklY)) + m.unitB + ";";
