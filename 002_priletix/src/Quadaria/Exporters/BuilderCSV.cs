@@ -96,7 +96,7 @@ namespace Quadaria.Exporters
 
     /// <summary>
     /// Tables are written in a fixed order: nodes, materials, sections, hinges, elements,
-    /// eccentricities, then load cases. Load cases are numbered from 1.
+    /// eccentricities, supports, then load cases. Load cases are numbered from 1.
     /// </summary>
     public override void finishProduct()
     {
@@ -123,6 +123,10 @@ namespace Quadaria.Exporters
       _product.AppendLine("Eccentric Connections: -------");
       _product.AppendLine("Elements; Elem Side; Ref. Axis; Ecc-X[m]; Ecc-Y[m]; Ecc-Z[m]");
       _product.AppendLine(_eccentricities.ToString());
+
+      _product.AppendLine("Supports: --------------------");
+      _product.AppendLine("Support Nodes; Rot-X[°]; Rot-Y[°]; X; Y; Z; Phi-X; Phi-Y; Phi-Z");
+      _product.AppendLine(_supports.ToString());
 
       _product.AppendLine("Load cases: ------------------");
       int ctr = 1;
@@ -161,9 +165,8 @@ namespace Quadaria.Exporters
 
       // create crosectoin description
       csnum = _crosec_num.Count;
-      // The section is registered before the type checks, so unsupported types still take up a
-      // number but write no row, and this lookup returns that number on later calls.
-      _crosec_num[c] = csnum;
+      // The section is registered only when its row is written, so unsupported types take up no
+      // number.
 
       string desc;
       // supported cross section types
@@ -235,6 +238,7 @@ namespace Quadaria.Exporters
 
       // The material number is 1-based. Section rows are written in the order the sections first
       // appear.
+      _crosec_num[c] = csnum;
       _crosecs.AppendLine((model.material_ind(c.material)+1)+"; "+desc);
 
       return csnum;
@@ -266,7 +270,7 @@ namespace Quadaria.Exporters
           _hinges.AppendLine(desc);
 
           // map from boolean vector condition to an integer
-          joint_num = _joints_num.Count;
+          joint_num = _joints_num.Count + 1;
           _joints_num[joint.condition(i)] = joint_num;
         }
         joints.Add(joint_num);
@@ -297,7 +301,7 @@ namespace Quadaria.Exporters
       {
         Vector3 eccent = beam.totalEccentricity(model);
         _eccentricities.AppendLine(
-            (beam.ind + 1) + "B&oth; &Global; " + eccent.X + "; " + eccent.Y + "; " + eccent.Z);
+            (beam.ind + 1) + "; B&oth; &Global; " + eccent.X + "; " + eccent.Y + "; " + eccent.Z);
       }
     }
 
