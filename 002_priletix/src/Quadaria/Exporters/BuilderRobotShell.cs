@@ -2,6 +2,7 @@ namespace Quadaria.Exporters
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Text;
     using Quadaria.Models;
     using Quadaria.CrossSections;
@@ -158,11 +159,11 @@ namespace Quadaria.Exporters
         {
             int material_instr = addInstruction("MATERIAL($,'" +
                 material.name + "'," +// Material name
-                (material.E(0) / 1000.0).ToString() + "," +                          // Young's Modulus of elasticity [MPa]
-                (material.G3(0) / 1000.0).ToString() + "," +                          // Shear Modulus [MPa]
-                (material.gamma() / 1e6).ToString() + "," +                          // Specific gravity [kN/m3]
-                (material.alphaT(0)).ToString() + "," +                           // Coefficient of thermal expansion 
-                (material.fy(0) / 1000.0).ToString() +
+                (material.E(0) / 1000.0).ToString(CultureInfo.InvariantCulture) + "," +                          // Young's Modulus of elasticity [MPa]
+                (material.G3(0) / 1000.0).ToString(CultureInfo.InvariantCulture) + "," +                          // Shear Modulus [MPa]
+                (material.gamma() / 1e6).ToString(CultureInfo.InvariantCulture) + "," +                          // Specific gravity [kN/m3]
+                (material.alphaT(0)).ToString(CultureInfo.InvariantCulture) + "," +                           // Coefficient of thermal expansion 
+                (material.fy(0) / 1000.0).ToString(CultureInfo.InvariantCulture) +
                 ",$,$,$);");
             _mat_inst.Add(material_ind, material_instr);
         }
@@ -604,7 +605,7 @@ namespace Quadaria.Exporters
                         // support displacements
                         addInstruction("NODAL_ACTION(" + ni_support++ + ",(#" +
                             node_instr.ToString() + "),#" + lc_instr.ToString() + ",.WCS.,." + uld_labels[i] + ".,.DISPLACEMENT.," +
-                            Utilities.Utils.ToDeg(s._displacement[i]).ToString() + ");");
+                            (i < 3 ? s._displacement[i] * 1000.0 : Utilities.Utils.ToDeg(s._displacement[i])).ToString() + ");");
                     }
                 }
             }
@@ -955,7 +956,7 @@ namespace Quadaria.Exporters
             {
                 // Trapezoid
                 string robot_shape = ".SO.";
-                double[] data = { cr.uf_width, cr.uf_width, cr.getHeight() };
+                double[] data = { cr.uf_width, cr.lf_width, cr.getHeight() };
                 string designation = croSecDesignation(customTrapezoid_tag(), data);
                 // defined in stand shape catalog
                 double? [] pl_data = {};
