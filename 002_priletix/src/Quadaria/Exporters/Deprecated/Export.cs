@@ -4,6 +4,7 @@ using Node = Quadaria.Nodes.Node;
 using Model = Quadaria.Models.Model;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -73,6 +74,7 @@ namespace Quadaria.Exporters.Deprecated
             // used by at least one element are written. Each distinct guid gets one index and one
             // visit, in the order its first element appears. For example, three elements using
             // sections A, B, A give A=0 and B=1.
+            crosec_ind_.Clear();
             beginCrosssections(m.crosecs);
             foreach (var element in m.elems)
             {
@@ -294,12 +296,12 @@ namespace Quadaria.Exporters.Deprecated
         /// </summary>
         protected int addVertex(Point3 v)
         {
-            // Numbers are formatted with the current culture's ToString. A culture with a comma
-            // decimal separator would put an extra comma into the argument list.
+            // Numbers are formatted with the invariant culture, so the decimal separator is
+            // always a point.
             return addInstruction("VERTEX($," +
-                (v.X * 1000.0).ToString() + "," +
-                (v.Y * 1000.0).ToString() + "," +
-                (v.Z * 1000.0).ToString() + ",$);");
+                (v.X * 1000.0).ToString(CultureInfo.InvariantCulture) + "," +
+                (v.Y * 1000.0).ToString(CultureInfo.InvariantCulture) + "," +
+                (v.Z * 1000.0).ToString(CultureInfo.InvariantCulture) + ",$);");
         }
 
         String timeStemp()
@@ -317,6 +319,8 @@ namespace Quadaria.Exporters.Deprecated
             _crosec_instruc_mapping = new Dictionary<int, int>();
             _loadc_instruc_mapping = new Dictionary<int, int>();
             _elem_instruc_mapping = new Dictionary<int, int>();
+            _dummy_crossec = -1;
+            _dummy_material = -1;
 
             _instruct_count = 1;
             println("ISO-10303-21;\nHEADER;\nFILE_DESCRIPTION(('PSS_2000_04'),'2(IN)/2(OUT)');" +
@@ -625,6 +629,7 @@ namespace Quadaria.Exporters.Deprecated
                             // condition true maps to CONSTRAINED.
                             if (val)
                             {
+                                found = true;
                                 con += "LAGER_TYP(.FREE.),";
                             }
                             else
@@ -632,8 +637,8 @@ namespace Quadaria.Exporters.Deprecated
                                 con += "LAGER_TYP(.CONSTRAINED.),";
                             }
                         }
-                        // found is never set to true, so no connectivity instruction is written
-                        // here.
+                        // found is set only when a degree of freedom is FREE, so a connectivity
+                        // instruction is written only for ends with a release.
                         if (found)
                         {
                             int node = _node_instruc_mapping[e.node_inds[i]];
