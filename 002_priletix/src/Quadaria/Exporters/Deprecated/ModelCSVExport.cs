@@ -170,12 +170,12 @@ namespace Quadaria.Exporters.Deprecated
         StrainLoad load = l as StrainLoad;
         // beamIds is written through ToString, so the line contains whatever that type prints
         // rather than a list of ids; null gives an empty field.
-        print(load.beamIds?.ToString() + ", " + load.fe_orient.ToString() + ", " +
+        println(load.beamIds?.ToString() + ", " + load.fe_orient.ToString() + ", " +
           load.Eps0.ToString());
       }
       else if (l as UniformlyDistLoad != null) {
         UniformlyDistLoad load = l as UniformlyDistLoad;
-        print(load.beamIds?.ToString() + ", " + load.fe_orient.ToString() + ", " +
+        println(load.beamIds?.ToString() + ", " + load.fe_orient.ToString() + ", " +
           load.Load.X.ToString() + ", " + load.Load.Y.ToString() + ", " + load.Load.Z.ToString());
       }
 
