@@ -142,7 +142,7 @@ namespace Quadaria.Exporters.Deprecated
 			printSinglelnTag ("<position_displ>" +
 				v.pos_disp.X + " " +
 				v.pos_disp.Y + " " +
-				v.pos_disp.Z + "</position>");
+				v.pos_disp.Z + "</position_displ>");
 			--_depth;
 			printSinglelnTag ("</vertex>");
 		}
@@ -160,7 +160,7 @@ namespace Quadaria.Exporters.Deprecated
 				if (c is CroSec_Box) {
 					CroSec_Box csbox = (CroSec_Box)c;
 					intend (_depth);
-					printNestedTag ("<crosec ind = \"" + crosec_ind (c) + " type = \"box\">");
+					printNestedTag ("<crosec ind = \"" + crosec_ind (c) + "\" type = \"box\">");
 					printSinglelnTag ("<height>" + csbox._height + "</height>");
 					printSinglelnTag ("<ufwidth>" + csbox.uf_width + "</ufwidth>");
 					printSinglelnTag ("<ufthick>" + csbox.uf_thick + "</ufthick>");
@@ -215,13 +215,13 @@ namespace Quadaria.Exporters.Deprecated
 				printSinglelnTag ("<welz_left>" + csb.Welz_y_neg + "</welz_left>");
 				printSinglelnTag ("<welz_right>" + csb.Welz_y_pos + "</welz_right>");
 				printSinglelnTag ("<wply>" + csb.Wply + "</wply>");
-				printSinglelnTag ("<wplz>" + csb.Wplz + "</wply>");
+				printSinglelnTag ("<wplz>" + csb.Wplz + "</wplz>");
 				--_depth;
 				println ("</basic>");
 				// The eccentricity is written only if at least one component is non-zero. An
 				// all-zero offset leaves the tag out.
 				if (csb.ecce_loc.X != 0 || csb.ecce_loc.Y != 0 || csb.ecce_loc.Z != 0)
-					printSinglelnTag ("<eccentricity>" + csb.ecce_loc.X + " " + csb.ecce_loc.Y + " " + csb.ecce_loc.Z + "/<eccentricity>");
+					printSinglelnTag ("<eccentricity>" + csb.ecce_loc.X + " " + csb.ecce_loc.Y + " " + csb.ecce_loc.Z + "</eccentricity>");
 					
 				// Closes the level opened by the shape-specific crosec tag.
 				--_depth;
