@@ -194,7 +194,7 @@ namespace Quadaria.Loads {
 
       // For a nearly x-aligned normal, a helper along x would be almost parallel to it, so global
       // y is used as the helper instead.
-      if (Math.Abs(n.X / z_length) >= 1 / Utils.verticality_tol) //n[0]<->n[2]
+      if (Math.Abs(n.X) >= 1 / Utils.verticality_tol) //n[0]<->n[2]
         dcs[0].Y = 1;
       else
         dcs[0].X = 1;
@@ -234,7 +234,7 @@ namespace Quadaria.Loads {
       }
       n.Unitize();
 
-      if (Math.Abs(n.X / z_length) >= 1 / Utils.verticality_tol) //n[0]<->n[2]
+      if (Math.Abs(n.X) >= 1 / Utils.verticality_tol) //n[0]<->n[2]
         dcs[0].Y = 1;
       else
         dcs[0].X = 1;
