@@ -130,7 +130,8 @@ namespace Quadaria.Results
             }
             catch
             {
-              vmesh.AddVertexColor(colored_number_range.colorAt(_res_values[count - 1]));
+              vmesh.AddVertexColor(colored_number_range.colorAt(
+                _res_values.Count > 0 ? _res_values[_res_values.Count - 1] : res_min));
             }
           }
           vmesh.ComputeNormals();
