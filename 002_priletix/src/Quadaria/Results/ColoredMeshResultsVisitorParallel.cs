@@ -167,7 +167,8 @@ namespace Quadaria.Results
                 catch
                 {
                   vmesh.AddVertexColor(
-                    colored_number_range.colorAt(local_values[count - 1]));
+                    colored_number_range.colorAt(local_values.Count > 0
+                      ? local_values[local_values.Count - 1] : res_min));
                 }
               }
               vmesh.ComputeNormals();
