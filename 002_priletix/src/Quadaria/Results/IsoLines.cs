@@ -77,9 +77,13 @@ namespace Quadaria.Results
       out List<List<List<List<PolyLine3>>>> iso_lines_results,
       out List<List<List<double>>> iso_values_results)
     {
-      // Without a calculated model only the thickness tag can be evaluated; any other tag in the
-      // list aborts the whole call before any result is built.
-      if (model.febmodel == null || !model.febmodel.displacementsReady()) {
+      // Without a finite element model no result can be evaluated; without calculated results only
+      // the thickness tag can be evaluated, and any other tag in the list aborts the whole call
+      // before any result is built.
+      if (model.febmodel == null)
+        throw new Exception("There are no calculated results available " +
+          "for the model. Did you forget to calculate the model?");
+      if (!model.febmodel.displacementsReady()) {
         foreach (SurfaceResultTag t in _res_tags) {
           if (t != SurfaceResultTag.thickness)
             throw new Exception("There are no calculated results available " +
