@@ -160,7 +160,7 @@ namespace Quadaria.Utilities
             String value = line[selection_id];
             double? res = ToDouble(value);
 
-            if (value == null)
+            if (res == null)
             {
                 throw new CSVReaderException("Could not find/convert item in column '" + selection_id + "' in table (counting starts with 0).");
             }
