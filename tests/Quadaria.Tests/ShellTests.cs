@@ -202,6 +202,16 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void ColorRange_OfNegativeValues_RunsThroughTheColoursAsOfPositiveOnes()
+        {
+            var colours = new List<System.Drawing.Color> { System.Drawing.Color.Yellow, System.Drawing.Color.Red,
+                System.Drawing.Color.White, System.Drawing.Color.Blue, System.Drawing.Color.LimeGreen };
+            ColorRange negative = new ColorRange(-2, -1, false, colours), positive = new ColorRange(1, 2, false, colours);
+
+            Assert.Equal(new[] { 1.0, 1.5, 2.0 }.Select(v => positive.colorAt(v)), new[] { -2.0, -1.5, -1.0 }.Select(v => negative.colorAt(v)));
+        }
+
+        [Fact]
         public void ShellForces_LocalAndPrincipal_GiveTheMembraneForce()
         {
             var local = GhHost.Solve(Unit(new Component_ShellForces(), "Local"), new GH_Model(tension.Value));

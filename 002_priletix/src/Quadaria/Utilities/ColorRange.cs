@@ -89,15 +89,15 @@ namespace Quadaria.Utilities
                         pos_col_range_ = (interval_colors_.Count - 1) - neg_col_range_;
                     }
                 }
-                else if (min_val_ > 0)
+                else if (min_val_ >= 0)
                 {
                     neg_col_range_ = 0.0;
                     pos_col_range_ = (interval_colors_.Count - 1);
                 }
                 else
                 {
-                    neg_col_range_ = 0.0;
-                    pos_col_range_ = (interval_colors_.Count - 1);
+                    neg_col_range_ = (interval_colors_.Count - 1);
+                    pos_col_range_ = 0.0;
                 }
             }
 
