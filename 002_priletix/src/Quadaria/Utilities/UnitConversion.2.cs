@@ -387,7 +387,7 @@ namespace Quadaria.Utilities
       /// This equals 1 / cm2feet, that is 100 * 0.3048 = 30.48.
       /// </summary>
       public override UnitConversion _cm() { return new UnitConversion(30.480000000000008, "1/cm"); }
-      public override UnitConversion mm() { return new UnitConversion(mm2feet, "cm"); }
+      public override UnitConversion mm() { return new UnitConversion(mm2feet, "mm"); }
       public override UnitConversion cm2() { return new UnitConversion(cm22feet2, "cm2"); }
       public override UnitConversion cm3() { return new UnitConversion(Math.Pow(cm2feet, 3), "cm3"); }
       public override UnitConversion cm4() { return new UnitConversion(Math.Pow(cm2feet, 4), "cm4"); }
