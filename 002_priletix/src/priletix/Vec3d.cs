@@ -66,12 +66,12 @@ public class Vec3d : IDisposable {
   }
 
   /// <summary>
-  /// Unlike princ, the clone is wrapped without ownership, so disposing it never deletes the native
+  /// Like princ, the clone is wrapped with ownership, so disposing it deletes the native
   /// copy.
   /// </summary>
   public Vec3d clone() {
     IntPtr cPtr = quadariaPINVOKE.Vec3d_clone(swigCPtr);
-    Vec3d ret = (cPtr == IntPtr.Zero) ? null : new Vec3d(cPtr, false);
+    Vec3d ret = (cPtr == IntPtr.Zero) ? null : new Vec3d(cPtr, true);
     return ret;
   }
 
