@@ -81,7 +81,7 @@ namespace Quadaria.GHopper.Elements
             unit.RegisterInputParam(new Param_Point(), "Points", "Pts", "List of points which will be inserted at the beginning of the node-list at the output-plug. This makes it easy to reference them by index in the model later on. May contain duplicate points. In case of duplicate points elements are attached to them alternating: first element to first duplicate point, second element to second duplicate point, third element to first duplicate point in case there are only two points in one position.", GH_ParamAccess.list);
             unit.Inputs[0].Parameter.Optional = true;
 
-            double gd = Quadaria.Utilities.INIReader.Instance().asDouble("limit_dist", default_limit_dist);
+            double gd = scaling.toUnit(Quadaria.Utilities.INIReader.Instance().asDouble("limit_dist", default_limit_dist));
             unit.RegisterInputParam(new Param_Number(), "Limit distance " + scaling.unitB, "LDist", "Limit distance " + scaling.unitB + " for coincident points.", GH_ParamAccess.item, new GH_Number(gd));
             unit.Inputs[1].Parameter.Optional = true;
 
@@ -128,8 +128,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetDataList(4, gh_points);
 
             double limit_distance = Quadaria.Utilities.INIReader.Instance().asDouble("limit_dist", default_limit_dist);
-            // Only a value the user enters is converted to base units; the fallback from the INI
-            // file or default is taken as already in base units.
+            // The plug's value, also its default, is given in the input unit.
             if (DA.GetData(5, ref limit_distance))
                 limit_distance = scaling.toBase(limit_distance);
             
