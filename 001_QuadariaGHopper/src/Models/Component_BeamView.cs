@@ -43,10 +43,9 @@ namespace Quadaria.GHopper.Models
     /// </summary>
     public BeamDisplay displayProperties = new BeamDisplay();
     /// <summary>
-    /// Static, so it is shared by every BeamView component on the canvas and holds the box of
-    /// whichever one solved last. ClippingBox reads it even before any solve has run.
+    /// Box of the model this component solved last; null before any solve has run.
     /// </summary>
-    private static Quadaria.Geometry.BoundingBox3 bounding_box_;
+    private Quadaria.Geometry.BoundingBox3 bounding_box_;
 
     public Component_BeamView()
       : base( @" Beam View (Quadaria3D)", "BeamView", @"Lets you set the display properties of beams and trusses. Plug it into the definition after a ModelView-component so that you can fine-tune the model display with it.", CategoryName.name(), SubCategoryName.results())
@@ -287,7 +286,8 @@ namespace Quadaria.GHopper.Models
       get
       {
         var bb = base.ClippingBox;
-        bb.Union(bounding_box_.Convert());
+        if (bounding_box_ != null)
+          bb.Union(bounding_box_.Convert());
         // show beams of size zero
         bb.Transform(Rhino.Geometry.Transform.Scale(bb.Center, 100));
         // For a model whose extent is below 1e-5, inflating by 100 gives a box about 200 units
