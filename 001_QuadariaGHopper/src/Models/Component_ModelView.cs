@@ -505,9 +505,9 @@ namespace Quadaria.GHopper.Models
     #endregion
 
     /// <summary>
-    /// Static, so all ModelView instances share the box of whichever model was solved last.
+    /// Box of the model this component solved last; null before any solve has run.
     /// </summary>
-    static BoundingBox3 bounding_box_;
+    BoundingBox3 bounding_box_;
 
     #region clippingBox_override
     /// <summary>
@@ -521,7 +521,8 @@ namespace Quadaria.GHopper.Models
       get
       {
         BoundingBox result = base.ClippingBox;
-        result.Union(bounding_box_.Convert());
+        if (bounding_box_ != null)
+          result.Union(bounding_box_.Convert());
         result.Transform(Transform.Scale(result.Center, 100.0));
         if (result.Diagonal.Length < 0.00001)
           result.Inflate(100);
