@@ -169,17 +169,21 @@ namespace Quadaria.Tests
         [Fact]
         public void ExportDStV_WritesNodesBeamsAndTheAliasOfTheSection()
         {
-            var model = Assemble(new[] { ("A", new Point3(0, 0, 0), new Point3(2, 0, 0)), ("B", new Point3(2, 0, 0), new Point3(2, 0, 3)) });
+            var model = Assemble(new[] { ("A", new Point3(0, 0, 0), new Point3(2, 0, 0)), ("B", new Point3(2, 0, 0), new Point3(2, 0, 3.0005)) });
             string path = Path.Combine(Path.GetTempPath(), "quadaria-export-" + Guid.NewGuid() + ".stp");
 
-            GhHost.Solve(new Component_ModelExportDSTV(), new GH_Model(model), path);
+            // a user's culture with decimal commas leaves the exchange format's decimal points
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { GhHost.Solve(new Component_ModelExportDSTV(), new GH_Model(model), path); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 
             string[] lines = File.ReadAllLines(path);
             File.Delete(path);
             Assert.Equal("ISO-10303-21;", lines.First());
             Assert.Equal("END-ISO-10303-21;", lines.Last());
             Assert.Equal(3, lines.Count(l => l.Contains("=NODE(")));
-            Assert.Contains(lines, l => l.Contains("=VERTEX($,2000,0,3000,$);"));
+            Assert.Contains(lines, l => l.Contains("=VERTEX($,2000,0,3000.5,$);"));
             Assert.Equal(2, lines.Count(l => l.Contains("=ELEMENT(") && l.Contains(".BEAM.")));
             Assert.Single(lines, l => l.Contains("=CROSS_SECTION(0,.I.,$,'IPE 200'"));
         }

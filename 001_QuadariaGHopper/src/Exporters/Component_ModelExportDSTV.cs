@@ -204,7 +204,11 @@ namespace Quadaria.GHopper.Exporters
             }
 
 			ExportDirector director = new ExportDirector();
-            director.ConstructExport(model, builder);
+            // The exchange format takes decimal points, whatever the user's culture.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try { director.ConstructExport(model, builder); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 
 			// A file is written only when a path was given. The string outputs below are set
 			// either way.
