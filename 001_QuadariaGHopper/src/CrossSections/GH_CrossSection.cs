@@ -56,13 +56,13 @@ namespace Quadaria.GHopper.CrossSections
       {
         var bf = ModelSerializer.GetInstance().Formatter;
         var memStream = new MemoryStream(Convert.FromBase64String(dataStr_binary));
-        try { Value = (CroSec)bf.Deserialize(memStream); } catch (Exception) { }
+        try { Value = (CroSec)bf.Deserialize(memStream); } catch (Exception) { return false; }
       }
       else if (reader.TryGetString("CroSec", ref dataStr_binary))
       {
         var serializer = new DataContractSerializer(typeof(CroSec));
         var memStream = new MemoryStream(Encoding.UTF8.GetBytes(dataStr_binary));
-        try { Value = (CroSec)serializer.ReadObject(memStream); } catch (Exception) { }
+        try { Value = (CroSec)serializer.ReadObject(memStream); } catch (Exception) { return false; }
       }
       return base.Read(reader);
     }
@@ -71,7 +71,7 @@ namespace Quadaria.GHopper.CrossSections
     {
       var bf = ModelSerializer.GetInstance().Formatter;
       var memStream = new MemoryStream();
-      try { bf.Serialize(memStream, Value); } catch (Exception) { }
+      try { bf.Serialize(memStream, Value); } catch (Exception) { return false; }
       string dataStr_binary = Convert.ToBase64String(memStream.ToArray());
       writer.SetString("CroSec_bin", dataStr_binary);
       return base.Write(writer);
