@@ -98,7 +98,7 @@ namespace Quadaria.GHopper.Materials
         {
           Value = (Quadaria.Materials.FemMaterial)fm.Deserialize(stream);
         }
-        catch (Exception) { }
+        catch (Exception) { return false; }
       }
       else if (reader.TryGetString("FemMaterial", ref xml_string))
       {
@@ -117,7 +117,7 @@ namespace Quadaria.GHopper.Materials
       {
         fm.Serialize(stream, Value);
       }
-      catch (Exception) { }
+      catch (Exception) { return false; }
       string xml_string = Convert.ToBase64String(stream.ToArray());
       writer.SetString("FemMaterial_bin", xml_string);
       return base.Write(writer);
