@@ -91,7 +91,7 @@ namespace Quadaria.GHopper.Joints
         formatter.Serialize(stream, Value);
       }
       catch (Exception)
-      { }
+      { return false; }
 
       String ret = System.Convert.ToBase64String(stream.ToArray());
 
@@ -115,7 +115,7 @@ namespace Quadaria.GHopper.Joints
         }
         catch (Exception)
         {
-
+          return false;
         }
       }
       else if (reader.TryGetString("CroSec", ref message))
@@ -130,7 +130,7 @@ namespace Quadaria.GHopper.Joints
         }
         catch (Exception)
         {
-
+          return false;
         }
       }
       return base.Read(reader);
