@@ -68,7 +68,7 @@ namespace Quadaria.GHopper.Utilities.Mappings
         {
           Value = (Mapping)fbinstruct.Deserialize(stream);
         }
-        catch (Exception) {}
+        catch (Exception) { return false; }
       }
       // obsolete code
       else if (reader.TryGetString("Mapping", ref enc_mapping))
@@ -95,7 +95,7 @@ namespace Quadaria.GHopper.Utilities.Mappings
       {
         fbinstruct.Serialize(stream, Value);
       }
-      catch (Exception) {}
+      catch (Exception) { return false; }
 
       string enc_m = System.Convert.ToBase64String(stream.ToArray());
       writer.SetString("Mapping_bin", enc_m);
