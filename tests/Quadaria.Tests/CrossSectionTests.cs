@@ -117,7 +117,9 @@ namespace Quadaria.Tests
 
         [Theory]
         [InlineData("I", 2049.667, 20.0, 10.0, 10.0, 1.0, 1.0, 0.5, 0.0)]
+        [InlineData("I", 2631.966, 20.0, 10.0, 10.0, 2.0, 1.0, 0.5, 1.0)]
         [InlineData("Box", 1522.417, 20.0, 10.0, 10.0, 0.5, 0.5, 0.5, 0.0)]
+        [InlineData("Box", 3285.083, 20.0, 10.0, 10.0, 2.0, 1.0, 1.0, 0.0)]
         [InlineData("Circular Hollow", 2701.039, 20.0, 1.0)]
         [InlineData("Trapezoid", 6666.667, 20.0, 10.0, 10.0)]
         public void CrossSection_BeamUnits_GiveTheCantileverTheStiffnessOfTheirDimensions(string unit, double I, params object[] dims)
@@ -210,6 +212,25 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void CrossSectionRangeSelector_KeepsTheChosenShapeWhenTheCountryReordersTheShapes()
+        {
+            var sections = new List<GH_CrossSection> {
+                new GH_CrossSection(K.CroSec.CircularHollow(20, 1, null, "RO", "DE-O", "DE")),
+                new GH_CrossSection(K.CroSec.Box(20, 10, 10, 1, 1, 1, 0, -1, null, "B", "DE-Box", "DE")),
+                new GH_CrossSection(K.CroSec.Box(20, 10, 10, 1, 1, 1, 0, -1, null, "B", "US-Box", "US")),
+                new GH_CrossSection(K.CroSec.CircularHollow(20, 1, null, "RO", "US-O", "US")) };
+            var range = GhHost.Solve(new Component_CroSec_SelectRange(), sections);
+            range.FindControl<MenuDropDown>("dropdown_shape").Select(K.CroSec.Box().shape());
+            range.FindControl<MenuDropDown>("dropdown_country").Select("US");
+            int expired = range.ExpireCount;
+
+            var selection = GhHost.Out(GhHost.Solve(range, sections), 0).Cast<CroSec>();
+
+            Assert.Equal(new[] { "US-Box" }, selection.Select(c => c.name).ToArray());
+            Assert.Equal(expired, range.ExpireCount);
+        }
+
+        [Fact]
         public void CrossSectionMatcher_FindsTheLightestStrongerSectionOfTheShippedTable()
         {
             var cs = GhHost.Out<CroSec>(GhHost.Solve(new Component_CroSec_Match(), null,
@@ -279,6 +300,11 @@ namespace Quadaria.Tests
             var elems = Beams(null);
             elems.Add(modifier);
             Assert.Equal(1, Analyze(elems) / Tip(E * 1522.417 * cm4), 3);
+
+            // the modifier sets no buckling length, so the beam keeps its unset ones
+            var beam = (ModelElementStraightLine)K.Model.AssembleModel(elems, new List<Support>(), new List<Load>(),
+                out string info, out double mass, out Point3 cog, out string msg, out bool warning).elems[0];
+            Assert.Equal(-1, beam.buckling_length(BuilderElementStraightLine.BucklingDir.bklY));
         }
 
         [Fact]

@@ -202,6 +202,16 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void ColorRange_OfNegativeValues_RunsThroughTheColoursAsOfPositiveOnes()
+        {
+            var colours = new List<System.Drawing.Color> { System.Drawing.Color.Yellow, System.Drawing.Color.Red,
+                System.Drawing.Color.White, System.Drawing.Color.Blue, System.Drawing.Color.LimeGreen };
+            ColorRange negative = new ColorRange(-2, -1, false, colours), positive = new ColorRange(1, 2, false, colours);
+
+            Assert.Equal(new[] { 1.0, 1.5, 2.0 }.Select(v => positive.colorAt(v)), new[] { -2.0, -1.5, -1.0 }.Select(v => negative.colorAt(v)));
+        }
+
+        [Fact]
         public void ShellForces_LocalAndPrincipal_GiveTheMembraneForce()
         {
             var local = GhHost.Solve(Unit(new Component_ShellForces(), "Local"), new GH_Model(tension.Value));
@@ -289,6 +299,8 @@ namespace Quadaria.Tests
                 new List<GH_Line> { Source(0.7, 0.3) }, null, true);
 
             Assert.Equal(0.7, GhHost.Out<double>(c, 2), 9);
+            Grasshopper.Kernel.Data.IGH_Structure curves = c.Params.Output[1].VolatileData, values = c.Params.Output[2].VolatileData;
+            Assert.Equal(Enumerable.Range(0, values.PathCount).Select(values.get_Path), Enumerable.Range(0, curves.PathCount).Select(curves.get_Path));
             var line = GhHost.Out<Rhino.Geometry.PolylineCurve>(c, 1).ToPolyline();
             Assert.All(line, p => Assert.Equal(0.7, p.X, 9));
             Assert.Equal(new[] { 0.0, 1.0 }, new[] { line.Min(p => p.Y), line.Max(p => p.Y) });
