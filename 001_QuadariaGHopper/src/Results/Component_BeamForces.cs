@@ -215,8 +215,8 @@ namespace Quadaria.GHopper.Results
       }
 
       var NTree = new DataTree<double>();
-      var VzTree = new DataTree<double>();
       var VyTree = new DataTree<double>();
+      var VzTree = new DataTree<double>();
       var MtTree = new DataTree<double>();
       var MyTree = new DataTree<double>();
       var MzTree = new DataTree<double>();
@@ -229,7 +229,7 @@ namespace Quadaria.GHopper.Results
         for (int j = 0; j < solution[i].Count; j++)
         {
           GH_Path pathSource_i_j = pathSource_i.AppendElement(j);
-          // Each inner list holds six values in the fixed order N, Vz, Vy, Mt, My, Mz. Indices 0–2
+          // Each inner list holds six values in the fixed order N, Vy, Vz, Mt, My, Mz. Indices 0–2
           // are forces and 3–5 are moments, which decides the conversion used for each.
           foreach (List<double> list in solution[i][j])
           {
@@ -238,12 +238,12 @@ namespace Quadaria.GHopper.Results
               convSec.toUnit(list[0]), 
               pathSource_i_j);
 
-            // Vz
-            VzTree.Add(convSec.toUnit(list[1]),
+            // Vy
+            VyTree.Add(convSec.toUnit(list[1]),
               pathSource_i_j);
 
-            // Vy
-            VyTree.Add(convSec.toUnit(list[2]),
+            // Vz
+            VzTree.Add(convSec.toUnit(list[2]),
               pathSource_i_j);
 
             // Mt
@@ -264,8 +264,8 @@ namespace Quadaria.GHopper.Results
       // Emits the converted model, not the incoming wrapper.
       DA.SetData(0, new GH_Model(model));
       DA.SetDataTree(1, NTree);
-      DA.SetDataTree(2, VyTree);
-      DA.SetDataTree(3, VzTree);
+      DA.SetDataTree(2, VzTree);
+      DA.SetDataTree(3, VyTree);
       DA.SetDataTree(4, MtTree);
       DA.SetDataTree(5, MyTree);
       DA.SetDataTree(6, MzTree);
