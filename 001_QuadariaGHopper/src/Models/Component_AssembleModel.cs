@@ -165,12 +165,12 @@ namespace Quadaria.GHopper.Models {
             double mass;
             KGeo.Point3 cog;
             string warn;
-            bool err;
+            bool runtime_warning;
             AssembleModel.solve(vs, lBuilders, lSupports, lLoads, lCroSecs, lMaterials, lElemSets, lJoints,
                                 limit_dist,
-                                out model, out info, out mass, out cog, out warn, out err);
-            // err raises the level from Blank to Warning. A non-empty warn is shown either way.
-            if (err)
+                                out model, out info, out mass, out cog, out warn, out runtime_warning);
+            // runtime_warning raises the level from Blank to Warning. A non-empty warn is shown either way.
+            if (runtime_warning)
                 mes_level = GH_RuntimeMessageLevel.Warning;
             if (warn != "") {
                 AddRuntimeMessage(mes_level, warn);
