@@ -1,9 +1,0 @@
-namespace Quadaria.Utilities
-{
-  /// <summary>
-  /// Holds only the namespace documentation.
-  /// </summary>
-  partial class NamespaceDoc
-  {
-  }
-}
