@@ -188,7 +188,6 @@ namespace Quadaria.Loads {
       if (z_length <= 4.94e-322) //to small length
       {
         n = new Vector3(1, 0, 0);
-        z_length = 1;
       }
       n.Unitize();
 
@@ -230,7 +229,6 @@ namespace Quadaria.Loads {
       if (z_length <= 4.94e-322) //to small length
       {
         n = new Vector3(1, 0, 0);
-        z_length = 1;
       }
       n.Unitize();
 
