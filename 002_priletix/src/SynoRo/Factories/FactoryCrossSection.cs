@@ -143,10 +143,9 @@ namespace SynoRo.Factories
 				};
 			for (int i = 0; i < 4; i++)
 			{
-				double rfcover = reinfCover[i];
 				// Layer offset is eccentricity plus half thickness toward the cover's side minus
 				// cover; e.g. 20 cm thick with cover 3.5 gives 0 + 10 - 3.5 = 6.5 cm.
-				double concreteEccentricity = unit_x.toBase(concretEccent + (Math.Sign(rfcover) * (concretThick * 0.5)) - reinfCover[i]);
+				double concreteEccentricity = unit_x.toBase(concretEccent + (Math.Sign(reinfCover[i]) * (concretThick * 0.5)) - reinfCover[i]);
 				double thck = unit_x.toBase(reinfThick[i]);
 
 				ShellLayer layer = new ShellLayer(
