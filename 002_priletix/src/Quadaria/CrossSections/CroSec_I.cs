@@ -230,8 +230,8 @@ namespace Quadaria.CrossSections {
     public override void sketch(Mesh3 mesh, List<double> values,
                                 Point3 origin, Vector3[] axis,
                                 priletix.CroSecStrain strain, int n_faces) {
-      // Each part emits 2 * n_faces + 3 points. This must agree with the group sizes returned by
-      // sketchGroupSizes.
+      // Each part emits 2 * n_faces + 3 points, that is 2 * n_faces + 2 segments: the group size
+      // that sketchGroupSizes returns.
       if (n_faces == 0)
         return;
 
