@@ -161,15 +161,12 @@ namespace Quadaria.GHopper.CrossSections
       base.OnComponentLoaded();
     }
 
-    private Dictionary<MenuDropDown, List<string>> _prevNames = new Dictionary<MenuDropDown, List<string>>();
-
     void updateDropDownMenu(MenuDropDown _DDList, List<string> _lcs)
     {
         int n = _DDList.Value;
-        List<string> prev;
-        if (_prevNames.TryGetValue(_DDList, out prev) && n > 0 && n <= prev.Count)
-            n = _lcs.IndexOf(prev[n - 1]) + 1;
-        _prevNames[_DDList] = new List<string>(_lcs);
+        string name = n > 0 ? _DDList.SelectedItem?.Name : null;
+        if (name != null)
+            n = _lcs.IndexOf(name) + 1;
 
         _DDList.Clear();
         if (_lcs.Count > 0)

@@ -22,9 +22,6 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 	{
 		private MenuDropDown _countryDrop, _shapeDrop, _familyDrop;
 
-		// trait lists last shown in each drop-down, used to keep a selection by name
-		private Dictionary<MenuDropDown, List<string>> _lastTraits = new Dictionary<MenuDropDown, List<string>>();
-
 		/// <summary>
 		/// A negative default disables the limit. Only values &gt; 0 filter, so 0 also means no
 		/// limit.
@@ -160,18 +157,13 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 		/// <summary>
 		/// Index 0 is "---all---", and trait i is at index i+1. The old selection is kept by trait
 		/// name if that trait is still listed after the rebuild, else "---all---" is selected.
-		/// Without an earlier list the old index is kept if it is still in range.
+		/// When the old index names no entry, it is kept if it is still in range.
 		/// </summary>
 		private void updateDropDownMenu(MenuDropDown _DDList, List<string> _lcs)
 		{
 			// store current selection
 			int oldSelection = _DDList.Value;
-			string oldTrait = null;
-			List<string> prevTraits;
-			if (oldSelection > 0 && _lastTraits.TryGetValue(_DDList, out prevTraits)
-				&& oldSelection - 1 < prevTraits.Count)
-				oldTrait = prevTraits[oldSelection - 1];
-			_lastTraits[_DDList] = _lcs;
+			string oldTrait = oldSelection > 0 ? _DDList.SelectedItem?.Name : null;
 
 			// clear for updating
 			_DDList.Clear();

@@ -22,7 +22,6 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 		public class Component_CroSec_SelectRange_1_OBSOLETE : GH_ExtendableComponent
 		{
 		private MenuDropDown _countryDrop, _shapeDrop, _familyDrop;
-		private readonly Dictionary<MenuDropDown, List<string>> _shownTraits = new Dictionary<MenuDropDown, List<string>>();
 
 		/// <summary>
 		/// A negative default means no limit. SolveInstance filters only for values &gt; 0, so 0
@@ -159,10 +158,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 			{
 			// store current selection
 			int oldSelection = _DDList.Value;
-			List<string> oldTraits;
-			string oldTrait = null;
-			if (oldSelection > 0 && _shownTraits.TryGetValue(_DDList, out oldTraits) && oldSelection <= oldTraits.Count)
-				oldTrait = oldTraits[oldSelection - 1];
+			string oldTrait = oldSelection > 0 ? _DDList.SelectedItem?.Name : null;
 
 			// clear for updating
 			_DDList.Clear();
@@ -179,7 +175,6 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 					_DDList.Value = _lcs.IndexOf(oldTrait) + 1;
 				else if (_DDList.Items.Count > oldSelection)
 					_DDList.Value = oldSelection;
-				_shownTraits[_DDList] = new List<string>(_lcs);
 				}
 			}
 
