@@ -315,6 +315,7 @@ namespace Quadaria.CrossSections
                 // de-serializing
                 var formatter = new System.Runtime.Serialization.Formatters
                     .Binary.BinaryFormatter();
+                formatter.Binder = new ActiveTypeBinder();
                 using(FileStream fs = File.OpenRead(path)) {
                     _crosecs = (List<CroSec>)
                         formatter.Deserialize(fs);

@@ -22,13 +22,26 @@ namespace Quadaria.Utilities
 
     sealed class ActiveTypeBinder : SerializationBinder
     {
+        // the framework types that a model's fields hold; any other foreign type is refused
+        static readonly string[] foreignTypes = { "System.Collections.Generic.List`1", "System.Collections.Generic.Dictionary`2",
+            "System.Collections.Generic.KeyValuePair`2", "System.Collections.Generic.GenericEqualityComparer`1",
+            "System.Collections.Generic.ObjectEqualityComparer`1", "System.Collections.Generic.EnumEqualityComparer`1",
+            "System.Nullable`1", "System.Guid", "System.Drawing.Color" };
+
         public override Type BindToType(string assemblyName, string typeName)
         {
-
-            if (GetType().Assembly.FullName != assemblyName) return null;
-
             var assembly = GetType().Assembly;
-            return assembly.GetType(typeName);
+            Type type = assembly.FullName == assemblyName ? assembly.GetType(typeName) : Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !allowed(type)) throw new SerializationException("Type not allowed in a model: " + typeName);
+            return type;
+        }
+
+        bool allowed(Type type)
+        {
+            if (type.IsArray) return allowed(type.GetElementType());
+            if (type.IsGenericType && !type.GetGenericArguments().All(allowed)) return false;
+            if (type.Assembly == GetType().Assembly || type.IsPrimitive || type == typeof(string)) return true;
+            return foreignTypes.Contains((type.IsGenericType ? type.GetGenericTypeDefinition() : type).FullName);
         }
     }
     /// <summary>
