@@ -9,6 +9,7 @@ using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.GHopper.CrossSections;
+using Quadaria.GHopper.CrossSections.Deprecated;
 using Quadaria.GHopper.Elements;
 using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Utilities.UIWidgets;
@@ -180,10 +181,15 @@ namespace Quadaria.Tests
         [Fact]
         public void DisassembleCrossSection_GivesTheProperties()
         {
-            var disassemble = GhHost.Solve(new Component_CroSec_Disassemble(), new GH_CrossSection(K.CroSec.Box(20, 10, 10, 0.5, 0.5, 0.5, 0, name: "Box")));
+            var box = K.CroSec.Box(20, 10, 10, 0.5, 0.5, 0.5, 0, name: "Box");
+            var disassemble = GhHost.Solve(new Component_CroSec_Disassemble(), new GH_CrossSection(box));
 
             Assert.Equal("Box", GhHost.Out<string>(disassemble, 2));
             Assert.Equal(1522.417, OutNumber(disassemble, "Iyy"), 2);
+            // the older component gives each side's resistance moment under its own label
+            var older = GhHost.Solve(new Component_CroSec_Disassemble_1_OBSOLETE(), new GH_CrossSection(box));
+            Assert.Equal(OutNumber(disassemble, "Welz+"), OutNumber(older, "Welz+"), 6);
+            Assert.Equal(OutNumber(disassemble, "Welz-"), OutNumber(older, "Welz-"), 6);
         }
 
         [Fact]

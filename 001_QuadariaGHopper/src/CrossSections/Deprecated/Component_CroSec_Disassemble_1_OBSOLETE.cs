@@ -350,8 +350,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                 DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Wely_z_pos)));
                 DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Wely_z_neg)));
                 DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Wply)));
-                DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Welz_y_neg)));
                 DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Welz_y_pos)));
+                DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Welz_y_neg)));
                 DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Wplz)));
                 DA.SetData(inp++, new GH_Number(volumeConv.toUnit(beam.Wt)));
                 DA.SetData(inp++, new GH_Number(beam.alpha_y));
