@@ -32,7 +32,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             GH_Component.GH_InputParamManager pManager)
         {
             // Only the unit label is taken from this conversion, for the curvature description.
-            UnitConversion convLengthInv = Quadaria.Utilities.UnitsConversionFactories.Conv().m();
+            UnitConversion convLengthInv = Quadaria.Utilities.UnitsConversionFactories.Conv()._m();
 
             pManager.AddVectorParameter(
                "psi0", 
@@ -80,7 +80,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
         /// </summary>
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            UnitConversion convLengthInv = Quadaria.Utilities.UnitsConversionFactories.Conv().m();
+            UnitConversion convLengthInv = Quadaria.Utilities.UnitsConversionFactories.Conv()._m();
 
             GH_Vector vpsi = new GH_Vector();
             DA.GetData(0, ref vpsi);
@@ -89,7 +89,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
 
             GH_Vector vkappa = new GH_Vector();
             DA.GetData(1, ref vkappa);
-            // Curvature is converted from the user length unit to base units before building the
+            // Curvature is converted from the user inverse length unit to base units before building the
             // load.
             Vector3 kappa = convLengthInv.toBase(vkappa.Value.Convert());
 

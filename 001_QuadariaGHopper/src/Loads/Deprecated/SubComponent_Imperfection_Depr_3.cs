@@ -82,7 +82,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
         {
             msg = "";
             level = GH_RuntimeMessageLevel.Remark;
-            UnitConversion convLengthInv = UnitsConversionFactories.Conv().m();
+            UnitConversion convLengthInv = UnitsConversionFactories.Conv()._m();
 
             GH_Vector vpsi = new GH_Vector(default_psi);
             DA.GetData(0, ref vpsi);
