@@ -202,6 +202,38 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void ShellView_Utilisation_ColoursEachVertexWithItsOwnValue()
+        {
+            // The strip in two halves: the second half takes its nodes at x = 2 from the first, so its
+            // nodes are not numbered in the order of its vertices. A half-turn about the strip's centre takes
+            // each half onto the other, and so must it take their colours.
+            var halves = new[] { 0.0, L / 2 }.Select(x0 =>
+            {
+                var m = new Mesh3();
+                foreach (Point3 p in Grid(L / 2, 1, 8, 2)) m.AddVertex(new Point3(p.X + x0, p.Y, 0));
+                foreach (int[] t in Triangles(8, 2)) m.AddFace(t[0], t[1], t[2]);
+                return m;
+            }).ToList();
+            List<Point3> nodes;
+            var section = K.CroSec.ShellConst(H * 100, 0, NoPoisson());
+            var shells = K.Part.MeshToShell(halves, new List<string> { "A", "B" }, new List<CroSec> { section, section },
+                new MessageLogger(), out nodes).Cast<BuilderElement>().ToList();
+            var supports = SupportsAt(halves[0], v => v.X == 0, true, true, true, false, false, false);
+            supports.AddRange(SupportsAt(halves[1], v => v.X == L, false, true, true, false, false, false));
+            string warning;
+            var model = Analyze(shells, supports, halves.Select(m => (Load)K.Load.MeshLoad(new List<Vector3> { new Vector3(0, 0, -P) }, m)).ToList(), out warning);
+
+            var view = new Component_ShellView();
+            view.FindControl<MenuRadioButtonGroup>("radiogrp_render").SetActive(1);  // utilisation
+            GhHost.Solve(view, new GH_Model(model));
+
+            var meshes = GhHost.Out(view, 1).Cast<Rhino.Geometry.Mesh>().ToList();  // A bottom, A top, B bottom, B top
+            for (int j = 0; j <= 2; j++)
+                for (int i = 0; i <= 8; i++)
+                    Assert.Equal(meshes[0].VertexColors[j * 9 + i], meshes[2].VertexColors[(2 - j) * 9 + 8 - i]);
+        }
+
+        [Fact]
         public void ColorRange_OfNegativeValues_RunsThroughTheColoursAsOfPositiveOnes()
         {
             var colours = new List<System.Drawing.Color> { System.Drawing.Color.Yellow, System.Drawing.Color.Red,

@@ -100,9 +100,8 @@ namespace Quadaria.Results
         IMesh res_layer_mesh = mesh.DuplicateMesh();
         for (int c = 0; c < shell.node_inds.Count; c++)
         {
-          // Assumes the nodal result vector follows shell.node_inds order, so value c belongs to
-          // vertex c.
-          _res_values.Add(u_nodal[c]);
+          // The nodal result vector follows the finite element mesh, so vertex c reads its mesh index.
+          _res_values.Add(u_nodal[fe_mesh.meshInd(shell.node_inds[c])]);
           Point3 new_vertex = model.nodes[shell.node_inds[c]].pos_disp
             + (sign * height[c] + eccent[c]) * normals[c];
           res_layer_mesh.SetVertex(c, new_vertex);
