@@ -175,6 +175,20 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void ToolkitMeshToShell_TellsTheCallersLoggerOfTheFacesItRemoves()
+        {
+            var mesh = new Mesh3();
+            foreach (var p in new[] { new Point3(0, 0, 0), new Point3(1, 0, 0), new Point3(2, 0, 0), new Point3(0, 1, 0) }) mesh.AddVertex(p);
+            mesh.AddFace(0, 1, 3);
+            mesh.AddFace(0, 1, 2);  // no area
+            var logger = new MessageLogger();
+            List<Point3> nodes;
+            K.Part.MeshToShell(new List<Mesh3> { mesh }, null, null, logger, out nodes);
+
+            Assert.Contains("1 degenerate face(s)", logger.message());
+        }
+
+        [Fact]
         public void MeshToShell_ReportsTheQuadsItSplits()
         {
             var quad = new Rhino.Geometry.Mesh();

@@ -120,8 +120,8 @@ namespace SynoRo.Factories
 			out List<Joint> joints
 		)
 		{
-			// The model writes its own logger into the logger parameter, which is passed by value,
-			// so the caller never sees it.
+			// The model's messages come back in its own logger and are appended to the caller's.
+			MessageLogger msgs;
 			model.Disassemble(
 				out points,
 				out lines,
@@ -133,7 +133,8 @@ namespace SynoRo.Factories
 				out materials,
 				out crosecs,
 				out joints,
-				out logger);
+				out msgs);
+			logger.add(msgs);
 		}
 	}
 }

@@ -83,10 +83,11 @@ namespace SynoRo.Factories
 			points    = points    ?? new List<Point3>();
 
 			List <BuilderShell> results;
+			MessageLogger msgs;
 
-			// The solver writes its own logger into info, so the caller's logger reference is
-			// replaced rather than appended to.
-			Quadaria.Elements.MeshToShell.solve(points, meshes, limitDist, identifiers, colors, crosecs, out outNodes, out results, out info);
+			// The solver's messages come back in its own logger and are appended to the caller's.
+			Quadaria.Elements.MeshToShell.solve(points, meshes, limitDist, identifiers, colors, crosecs, out outNodes, out results, out msgs);
+			info.add(msgs);
 			return results;
 		}
 
