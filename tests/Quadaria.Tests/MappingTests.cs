@@ -167,6 +167,15 @@ namespace Quadaria.Tests
         }
 
         [Fact]
+        public void ExportXml_WritesTheMaterialsThermalExpansion()
+        {
+            var model = Assemble(new[] { ("A", new Point3(0, 0, 0), new Point3(2, 0, 0)) });
+            var xml = new StringWriter();
+            new Quadaria.Exporters.Deprecated.ModelXMLExport().export(model, xml);
+            Assert.Contains("\" thermexp = \"" + model.materials[0].alphaT() + "\"", xml.ToString());
+        }
+
+        [Fact]
         public void ExportDStV_WritesNodesBeamsAndTheAliasOfTheSection()
         {
             var model = Assemble(new[] { ("A", new Point3(0, 0, 0), new Point3(2, 0, 0)), ("B", new Point3(2, 0, 0), new Point3(2, 0, 3.0005)) });

@@ -462,7 +462,7 @@ namespace Quadaria.Exporters.Deprecated
 				"\" name = \"" + m.name + 
                 "\" elastic = \"" + m.E(0) +
 				"\" shear = \"" + m.G3(0) + 
-                "\" thermexp = \"" + m.fy(0) + 
+                "\" thermexp = \"" + m.alphaT(0) + 
                 "\" specweight = \"" + m.gamma() + 
                 "\">");
 			intend (_depth);
