@@ -89,8 +89,8 @@ namespace Quadaria.GHopper.Loads.Deprecated
 
             GH_Vector vkappa = new GH_Vector();
             DA.GetData(1, ref vkappa);
-            // Curvature is converted from the user inverse length unit to base units before building the
-            // load.
+            // Curvature is converted from the user inverse length unit to base units before building
+            // the load.
             Vector3 kappa = convLengthInv.toBase(vkappa.Value.Convert());
 
             GH_String beamid = new GH_String(default_beam_id);
